@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.IO;
+using System.Drawing;
+using System.Xml;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using System.Runtime.Serialization;
+
+namespace NippoEnvironment
+{
+    [DataContract]
+    public class LayoutConfig
+    {
+        [DataMember]
+        public Orientation layoutMode;
+        [DataMember]
+        public Size windowSize;
+        [DataMember]
+        public int mainSpalitterDistance;
+        [DataMember]
+        public int gyomuSpalitterDistance;
+        [DataMember]
+        public List<int> listColumnWidth;
+        [DataMember]
+        public bool IsMaximize;
+
+
+
+        /// <summary>
+        /// Set when the object is constructed. A loaded file replaces it with the value stored in
+        /// that file.
+        /// </summary>
+        [DataMember]
+        public String version = CurrentVersion.value.ToString();
+
+        /// <summary>
+        /// Compares the layout fields only; version is not part of the comparison. obj is cast
+        /// directly, so it must be a LayoutConfig.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            LayoutConfig tt = (LayoutConfig)obj;
+
+            // Widths start as equal when both lists are the same reference (including both null)
+            // or have the same count. The loop below then requires every element to match, e.g.
+            // [80,120] vs [80,121] is not equal.
+            bool isEqualColumnWidth = (listColumnWidth == tt.listColumnWidth) || ((listColumnWidth != null) && (tt.listColumnWidth != null) && (listColumnWidth.Count == tt.listColumnWidth.Count));
+            if (listColumnWidth != null)
+            {
+                if (isEqualColumnWidth)
+                {
+                    for (int i = 0; i < listColumnWidth.Count; i++)
+                    {
+                        if (listColumnWidth[i] != tt.listColumnWidth[i])
+                        {
+                            isEqualColumnWidth = false;
+                            break;
+                        }
+                    }
+                }
+            }
+
+            return (
+                this.layoutMode == tt.layoutMode &&
+                this.windowSize == tt.windowSize &&
+                this.mainSpalitterDistance == tt.mainSpalitterDistance &&
+                this.gyomuSpalitterDistance == tt.gyomuSpalitterDistance &&
+                isEqualColumnWidth != false &&
+                this.IsMaximize == tt.IsMaximize
+                );
+        }
+
+        /// <summary>
+        /// XmlSerializer ignores the DataContract attributes and writes the public fields. Saving
+        /// overwrites any file already at filepath.
+        /// </summary>
+        public static void Save(LayoutConfig savedata, String filepath)
+        {
+            XmlSerializer serializer = new XmlSerializer(typeof(LayoutConfig));
+            FileStream fs = new FileStream(filepath, FileMode.Create);
+            serializer.Serialize(fs, savedata);
+            fs.Close();
+        }
+
+        /// <summary>
+        /// Returns null on a missing or malformed file, so callers fall back to a default layout.
+        /// </summary>
+        static public LayoutConfig Load(String filepath)
+        {
+            XmlSerializer serializer = new XmlSerializer(typeof(LayoutConfig));
+            LayoutConfig loaddata = null;
+
+            try
+            {
+                FileStream fs = new FileStream(filepath, FileMode.Open);
+
+                XmlDocument xd = new XmlDocument();
+                // With no resolver, DTDs and external entities named in the file are not fetched
+                // while the document is parsed.
+                xd.XmlResolver = null;
+                xd.PreserveWhitespace = true;
+                xd.Load(fs);
+                // The serializer reads from the parsed DOM rather than the raw stream.
+                XmlNodeReader xnr = new XmlNodeReader(xd.DocumentElement);
+
+                loaddata = (LayoutConfig)serializer.Deserialize(xnr);
+
+                fs.Close();
+
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+            return loaddata;
+        }
+
+        /// <summary>
+        /// The result always has a non-null listColumnWidth, which is empty when this instance has
+        /// none. The list is a new one, so editing it leaves the source unchanged.
+        /// </summary>
+        public LayoutConfig Clone()
+        {
+            LayoutConfig newInstance = new LayoutConfig();
+            newInstance.layoutMode = this.layoutMode;
+            newInstance.windowSize = this.windowSize;
+            newInstance.mainSpalitterDistance = this.mainSpalitterDistance;
+            newInstance.gyomuSpalitterDistance = this.gyomuSpalitterDistance;
+            newInstance.listColumnWidth = new List<int>();
+            if (listColumnWidth != null)
+            {
+                foreach (int width in this.listColumnWidth)
+                {
+                    newInstance.listColumnWidth.Add(width);
+                }
+            }
+
+            return newInstance;
+        }
+    }
+}
