@@ -376,18 +376,18 @@ namespace NippoEnvironment {
 
 		private MailLineInfo MakeHeaderLine() {
 			return new MailLineInfo((OutStr(m_nippo.header, 0)),
-				NippoData2.NippoDataItems.Header, -1);
+				NippoData2.NippoDataItems.HEADER, -1);
 		}
 
 		private MailLineInfo MakeFooterLine() {
 			return new MailLineInfo((OutStr(m_nippo.footer, 0)),
-				NippoData2.NippoDataItems.Footer, -1);
+				NippoData2.NippoDataItems.FOOTER, -1);
 		}
 
 		private MailLineInfo MakeTitleLine() {
 			DateTime nippoDate = DateTime.Parse(m_nippo.date);
 			string strTitle = OutStr(EscapeString(m_envConfig.strBodyTitle), 0);
-			return new MailLineInfo(strTitle, NippoData2.NippoDataItems.Title, -1);
+			return new MailLineInfo(strTitle, NippoData2.NippoDataItems.DATE, -1);
 		}
 
 		//  定時報告を生成する
@@ -402,7 +402,7 @@ namespace NippoEnvironment {
 					work.Add(line);
 			}
 
-			work.Add(new MailLineInfo(OutStr(m_envConfig.strTailTimeReport, 0), NippoData2.NippoDataItems.Default, -1));
+			work.Add(new MailLineInfo(OutStr(m_envConfig.strTailTimeReport, 0), NippoData2.NippoDataItems.NOTHING, -1));
 
 			AppendBlankLine(work);
 
@@ -430,7 +430,7 @@ namespace NippoEnvironment {
 						// A blank line separates entries whenever a new entry is no deeper than
 						// the previous one, so each top-level group is set apart.
 						if (firstRow && m_nippo.works[index].indent_count <= minIndent)
-							work.Add(new MailLineInfo("\n", NippoData2.NippoDataItems.Default, -1));
+							work.Add(new MailLineInfo("\n", NippoData2.NippoDataItems.NOTHING, -1));
 						work.Add(line);
 						firstRow = true;
 						minIndent = m_nippo.works[index].indent_count;
@@ -438,7 +438,7 @@ namespace NippoEnvironment {
 				}
 			}
 
-			work.Add(new MailLineInfo(OutStr(m_envConfig.strTailGyomuContent, 0), NippoData2.NippoDataItems.Default, -1));
+			work.Add(new MailLineInfo(OutStr(m_envConfig.strTailGyomuContent, 0), NippoData2.NippoDataItems.NOTHING, -1));
 
 			AppendBlankLine(work);
 
@@ -450,12 +450,12 @@ namespace NippoEnvironment {
 			List<MailLineInfo> work = new List<MailLineInfo>();
 
 			//ヘッダーの挿入
-			work.Add(new MailLineInfo(OutStr(m_envConfig.strHeaderNextSchedule, 0), NippoData2.NippoDataItems.Default, -1));
+			work.Add(new MailLineInfo(OutStr(m_envConfig.strHeaderNextSchedule, 0), NippoData2.NippoDataItems.NOTHING, -1));
 
 			work.Add(new MailLineInfo(OutStr(ReplaceComments(m_nippo.next_schedule), m_envConfig.iBaseIndent),
-				NippoData2.NippoDataItems.NextSchedule, -1));
+				NippoData2.NippoDataItems.NEXT_SCHEDULE, -1));
 
-			work.Add(new MailLineInfo(OutStr(m_envConfig.strTailNextSchedule, 0), NippoData2.NippoDataItems.Default, -1));
+			work.Add(new MailLineInfo(OutStr(m_envConfig.strTailNextSchedule, 0), NippoData2.NippoDataItems.NOTHING, -1));
 
 			AppendBlankLine(work);
 
@@ -465,12 +465,12 @@ namespace NippoEnvironment {
 		private List<MailLineInfo> MakeOther() {
 			List<MailLineInfo> work = new List<MailLineInfo>();
 
-			work.Add(new MailLineInfo(OutStr(m_envConfig.strHeaderOther, 0), NippoData2.NippoDataItems.Default, -1));
+			work.Add(new MailLineInfo(OutStr(m_envConfig.strHeaderOther, 0), NippoData2.NippoDataItems.NOTHING, -1));
 
 			work.Add(new MailLineInfo(OutStr(ReplaceComments(m_nippo.other), m_envConfig.iBaseIndent),
-				NippoData2.NippoDataItems.OtherStatus, -1));
+				NippoData2.NippoDataItems.OTHER, -1));
 
-			work.Add(new MailLineInfo(OutStr(m_envConfig.strTailOther, 0), NippoData2.NippoDataItems.Default, -1));
+			work.Add(new MailLineInfo(OutStr(m_envConfig.strTailOther, 0), NippoData2.NippoDataItems.NOTHING, -1));
 
 			AppendBlankLine(work);
 
@@ -500,7 +500,7 @@ namespace NippoEnvironment {
 					m_envConfig.strOverTimeFormat);
 			}
 
-			return new MailLineInfo(OutStr(header, 0), NippoData2.NippoDataItems.Default, -1);
+			return new MailLineInfo(OutStr(header, 0), NippoData2.NippoDataItems.NOTHING, -1);
 		}
 		//    定時報告の行
 		private string MakeTimeReportText(int index, bool bIndividual = false) {
@@ -559,21 +559,20 @@ namespace NippoEnvironment {
 				// A work with an empty name prints its detail as a note line instead of a time
 				// line.
 				if (workdata.work != "") {
-					return new MailLineInfo((this.MakeTimeReportText(index)), NippoData2.NippoDataItems.GyomuHead,
+					return new MailLineInfo((this.MakeTimeReportText(index)), NippoData2.NippoDataItems.WORKS_TITLE,
 						index);
 				} else
 					//何も入力されていない場合は定時報告の【特記事項】という扱いで出力する。
 					return new MailLineInfo(OutStr(ReplaceComments(workdata.detail), m_envConfig.iBaseIndent),
-						NippoData2.NippoDataItems.InfoNaiyo, index);
+						NippoData2.NippoDataItems.WORKS_DETAIL, index);
 			}
 
 			return null;
 		}
 		//業務内容の行を生成する
 		private MailLineInfo MakeGyomuContentLine(int i) {
-			// This flag starts false and is only ever set to false, so the null return below is
-			// never taken.
-			bool bHasNoWork = false;
+			// Items with no time and no text, the children included, are left out of the mail.
+			bool bHasNoWork = true;
 			if (m_nippo.works[i].check) {
 				if (m_nippo.works[i].time_base + m_nippo.works[i].time_over != 0
 						|| ReplaceComments(m_nippo.works[i].detail) != "") {
@@ -609,7 +608,7 @@ namespace NippoEnvironment {
 					m_envConfig.iBaseIndent + m_envConfig.iGyomuIndent +
 						m_envConfig.iGyomuIndent * (workdata.indent_count - SelectedIndent));
 
-				return new MailLineInfo(strTmpNaiyo, NippoData2.NippoDataItems.InfoNaiyo, i);
+				return new MailLineInfo(strTmpNaiyo, NippoData2.NippoDataItems.WORKS_DETAIL, i);
 			}
 			return null;
 		}
@@ -621,7 +620,7 @@ namespace NippoEnvironment {
 		private void AppendBlankLine(List<MailLineInfo> lines) {
 			foreach (MailLineInfo nline in lines) {
 				if (nline.linestr != "") {
-					lines.Add(new MailLineInfo("\n", NippoData2.NippoDataItems.Default, -1));
+					lines.Add(new MailLineInfo("\n", NippoData2.NippoDataItems.NOTHING, -1));
 					break;
 				}
 			}
@@ -636,7 +635,7 @@ namespace NippoEnvironment {
 
 			work.Add(MakeFooterLine());
 
-			work.Add(new MailLineInfo(OutStr(m_nippo.signature, 0), NippoData2.NippoDataItems.Signature, -1));
+			work.Add(new MailLineInfo(OutStr(m_nippo.signature, 0), NippoData2.NippoDataItems.SIGNETURE, -1));
 			return work;
 		}
 
@@ -695,7 +694,7 @@ namespace NippoEnvironment {
 
 		public int index;
 
-		public MailLineInfo(string str, NippoData2.NippoDataItems type = NippoData2.NippoDataItems.Default, int index = -1) {
+		public MailLineInfo(string str, NippoData2.NippoDataItems type = NippoData2.NippoDataItems.NOTHING, int index = -1) {
 			this.linestr = str;
 			this.datatype = type;
 			this.index = index;

@@ -114,12 +114,12 @@ namespace NippoEnvironment
 
         private MailLineInfo AddHeaderStrEationOfHead()
         {
-            return (new MailLineInfo(OutStr(this.nippo.header), NippoData2.NippoDataItems.ND_HEADER));
+            return (new MailLineInfo(OutStr(this.nippo.header), NippoData2.NippoDataItems.HEADER));
         }
 
         private MailLineInfo AddFooterStrEationOfFoot()
         {
-            return (new MailLineInfo(OutStr(this.nippo.footer), NippoData2.NippoDataItems.ND_FOOTER));
+            return (new MailLineInfo(OutStr(this.nippo.footer), NippoData2.NippoDataItems.FOOTER));
         }
 
         // 日報タイトル作成
@@ -129,7 +129,7 @@ namespace NippoEnvironment
 
             string outstr = OutStr(EscapeString(m_envConfig.strBodyTitle));
 
-            MailLineInfo mli = new MailLineInfo(outstr, NippoData2.NippoDataItems.ND_Title);
+            MailLineInfo mli = new MailLineInfo(outstr, NippoData2.NippoDataItems.DATE);
             return mli;
         }
 
@@ -152,7 +152,7 @@ namespace NippoEnvironment
             }
 
             // 末尾部分を作成する
-            mliList.Add(new MailLineInfo(OutStr(m_envConfig.strTailTimeReport, 0), NippoData2.NippoDataItems.ND_NotSelect));
+            mliList.Add(new MailLineInfo(OutStr(m_envConfig.strTailTimeReport, 0), NippoData2.NippoDataItems.NOTHING));
 
             // 項目の間に改行を挿入
             AddBreakLine(mliList);
@@ -166,7 +166,7 @@ namespace NippoEnvironment
             List<MailLineInfo> mliList = new List<MailLineInfo>();
 
             // ヘッダ部分を作成する
-            mliList.Add(new MailLineInfo(OutStr(m_envConfig.strHeaderGyomuContent, 0), NippoData2.NippoDataItems.ND_NotSelect));
+            mliList.Add(new MailLineInfo(OutStr(m_envConfig.strHeaderGyomuContent, 0), NippoData2.NippoDataItems.NOTHING));
 
             // すべてのエントリーを作成する
             bool bFlag = false;
@@ -181,7 +181,7 @@ namespace NippoEnvironment
                         // エントリの間を改行する
                         if (nippo.works[i].indent_count <= nIndentCount)
                         {
-                            mliList.Add(new MailLineInfo("\n", NippoData2.NippoDataItems.ND_NotSelect));
+                            mliList.Add(new MailLineInfo("\n", NippoData2.NippoDataItems.NOTHING));
                         }
                     }
                     mliList.Add(mliEnt);
@@ -191,7 +191,7 @@ namespace NippoEnvironment
             }
 
             // 末尾部分を作成する
-            mliList.Add(new MailLineInfo(OutStr(m_envConfig.strTailGyomuContent, 0), NippoData2.NippoDataItems.ND_NotSelect));
+            mliList.Add(new MailLineInfo(OutStr(m_envConfig.strTailGyomuContent, 0), NippoData2.NippoDataItems.NOTHING));
 
             // 項目の間に改行を挿入
             AddBreakLine(mliList);
@@ -205,11 +205,11 @@ namespace NippoEnvironment
             List<MailLineInfo> mliList = new List<MailLineInfo>();
 
             // ヘッダ部分を作成する
-            mliList.Add(new MailLineInfo(OutStr(m_envConfig.strHeaderNextSchedule, 0), NippoData2.NippoDataItems.ND_NotSelect));
+            mliList.Add(new MailLineInfo(OutStr(m_envConfig.strHeaderNextSchedule, 0), NippoData2.NippoDataItems.NOTHING));
 
-            mliList.Add(new MailLineInfo(OutStr(ReplaceComments(nippo.next_schedule), this.m_envConfig.iBaseIndent), NippoData2.NippoDataItems.ND_NextScheduleContentEntry));
+            mliList.Add(new MailLineInfo(OutStr(ReplaceComments(nippo.next_schedule), this.m_envConfig.iBaseIndent), NippoData2.NippoDataItems.NEXT_SCHEDULE));
 
-            mliList.Add(new MailLineInfo(OutStr(m_envConfig.strTailNextSchedule, 0), NippoData2.NippoDataItems.ND_NotSelect));
+            mliList.Add(new MailLineInfo(OutStr(m_envConfig.strTailNextSchedule, 0), NippoData2.NippoDataItems.NOTHING));
 
             //新行の追加
             AddBreakLine(mliList);
@@ -223,12 +223,12 @@ namespace NippoEnvironment
             List<MailLineInfo> mliList = new List<MailLineInfo>();
 
             // ヘッダ部分を作成する
-            mliList.Add(new MailLineInfo(OutStr(m_envConfig.strHeaderOther, 0), NippoData2.NippoDataItems.ND_NotSelect));
+            mliList.Add(new MailLineInfo(OutStr(m_envConfig.strHeaderOther, 0), NippoData2.NippoDataItems.NOTHING));
 
             // すべてのエントリーを作成する
-            mliList.Add(new MailLineInfo(OutStr(ReplaceComments(nippo.other), this.m_envConfig.iBaseIndent), NippoData2.NippoDataItems.ND_OtherContentEntry));
+            mliList.Add(new MailLineInfo(OutStr(ReplaceComments(nippo.other), this.m_envConfig.iBaseIndent), NippoData2.NippoDataItems.OTHER));
 
-            mliList.Add(new MailLineInfo(OutStr(m_envConfig.strTailOther, 0), NippoData2.NippoDataItems.ND_NotSelect));
+            mliList.Add(new MailLineInfo(OutStr(m_envConfig.strTailOther, 0), NippoData2.NippoDataItems.NOTHING));
 
             //新行の追加
             AddBreakLine(mliList);
@@ -263,7 +263,7 @@ namespace NippoEnvironment
                 outstr += ConvertTimeString2(nippo.GetBaseTimeTotal(),
                     m_envConfig.strNormalTimeFormat, nippo.GetOverTimeTotal(), m_envConfig.strOverTimeFormat);
             }
-            return (new MailLineInfo(OutStr(outstr), NippoData2.NippoDataItems.ND_NotSelect));
+            return (new MailLineInfo(OutStr(outstr), NippoData2.NippoDataItems.NOTHING));
         }
 
         // 作業時間割欄の行を作成する
@@ -326,14 +326,14 @@ namespace NippoEnvironment
                                     nTimeOver,
                                     m_envConfig.strOverTimeFormat);
 
-                        return (new MailLineInfo(OutStr(writestr, m_envConfig.iBaseIndent), NippoData2.NippoDataItems.ND_WorkTimeEntry, nWorkDataIndex));
+                        return (new MailLineInfo(OutStr(writestr, m_envConfig.iBaseIndent), NippoData2.NippoDataItems.WORKS_TITLE, nWorkDataIndex));
                     }
                 }
 
             }
             else
             {
-                return (new MailLineInfo(OutStr(ReplaceComments(work.detail), this.m_envConfig.iBaseIndent), NippoData2.NippoDataItems.ND_GyomuContentEntry, nWorkDataIndex));
+                return (new MailLineInfo(OutStr(ReplaceComments(work.detail), this.m_envConfig.iBaseIndent), NippoData2.NippoDataItems.WORKS_DETAIL, nWorkDataIndex));
             }
 
 
@@ -415,7 +415,7 @@ namespace NippoEnvironment
                 outstr += OutStr(ReplaceComments(nippo.works[nWorkDataIndex].detail),
                     m_envConfig.iBaseIndent + m_envConfig.iGyomuIndent + (m_envConfig.iGyomuIndent * workData.indent_count));
 
-                return (new MailLineInfo(outstr, NippoData2.NippoDataItems.ND_GyomuContentEntry, nWorkDataIndex));
+                return (new MailLineInfo(outstr, NippoData2.NippoDataItems.WORKS_DETAIL, nWorkDataIndex));
             }
 
             return null;
@@ -433,7 +433,7 @@ namespace NippoEnvironment
                 if (mlItem.linestr != "")
                 {
                     // 行の文字列に何か入っていたら項目間の改行を入れる
-                    mlList.Add(new MailLineInfo("\n", NippoData2.NippoDataItems.ND_NotSelect));
+                    mlList.Add(new MailLineInfo("\n", NippoData2.NippoDataItems.NOTHING));
                     break;
                 }
             }
@@ -455,7 +455,7 @@ namespace NippoEnvironment
             mailTextArray.AddRange(GenerateMailOtherArray());
             mailTextArray.Add(AddFooterStrEationOfFoot());
 
-            mailTextArray.Add(new MailLineInfo(OutStr(nippo.signature), NippoData2.NippoDataItems.ND_SignatureEntry));
+            mailTextArray.Add(new MailLineInfo(OutStr(nippo.signature), NippoData2.NippoDataItems.SIGNETURE));
 
             return mailTextArray;
         }

@@ -124,7 +124,7 @@ namespace NippoEnvironment
                 sc.ExecuteNonQuery();
                 // テーブル作成用クエリを得て、それを実際に実行してテーブルを作る
 
-                sc.CommandText = MakeTable.GetCreateQuery(typeof(DBNippoData));
+                sc.CommandText = MakeTable.GetCreateQuery(typeof(DBNippoData), null, null);
                 sc.ExecuteNonQuery();
                 sc.CommandText = MakeTable.GetCreateQuery(typeof(DBWorkData),
                                                          "NIPPO_ID",
@@ -134,10 +134,10 @@ namespace NippoEnvironment
                                                          "NIPPO_ID",
                                                          "NIPPO_DATA (ID)");
                 sc.ExecuteNonQuery();
-                sc.CommandText = MakeTable.GetCreateQuery(typeof(DBVersionData));
+                sc.CommandText = MakeTable.GetCreateQuery(typeof(DBVersionData), null, null);
                 sc.ExecuteNonQuery();
                 // VIEW
-                sc.CommandText = DBWorkView.GetCreateQuery(typeof(DBWorkView));
+                sc.CommandText = DBWorkView.GetCreateQuery(typeof(DBWorkView), null, null);
                 sc.ExecuteNonQuery();
 
                 // バージョン情報を書き込む
