@@ -103,8 +103,8 @@ namespace FeedReader {
                 textPreview.SelectionStart = System.Math.Max(textPreview.TextLength, 0);
                 textPreview.SelectionLength = 0;
 
-                bool isIndexed = (type == NippoData2.NippoDataItems.WORK) || (type == NippoData2.NippoDataItems.SCHEDULE);
-                if (type != NippoData2.NippoDataItems.TITLE &&
+                bool isIndexed = (type == NippoData2.NippoDataItems.WORKS_DETAIL) || (type == NippoData2.NippoDataItems.WORKS_TITLE);
+                if (type != NippoData2.NippoDataItems.NOTHING &&
                     type == line.datatype && (
                     !isIndexed || (isIndexed && idx != -1 && idx == line.index)
                     )) {

@@ -329,7 +329,7 @@ namespace StickyNotes
 
                         // Defaults to Success, so a mode outside the three cases below goes
                         // straight on to the editor.
-                        NippoData2.NippoLoadResult loadResult = NippoData2.NippoLoadResult.Success;
+                        NippoData2.NippoLoadResult loadResult = NippoData2.NippoLoadResult.SUCCESS;
 
                         switch (dlgResult)
                         {
@@ -342,32 +342,32 @@ namespace StickyNotes
                                 // ID means failure.
                                 long listID0 = mydbAccess.MakeNippoData(nippoData);
                                 nippoData.ID = listID0;
-                                loadResult = (listID0 >= 0) ? NippoData2.NippoLoadResult.Success : NippoData2.NippoLoadResult.LoadFail;
+                                loadResult = (listID0 >= 0) ? NippoData2.NippoLoadResult.SUCCESS : NippoData2.NippoLoadResult.FAIL;
                                 break;
 
                             case LaunchMode.CopyLast:    // 前回の日報を使用
                                 //  データベースを検索
                                 long lastDataID = mydbAccess.GetLastData(DateTime.MaxValue);
                                 //データベースから読み込み
-                                mydbAccess.LoadNippoData(lastDataID, ref nippoData);
+                                mydbAccess.LoadNippoData(lastDataID, out nippoData);
                                 // Copies the newest stored report onto the selected date and then
                                 // inserts it as a new row.
                                 nippoData = MakeNewDataProcess(nippoData, dateSelDay, loadConfig.iOvertimeResetDay);
                                 long listID1 = mydbAccess.MakeNippoData(nippoData);
                                 nippoData.ID = listID1;
-                                loadResult = (listID1 >= 0) ? NippoData2.NippoLoadResult.Success : NippoData2.NippoLoadResult.LoadFail;
+                                loadResult = (listID1 >= 0) ? NippoData2.NippoLoadResult.SUCCESS : NippoData2.NippoLoadResult.FAIL;
                                 break;
 
                             case LaunchMode.Open:    // 保存されたデータを開く
                                 // Looks the report up by date. A negative result means no report
                                 // exists for that day.
-                                long listID2 = mydbAccess.LoadNippoData(dateSelDay, ref nippoData);
-                                loadResult = (listID2 >= 0) ? NippoData2.NippoLoadResult.Success : NippoData2.NippoLoadResult.LoadFail;
+                                long listID2 = mydbAccess.LoadNippoData(dateSelDay, out nippoData);
+                                loadResult = (listID2 >= 0) ? NippoData2.NippoLoadResult.SUCCESS : NippoData2.NippoLoadResult.FAIL;
                                 break;
 
                         }
 
-                        if (loadResult == NippoData2.NippoLoadResult.LoadFail)
+                        if (loadResult == NippoData2.NippoLoadResult.FAIL)
                         {//ロードの失敗
                             MessageBox.Show("ファイルの読み込みに失敗しました");
                             // Leaves the outer loop and ends the program, rather than returning to
@@ -666,7 +666,7 @@ namespace StickyNotes
                 {
                     // While a search is active the list shows the search results instead of the
                     // month.
-                    NippoDataLists = _dbAccess.FindNippoData(_p.targetDateSearchFrom, _p.targetDateSearchTo, _p.kindSearchTo); 
+                    NippoDataLists = _dbAccess.FindNippoData(_p.kindSearchTo, _p.targetDateSearchFrom, _p.targetDateSearchTo); 
                 }
                 else
                 {
@@ -704,11 +704,11 @@ namespace StickyNotes
             if (lastDataID >= 0)
             {
                 temp = new NippoData2();
-                _dbAccess.LoadNippoData(lastDataID, ref temp);
+                _dbAccess.LoadNippoData(lastDataID, out temp);
             }
 
             NippoData2 data1 = new NippoData2();
-            bool find1 = _dbAccess.LoadNippoData(dateNippoDate.SelectionStart, ref data1) >= 0;
+            bool find1 = _dbAccess.LoadNippoData(dateNippoDate.SelectionStart, out data1) >= 0;
             bool oldDate;
             if (temp != null)
             {
@@ -914,7 +914,7 @@ namespace StickyNotes
             foreach (string fileNameSelected in ffff)
             {
                 NippoData2 tempNippoData =
-                    NippoData2.Load(fileNameSelected, ref result);
+                    NippoData2.Load(fileNameSelected, out result);
 
                 long temp = _dbAccess.MakeNippoData(tempNippoData);
                 // -2 from MakeNippoData is the result counted here as an existing report. Those
@@ -966,7 +966,7 @@ namespace StickyNotes
         {
             DateTime timeTmp = dateNippoDate.SelectionStart;
             NippoData2 registerNippoDataTmp = new NippoData2();
-            _dbAccess.LoadNippoData(timeTmp, ref registerNippoDataTmp);
+            _dbAccess.LoadNippoData(timeTmp, out registerNippoDataTmp);
 
             if (registerNippoDataTmp != null)
             {

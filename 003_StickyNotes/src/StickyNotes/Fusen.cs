@@ -241,7 +241,7 @@ namespace StickyNotes
                 if (NoteColorChanged != null)
                 {
                     ColorChangedEventArgs args = new ColorChangedEventArgs();
-                    args.newColor = cDialog.Color;
+                    args.SelectedColor = cDialog.Color;
                     // BackColor is updated before the event, so handlers reading this form see the
                     // new colour.
                     NoteColorChanged(this, args);
@@ -272,7 +272,7 @@ namespace StickyNotes
             {
                 TextChangedEventArgs args = new TextChangedEventArgs();
                 // The event carries the full current text, not a diff.
-                args.newFussenText = nctrl.Text;
+                args.Title = nctrl.Text;
                 NoteTextChanged(this, args);
             }
         }
@@ -395,7 +395,7 @@ namespace StickyNotes
             if (OutputNippoToggled != null)
             {
                 OutputToggledEventArgs args = new OutputToggledEventArgs();
-                args.bOutNippo = this.menuitemOutNippo.Checked;
+                args.OutputChecked = this.menuitemOutNippo.Checked;
                 OutputNippoToggled(this, args);
             }
         }

@@ -222,10 +222,10 @@ namespace StickyNotes
         private string itemLabel = "項目";
 
         // データ読み込み結果
-        private NippoEnvironment.NippoData2.NippoLoadResult loadResult = NippoEnvironment.NippoData2.NippoLoadResult.Failed;
+        private NippoEnvironment.NippoData2.NippoLoadResult loadResult = NippoEnvironment.NippoData2.NippoLoadResult.FAIL;
         
         // 起動モード
-        private LaunchMode launchMode = LaunchMode.modeNew;
+        private LaunchMode launchMode = LaunchMode.CopyLast;
 
 
         // 選択中のメモ
@@ -296,14 +296,14 @@ namespace StickyNotes
             launchMode = mode;
             saveFileName = fileName;
             loadResult = result;
-            ExitTarget = AppCloseState.modeOutline;
+            ExitTarget = AppCloseState.End;
 
             switch (mode)
             {
-                case LaunchMode.modeStart:
-                case LaunchMode.modeNew:
+                case LaunchMode.Blank:
+                case LaunchMode.CopyLast:
                     Current = Saved.Clone();                 // 作業コピー
-                    if (mode == LaunchMode.modeStart)
+                    if (mode == LaunchMode.Blank)
                     {
                         // 初回起動時はヘルプを表示
                         ShowHelp("html\\初回作成.html");    
@@ -315,12 +315,12 @@ namespace StickyNotes
                         {
                             // helpForm lives on the help thread, so the page change must be
                             // marshalled with Invoke.
-                            helpForm.Invoke(new PageOpenHandler(helpForm.afx), new object[] {"html\\業務編集.html"});
+                            helpForm.Invoke(new PageOpenHandler(helpForm.OpenPage), new object[] {"html\\業務編集.html"});
                         }
                     }
                     SetControls(Current);
                     break;
-                case LaunchMode.modeEdit:
+                case LaunchMode.Open:
                     Current = Saved.Clone();                 // 作業コピー
                     SetControls(Current);
                     break;
@@ -614,19 +614,19 @@ namespace StickyNotes
         /// </summary>
         private void btn_work_add_Click(object o, EventArgs e)
         {
-            NameInputDialog adialog = new NameInputDialog("", itemLabel + "追加", WorkNames);
+            AddWorkDialog adialog = new AddWorkDialog("", itemLabel + "追加", WorkNames);
             List<string> works_list = new List<string>();
             foreach (ListViewItem lvi in listview_work.Items)
             {
                 works_list.Add(lvi.Text);
             }
-            adialog.akb = works_list;
+            adialog.ExcludedTitles = works_list;
             if (adialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)
             {
                 return;
             }
 
-            NippoEnvironment.WorkData work = new NippoEnvironment.WorkData(adialog.ake);
+            NippoEnvironment.WorkData work = new NippoEnvironment.WorkData(adialog.ResultTitle);
             work.check = true;
             int list_index = -1;
             if (listview_work.SelectedIndices.Count > 0)
@@ -883,18 +883,18 @@ namespace StickyNotes
             }
             int idx = listview_work.SelectedIndices[0];
 
-            NameInputDialog hensyu = new NameInputDialog(listview_work.Items[idx].Text, itemLabel + "名変更", WorkNames);
+            AddWorkDialog hensyu = new AddWorkDialog(listview_work.Items[idx].Text, itemLabel + "名変更", WorkNames);
             List<string> works_list = new List<string>();
             foreach (ListViewItem lvi in listview_work.Items)
             {
                 works_list.Add(lvi.Text);
             }
-            hensyu.akb = works_list;
+            hensyu.ExcludedTitles = works_list;
 
             if (hensyu.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                listview_work.Items[idx].Text = hensyu.ake;
-                Current.works[idx].work = hensyu.ake;
+                listview_work.Items[idx].Text = hensyu.ResultTitle;
+                Current.works[idx].work = hensyu.ResultTitle;
             }
             listview_work.Select();
             RequestPreviewUpdate();
@@ -1017,11 +1017,11 @@ namespace StickyNotes
             }
 
             NippoEnvironment.MailGenerator mailgen = new NippoEnvironment.MailGenerator(Current, EnvConfig);
-            bool is_sent = mailgen.DirectSend(EnvConfig.strFromName, EnvConfig.strFromAddr, Current.to_addr, Current.cc_addr, EnvConfig.iPortNo, EnvConfig.strSmtpServer, EnvConfig.strCertUserName, EnvConfig.getCertPassword(), e.aft);
+            bool is_sent = mailgen.DirectSend(EnvConfig.strFromName, EnvConfig.strFromAddr, Current.to_addr, Current.cc_addr, EnvConfig.iPortNo, EnvConfig.strSmtpServer, EnvConfig.strCertUserName, EnvConfig.getCertPassword(), e.Important);
             if (is_sent)
             {
                 // Reports success back to the preview window only when the direct send succeeded.
-                e.afu = true;
+                e.Sent = true;
             }
         }
         //------------------------------------------------
@@ -1186,9 +1186,9 @@ namespace StickyNotes
             // Saved is kept as a separate clone so that later edits to Current are detected by the
             // Equals comparisons on mail and on close.
             Saved = to_save.Clone();
-            loadResult = NippoEnvironment.NippoData2.NippoLoadResult.Success;   // ロード完了状態へ切り替え
+            loadResult = NippoEnvironment.NippoData2.NippoLoadResult.SUCCESS;   // ロード完了状態へ切り替え
             // After the first save, the form behaves as if it had been opened on existing data.
-            launchMode = LaunchMode.modeEdit;  // 編集モード
+            launchMode = LaunchMode.Open;  // 編集モード
 
             return true;
         }
@@ -1205,7 +1205,7 @@ namespace StickyNotes
                     e.Cancel = true;
                     // A cancelled close keeps the user in the outline view, even if a mode switch
                     // had set another target.
-                    ExitTarget = AppCloseState.modeOutline;
+                    ExitTarget = AppCloseState.End;
                 }
             }
             if (helpThread != null && helpThread.IsAlive && !helpForm.IsDisposed && !e.Cancel)
@@ -1241,52 +1241,52 @@ namespace StickyNotes
         private NippoEnvironment.NippoData2.NippoDataItems GetActiveItem(out int atviIndex)
         {
             atviIndex = -1;
-            NippoEnvironment.NippoData2.NippoDataItems result = NippoEnvironment.NippoData2.NippoDataItems.None;
+            NippoEnvironment.NippoData2.NippoDataItems result = NippoEnvironment.NippoData2.NippoDataItems.NOTHING;
             if (this.ActiveControl == nippoDate)
             {
-                result = NippoEnvironment.NippoData2.NippoDataItems.Title;//日付
+                result = NippoEnvironment.NippoData2.NippoDataItems.DATE;//日付
             }
             else if (this.ActiveControl == text_username)
             {
-                result = NippoEnvironment.NippoData2.NippoDataItems.Title;//名前
+                result = NippoEnvironment.NippoData2.NippoDataItems.DATE;//名前
             }
             else if (this.ActiveControl == splitContainer_top_bottom && splitContainer_top_bottom.ActiveControl == splitContainer_timearea && splitContainer_timearea.ActiveControl == listview_work)
             {
-                result = NippoEnvironment.NippoData2.NippoDataItems.Avtm;//リスト
+                result = NippoEnvironment.NippoData2.NippoDataItems.WORKS_TITLE;//リスト
             }
             else if (this.ActiveControl == splitContainer_top_bottom && splitContainer_top_bottom.ActiveControl == splitContainer_timearea && splitContainer_timearea.ActiveControl == num_hour_base)
             {
-                result = NippoEnvironment.NippoData2.NippoDataItems.Avtm;//通常時間
+                result = NippoEnvironment.NippoData2.NippoDataItems.WORKS_TITLE;//通常時間
             }
             else if (this.ActiveControl == splitContainer_top_bottom && splitContainer_top_bottom.ActiveControl == splitContainer_timearea && splitContainer_timearea.ActiveControl == num_hour_over)
             {
-                result = NippoEnvironment.NippoData2.NippoDataItems.Avtm;//残業時間
+                result = NippoEnvironment.NippoData2.NippoDataItems.WORKS_TITLE;//残業時間
             }
             else if (this.ActiveControl == splitContainer_top_bottom && splitContainer_top_bottom.ActiveControl == splitContainer1 && splitContainer1.ActiveControl == text_work_detail)
             {
-                result = NippoEnvironment.NippoData2.NippoDataItems.Work;//業務詳細
+                result = NippoEnvironment.NippoData2.NippoDataItems.WORKS_DETAIL;//業務詳細
             }
             else if (this.ActiveControl == splitContainer_top_bottom && splitContainer_top_bottom.ActiveControl == splitContainer1 && splitContainer1.ActiveControl == text_next_schedule)
             {
-                result = NippoEnvironment.NippoData2.NippoDataItems.AfterNext;//明日以降の予定
+                result = NippoEnvironment.NippoData2.NippoDataItems.NEXT_SCHEDULE;//明日以降の予定
             }
             else if (this.ActiveControl == text_other)
             {
-                result = NippoEnvironment.NippoData2.NippoDataItems.Other;//その他・気になること
+                result = NippoEnvironment.NippoData2.NippoDataItems.OTHER;//その他・気になること
             }
             else if (this.ActiveControl == text_header)
             {
-                result = NippoEnvironment.NippoData2.NippoDataItems.Header;//ヘッダ
+                result = NippoEnvironment.NippoData2.NippoDataItems.HEADER;//ヘッダ
             }
             else if (this.ActiveControl == text_footer)
             {
-                result = NippoEnvironment.NippoData2.NippoDataItems.Footer;//フッタ
+                result = NippoEnvironment.NippoData2.NippoDataItems.FOOTER;//フッタ
             }
             else if (this.ActiveControl == text_signature)
             {
-                result = NippoEnvironment.NippoData2.NippoDataItems.Signatuer;//署名
+                result = NippoEnvironment.NippoData2.NippoDataItems.SIGNETURE;//署名
             }
-            if (result == NippoEnvironment.NippoData2.NippoDataItems.Avtm || result == NippoEnvironment.NippoData2.NippoDataItems.Work)
+            if (result == NippoEnvironment.NippoData2.NippoDataItems.WORKS_TITLE || result == NippoEnvironment.NippoData2.NippoDataItems.WORKS_DETAIL)
             {
                 if (listview_work.SelectedItems.Count > 0)
                 {
@@ -1314,9 +1314,9 @@ namespace StickyNotes
                 if (previewForm == null || previewForm.IsDisposed)
                 {
                     previewForm = new MailForm();
-                    previewForm.amk += new MailForm.MailSendHandler(SendMail);
+                    previewForm.MailSend += new MailForm.MailSendHandler(SendMail);
                     previewForm.FormClosed += new FormClosedEventHandler(previewForm_FormClosed);
-                    previewForm.afp(new NippoEnvironment.MailGenerator(Current, EnvConfig));
+                    previewForm.SetMailSource(new NippoEnvironment.MailGenerator(Current, EnvConfig));
                     previewForm.Show();
                 }
                 else
@@ -1527,7 +1527,7 @@ namespace StickyNotes
             {
                 int target_index = -1;
                 NippoEnvironment.NippoData2.NippoDataItems curItem = GetActiveItem(out target_index);
-                previewForm.afq(curItem, target_index);
+                previewForm.Reload(curItem, target_index);
             }
         }
 
@@ -1616,7 +1616,7 @@ namespace StickyNotes
             }
             if (work == null)
             {
-                RestItemDialog aaa = new RestItemDialog(EnvConfig);
+                RestConfigDialog aaa = new RestConfigDialog(EnvConfig);
                 // Cancelling the dialog unchecks the box again. That re-entry finds no rest item
                 // and returns.
                 if (aaa.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
@@ -1628,12 +1628,12 @@ namespace StickyNotes
                 work = new NippoEnvironment.WorkData();
                 work.work = "";
                 work.check = true;
-                work.time_base = aaa.ajg;
-                work.detail = aaa.ajh;
+                work.time_base = aaa.RestTime;
+                work.detail = aaa.RestText;
                 // The rest item is always appended at the end of the list.
                 Current.WorkAddItem(Current.works.Count, work, true, new NippoEnvironment.NippoData2.OnItemAddedHandler(OnItemAdded));
-                Current.forenoon_off = aaa.aji;
-                Current.afternoon_off = aaa.ajj;
+                Current.forenoon_off = aaa.Forenoon;
+                Current.afternoon_off = aaa.Afternoon;
                 RequestPreviewUpdate();
             }
         }
@@ -1643,7 +1643,7 @@ namespace StickyNotes
         /// </summary>
         private void btn_overtime_mail_Click(object o, EventArgs e)
         {
-            OvertimeSummaryDialog sa = new OvertimeSummaryDialog(EnvConfig, Current, decimal.Parse(num_prev_total_over.Text), decimal.Parse(num_prev_total_holiday.Text));
+            OvertimeMailForm sa = new OvertimeMailForm(EnvConfig, Current, decimal.Parse(num_prev_total_over.Text), decimal.Parse(num_prev_total_holiday.Text));
             sa.ShowDialog();
         }
         //------------------------------------------------
@@ -1664,7 +1664,7 @@ namespace StickyNotes
                 return;     // 保存に失敗した場合は移行しない
             }
             // 付箋モードに遷移
-            ExitTarget = AppCloseState.modeFusen;
+            ExitTarget = AppCloseState.Fusen;
             Close();
         }
         //------------------------------------------------
@@ -1687,7 +1687,7 @@ namespace StickyNotes
                 ApplyConfigToTextControls();
                 if (previewForm != null && !previewForm.IsDisposed)
                 {
-                    previewForm.afp(new NippoEnvironment.MailGenerator(Current, EnvConfig));
+                    previewForm.SetMailSource(new NippoEnvironment.MailGenerator(Current, EnvConfig));
                     RequestPreviewUpdate();
                 }
             }
@@ -1837,20 +1837,20 @@ namespace StickyNotes
         /// </summary>
         private void MainForm_Shown(object o, EventArgs e)
         {
-            if (launchMode == LaunchMode.modeStart && Current.works.Count == 0)
+            if (launchMode == LaunchMode.Blank && Current.works.Count == 0)
             {
                 toolTip3.Show("はじめに、" + itemLabel + "を追加します", btn_work_add);
             }
 
             // A new report offers items from earlier reports before any editing starts.
-            if (launchMode == LaunchMode.modeNew)
+            if (launchMode == LaunchMode.CopyLast)
             {
                 // 以前の日報から入力対象の項目を選択
                 WorkPickerDialog sa = new WorkPickerDialog(nippoDate.Value);
-                sa.amp = true;
+                sa.NewReport = true;
                 if (sa.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    foreach (NippoEnvironment.DBWorkView dxx in sa.ams)
+                    foreach (NippoEnvironment.DBWorkView dxx in sa.SelectedRows)
                     {
                         NippoEnvironment.WorkData w = dxx.GetWorkData();
                         Current.WorkAddItem(-1, w, true, new NippoEnvironment.NippoData2.OnItemAddedHandler(OnItemAdded));
@@ -1870,14 +1870,14 @@ namespace StickyNotes
             {
                 works_list.Add(lvi.Text);
             }
-            sa.amt = works_list;
+            sa.ExistingNames = works_list;
             NippoEnvironment.WorkData ba;
             if (sa.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                foreach (NippoEnvironment.DBWorkView dxx in sa.ams)
+                foreach (NippoEnvironment.DBWorkView dxx in sa.SelectedRows)
                 {
                     ba = dxx.GetWorkData();
-                    ba.work = WorkPickerDialog.aij(dxx, sa.amo);
+                    ba.work = WorkPickerDialog.BuildWorkName(dxx, sa.AppendDate);
                     // Items pulled in by reference start unchecked, so they do not count toward
                     // the totals until ticked.
                     ba.check = false;
@@ -1927,7 +1927,7 @@ namespace StickyNotes
                 return;     // 保存に失敗した場合は移行しない
             }
             // マインドマップ画面に遷移
-            ExitTarget = AppCloseState.modeMindMap;
+            ExitTarget = AppCloseState.MindMap;
             Close();
         }
 

@@ -48,8 +48,8 @@ namespace StickyNotes
         }
 
         string itemName = "項目";
-        List<WorkWindow> _mindmap_list;
-        List<WorkWindow> MindMapList
+        List<MindMapItemForm> _mindmap_list;
+        List<MindMapItemForm> MindMapList
         {
             get { return _mindmap_list; }
             set { _mindmap_list = value; }
@@ -62,7 +62,7 @@ namespace StickyNotes
         {
             InitializeComponent();
 
-            MindMapList = new List<WorkWindow>();
+            MindMapList = new List<MindMapItemForm>();
             Data = data;
             DataPath = data_path;
             AppConfig = config;
@@ -72,7 +72,7 @@ namespace StickyNotes
             // shown.
             comboBoxWork.DataSource = Data.GetRootList();
           
-            CloseState = AppCloseState.閉じる;
+            CloseState = AppCloseState.End;
 
             WorkData root = (WorkData)comboBoxWork.SelectedItem;
             CloseAllWindows();
@@ -81,7 +81,7 @@ namespace StickyNotes
 
         void CloseAllWindows()
         {
-            foreach (WorkWindow openedWin in MindMapList)
+            foreach (MindMapItemForm openedWin in MindMapList)
                 openedWin.Close();
 
             MindMapList.Clear();
@@ -161,8 +161,8 @@ namespace StickyNotes
                     // Each pair of open windows is checked both ways, so a line is drawn only when
                     // window i's work has window j's work as its parent; the cost grows with the
                     // square of the open window count, times the FindIndex scans.
-                    int index1 = Data.works.FindIndex(work => (MindMapList[i].ajq == work));
-                    int index2 = Data.works.FindIndex(work => (MindMapList[j].ajq == work));
+                    int index1 = Data.works.FindIndex(work => (MindMapList[i].CurrentWork == work));
+                    int index2 = Data.works.FindIndex(work => (MindMapList[j].CurrentWork == work));
 
                     // ウィンドウ i の親ウィンドウが ウィンドウ j に対応する WorkData 
                     if (Data.GetParentWork(index1) == Data.works[index2])
@@ -183,7 +183,7 @@ namespace StickyNotes
 
             // The form is closed with 戻る set, so the caller can tell this close apart from
             // quitting the tool.
-            CloseState = AppCloseState.戻る;
+            CloseState = AppCloseState.Normal;
             Close();
         }
 
@@ -195,34 +195,34 @@ namespace StickyNotes
         //指定された位置にウィンドウを表示する
         void OpenWorkWindow(int index, WorkData work)
         {
-            WorkWindow window = new WorkWindow(work, AppConfig);
+            MindMapItemForm window = new MindMapItemForm(work, AppConfig);
             window.MdiParent = this;
             window.Show();
             MindMapList.Add(window);
 
-            window.ajr += (object _sender, EventArgs _e) => OnWindowCloseRequested(_sender, _e);
+            window.ActivationRequested += (object _sender, EventArgs _e) => OnWindowCloseRequested(_sender, _e);
 
-            window.ajy += (object _sender, CheckedChangedEventArgs _e) =>
+            window.OutputToggled += (object _sender, OutputToggledEventArgs _e) =>
             {
-                int work_index = Data.works.FindIndex(_work => (window.ajq.Equals(_work)));
+                int work_index = Data.works.FindIndex(_work => (window.CurrentWork.Equals(_work)));
                 // The check state is applied through Data.WorkSetCheck, and the callback updates
                 // the body of every affected work's window. It assumes each such work has an open
                 // window, since index2 is used without testing for -1.
-                Data.WorkSetCheck(work_index, _e.ju, (int i, bool check) =>
+                Data.WorkSetCheck(work_index, _e.OutputChecked, (int i, bool check) =>
                 {
                     // bodyのCheck状態を変更
-                    int index2 = MindMapList.FindIndex(w => w.ajq.Equals(Data.works[i]));
-                    MindMapList[index2].io(check);
+                    int index2 = MindMapList.FindIndex(w => w.CurrentWork.Equals(Data.works[i]));
+                    MindMapList[index2].SetOutputChecked(check);
                 }, true);
 
                 MindMapClose();
             };
 
-            window.ajv += (object _sender, EventArgs _e) =>
+            window.DeleteRequested += (object _sender, EventArgs _e) =>
             {
                 if (MessageBox.Show(window, itemName + "を削除しますか", "", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
-                    int anchor_index = Data.works.FindIndex(w => (window.ajq.Equals(w)));
+                    int anchor_index = Data.works.FindIndex(w => (window.CurrentWork.Equals(w)));
 
                     // A window whose work is no longer in Data.works is not deleted from the data
                     // but is still closed.
@@ -248,10 +248,10 @@ namespace StickyNotes
                 }
             };
 
-            window.ajx += (object _sender, FusenColorChangedEventArgs _e) =>
+            window.ColorChanged += (object _sender, ColorChangedEventArgs _e) =>
             {
                 // 付箋の色を変更
-                work.fusen_color = _e.jv;
+                work.fusen_color = _e.SelectedColor;
 
                 MindMapClose();
             };
@@ -285,20 +285,20 @@ namespace StickyNotes
                 MindMapTimerRun();
             };
 
-            window.aju += (object _sender, EventArgs _e) =>
+            window.RenameRequested += (object _sender, EventArgs _e) =>
             {
-                NameInputDialog now = new NameInputDialog(work.work, "名前の変更", WordCompleteList);
+                AddWorkDialog now = new AddWorkDialog(work.work, "名前の変更", WordCompleteList);
                 now.Owner = window;
 
                 List<string> list = new List<string>();
                 foreach (WorkData _work in Data.works)
                     list.Add(_work.work);
-                now.akb = list;
+                now.ExcludedTitles = list;
 
                 if (now.ShowDialog() == DialogResult.OK)
                 {
-                    work.work = now.ake;
-                    window.ia();
+                    work.work = now.ResultTitle;
+                    window.ApplyWorkState();
 
                     if (work.indent_count == 0)
                     {
@@ -309,32 +309,32 @@ namespace StickyNotes
                 MindMapClose();
             };
 
-            window.ajw += (object _sender, DetailChangedEventArgs _e) =>
+            window.TitleChanged += (object _sender, TextChangedEventArgs _e) =>
             {
-                work.detail = _e.ks;
+                work.detail = _e.Title;
 
                 MindMapTimerRun();
             };
 
-            window.ajt += (object _sender, EventArgs _e) => MindMapWork_New((Form)_sender, FormStartPosition.CenterParent);
+            window.ChildAddRequested += (object _sender, EventArgs _e) => MindMapWork_New((Form)_sender, FormStartPosition.CenterParent);
 
-            window.ajz += (object _sender, ChildrenHiddenEventArgs _e) => //mindmap_show_childrenの変更
+            window.ChildrenToggled += (object _sender, ChildrenToggledEventArgs _e) => //mindmap_show_childrenの変更
             {
                 ToggleChildWindows(work); //ウィンドウの開閉
 
                 MindMapTimerRun();
             };
 
-            window.aka += (object _sender, RefreshRequestedEventArgs _e) =>
+            window.ContentToggled += (object _sender, ContentToggledEventArgs _e) =>
             {
-                window.ia();
+                window.ApplyWorkState();
 
                 MindMapTimerRun();
             };
 
-            window.ajs += (object _sender, EventArgs _e) => //毎日レポートの作成
+            window.MailRequested += (object _sender, EventArgs _e) => //毎日レポートの作成
             {
-                int anchor_index = Data.works.FindIndex((_work) => (window.ajq.Equals(_work)));
+                int anchor_index = Data.works.FindIndex((_work) => (window.CurrentWork.Equals(_work)));
                 MailGenerateBase mg = new WorkMailGenerator(Data, AppConfig, anchor_index);
                 mg.OpenMailer(Data.to_addr, Data.cc_addr);
             };
@@ -378,7 +378,7 @@ namespace StickyNotes
                 // -1 and are skipped.
                 foreach (WorkData child in children_yx)
                 {
-                    int index = MindMapList.FindIndex(m_window => (m_window.ajq == child));
+                    int index = MindMapList.FindIndex(m_window => (m_window.CurrentWork == child));
 
                     if (index >= 0)
                     {
@@ -405,8 +405,8 @@ namespace StickyNotes
                 if (data.work != "") // 空行は除くように
                     listbox_list.Add(data.GetWorkName());
 
-            NameInputDialog next = new NameInputDialog("", "アイテム追加", return_list);
-            next.akb = listbox_list;
+            AddWorkDialog next = new AddWorkDialog("", "アイテム追加", return_list);
+            next.ExcludedTitles = listbox_list;
 
             next.StartPosition = startposition;
             next.Owner = owner;
@@ -415,9 +415,9 @@ namespace StickyNotes
             {
                 // Only a name not already used by some work is created; a duplicate name returns
                 // null as if cancelled.
-                int create_index = Data.works.FindIndex((_work) => _work.work == next.ake);
+                int create_index = Data.works.FindIndex((_work) => _work.work == next.ResultTitle);
                 if (create_index == -1)
-                    work = MindMapWork_CreateData(owner, next.ake);
+                    work = MindMapWork_CreateData(owner, next.ResultTitle);
             }
 
             MindMapClose();
@@ -442,13 +442,13 @@ namespace StickyNotes
             data.check = false;
 
             // 作業ウィンドウから呼ばれた場合
-            if (owner.GetType() == typeof(WorkWindow))
+            if (owner.GetType() == typeof(MindMapItemForm))
             {
-                WorkWindow window = (WorkWindow)owner;
+                MindMapItemForm window = (MindMapItemForm)owner;
 
-                data.indent_count = window.ajq.indent_count + 1;
+                data.indent_count = window.CurrentWork.indent_count + 1;
 
-                int current_index = Data.works.FindIndex(work => (work == window.ajq));
+                int current_index = Data.works.FindIndex(work => (work == window.CurrentWork));
                 if (current_index >= 0)
                 {
                     // 子供のWorksの数を取得する
@@ -503,7 +503,7 @@ namespace StickyNotes
         {
             // The confirmation appears only while CloseState is 閉じる. Answering no cancels the
             // close and nothing is saved.
-            if (CloseState == AppCloseState.閉じる)
+            if (CloseState == AppCloseState.End)
                 if (MessageBox.Show(this, "日報作成ツールを終了しますか", "", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     MindMapClose();
                 else
@@ -540,7 +540,7 @@ namespace StickyNotes
         {
             // This handler sets 戻る and saves on every close, whatever the confirmation would
             // decide.
-            CloseState = AppCloseState.戻る;
+            CloseState = AppCloseState.Normal;
             MindMapClose();
         }
 

@@ -98,7 +98,7 @@ namespace StickyNotes {
             this.IsMainWindowOpen = false;
             // Defaults to Exit so any close not routed through the main-window menu asks for
             // confirmation in FusenMain_FormClosing.
-            this.Mode = AppCloseState.Exit;
+            this.Mode = AppCloseState.End;
 
             InitializeComponent();
 
@@ -167,7 +167,7 @@ namespace StickyNotes {
             save();
 
             //メイン画面表示
-            this.Mode = AppCloseState.MainWindow;
+            this.Mode = AppCloseState.Normal;
             this.notifyIcon.Visible = false;
             this.Close();
         }
@@ -254,7 +254,7 @@ namespace StickyNotes {
             // 色設定ボタン
             f.NoteColorChanged += 
                 new FusenWindow.ColorChangedHandler(delegate(Object o, ColorChangedEventArgs e) {
-                    wd.fusen_color = e.color;
+                    wd.fusen_color = e.SelectedColor;
                     save();
                 });
 
@@ -275,7 +275,7 @@ namespace StickyNotes {
             // 名前ダブルクリック
             f.RenameWorkRequested +=
                 new EventHandler(delegate(Object o, EventArgs e) {
-                    NameInputDialog spf = new NameInputDialog(wd.work, "名前の変更", this.workList);
+                    AddWorkDialog spf = new AddWorkDialog(wd.work, "名前の変更", this.workList);
                     spf.Owner = f;
 
                     // The rename dialog gets the current work names, which it can use to reject a
@@ -284,16 +284,16 @@ namespace StickyNotes {
                     foreach (WorkData w in Data.works) {
                         projects.Add(w.work);
                     }
-                    spf.projlist = projects;
+                    spf.ExcludedTitles = projects;
 
                     this.disableFusen = true;
                     if (spf.ShowDialog() == DialogResult.OK) {
-                        wd.work = spf.projname;
+                        wd.work = spf.ResultTitle;
                         // Remove and re-add under the new name before updating WorkName, so the
                         // old key is still found.
                         fusenMap.Remove(f.WorkName);
-                        fusenMap.Add(spf.projname, f);
-                        f.WorkName = spf.projname;
+                        fusenMap.Add(spf.ResultTitle, f);
+                        f.WorkName = spf.ResultTitle;
                     }
                     this.disableFusen = false;
 
@@ -303,7 +303,7 @@ namespace StickyNotes {
             // 内容変更時
             f.NoteTextChanged +=
                 new FusenWindow.TextChangedHandler(delegate(Object o, TextChangedEventArgs e) {
-                    wd.detail = e.detail;
+                    wd.detail = e.Title;
                     updateSave();
                 });
 
@@ -321,8 +321,8 @@ namespace StickyNotes {
             // 時間ボタン
             f.WorkHoursChanged += new FusenWindow.WorkHoursHandler(
                 delegate(Object o, WorkHoursEventArgs e) {
-                    wd.time_base = e.start;
-                    wd.time_over = e.end;
+                    wd.time_base = e.normalHours;
+                    wd.time_over = e.overtimeHours;
                     save();
                 });
 
@@ -338,7 +338,7 @@ namespace StickyNotes {
             // チェック状態
             f.OutputNippoToggled += new FusenWindow.OutputToggledHandler(
                 delegate(Object o, OutputToggledEventArgs e) {
-                    wd.check = e.check;
+                    wd.check = e.OutputChecked;
                     save();
                 });
         }
@@ -377,7 +377,7 @@ namespace StickyNotes {
         /// Prompts only for a real exit; switching to the main window closes silently.
         /// </summary>
         void FusenMain_FormClosing(object sender, FormClosingEventArgs e) {
-            if (this.Mode == AppCloseState.Exit) {
+            if (this.Mode == AppCloseState.End) {
                 this.disableFusen = true;
                 if (MessageBox.Show(this, "mindbook を終了しますか", "", MessageBoxButtons.YesNo) ==
                     DialogResult.Yes) {
@@ -433,18 +433,18 @@ namespace StickyNotes {
 
             }
 
-            NameInputDialog selProjForm = new NameInputDialog("", "付箋表示", workList);
+            AddWorkDialog selProjForm = new AddWorkDialog("", "付箋表示", workList);
             selProjForm.StartPosition = fsp;
             selProjForm.Owner = owner;
             this.disableFusen = true;
             if (selProjForm.ShowDialog() == DialogResult.OK) {
                 int index = this.Data.works.FindIndex(
                         delegate(NippoEnvironment.WorkData w) {
-                            return w.work == selProjForm.projname;
+                            return w.work == selProjForm.ResultTitle;
                         });
                 WorkData wd = null;
                 if (index == -1) {
-                    wd = new NippoEnvironment.WorkData(selProjForm.projname);
+                    wd = new NippoEnvironment.WorkData(selProjForm.ResultTitle);
                     wd.check = false;
                     this.Data.works.Add(wd);
                 } else {
@@ -455,8 +455,8 @@ namespace StickyNotes {
                 if (!wd.disp_fusen) {
                     this.createFusen(wd);
                 } else {
-                    this.fusenMap[selProjForm.projname].Visible = true;
-                    this.fusenMap[selProjForm.projname].Activate();
+                    this.fusenMap[selProjForm.ResultTitle].Visible = true;
+                    this.fusenMap[selProjForm.ResultTitle].Activate();
                 }
             }
             this.disableFusen = false;

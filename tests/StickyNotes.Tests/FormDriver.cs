@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using System.Reflection;
+
+// Tests change the working directory, which is global to the process.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace StickyNotes.Tests
+{
+    /// <summary>
+    /// Runs a test in a fresh working folder (the program keeps mindbook.db, config.xml and
+    /// layout.xml in its working directory) and reaches a form's private members the way its own
+    /// event wiring does.
+    /// </summary>
+    public class WorkingFolder : IDisposable
+    {
+        readonly string previous = Environment.CurrentDirectory;
+        public readonly string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "nippo_" + Guid.NewGuid().ToString("N"));
+
+        public WorkingFolder()
+        {
+            Directory.CreateDirectory(Path);
+            Environment.CurrentDirectory = Path;
+        }
+
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = previous;
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            try { Directory.Delete(Path, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        }
+    }
+
+    public static class FormDriver
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static T Get<T>(object target, string name)
+        {
+            Type type = target as Type ?? target.GetType();
+            object instance = target is Type ? null : target;
+            for (; type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, All);
+                if (field != null) return (T)field.GetValue(instance);
+                PropertyInfo property = type.GetProperty(name, All);
+                if (property != null) return (T)property.GetValue(instance);
+            }
+            throw new MissingMemberException(name);
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            Type type = target as Type ?? target.GetType();
+            object instance = target is Type ? null : target;
+            for (; type != null; type = type.BaseType)
+            {
+                foreach (MethodInfo method in type.GetMethods(All))
+                {
+                    if (method.Name == name && method.GetParameters().Length == args.Length)
+                    {
+                        try { return method.Invoke(instance, args); }
+                        catch (TargetInvocationException e) { throw e.InnerException; }
+                    }
+                }
+            }
+            throw new MissingMethodException(name);
+        }
+    }
+}
