@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 
 // Tests change the working directory, which is global to the process.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -34,6 +37,28 @@ namespace StickyNotes.Tests
 
     public static class FormDriver
     {
+        /// <summary>
+        /// While the result is not disposed, answers each modal window whose type is named
+        /// typeName (a MessageBox is "MessageBoxForm" under Mono) as it appears, through answer.
+        /// </summary>
+        public static IDisposable Answer(string typeName, Action<Form> answer)
+        {
+            var seen = new HashSet<Form>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form.GetType().Name == typeName && form.Visible && seen.Add(form))
+                    {
+                        answer(form);
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
         public static T Get<T>(object target, string name)

@@ -49,9 +49,12 @@ namespace StickyNotes.Tests
             Assert.Equal("山田", byId.username);
 
             loaded.works = new System.Collections.Generic.List<WorkData> { Work("レビュー", true, 8, 0.5m, "コードレビュー") };
+            loaded.fusen_mode_flag = true;
+            loaded.afternoon_off = true;
             Assert.True(db.UpdateNippoData(id, loaded));
             db.LoadNippoData(day1, out NippoData2 updated);
             Assert.Equal("レビュー", updated.works.Single().work);
+            Assert.True(updated.fusen_mode_flag && updated.afternoon_off && !updated.forenoon_off && !updated.holiday_flag);
 
             Assert.Equal(2, db.FindNippoData(2024, 3).Count);
             Assert.Empty(db.FindNippoData(2024, 4));
