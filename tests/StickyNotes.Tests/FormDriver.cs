@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -12,29 +14,35 @@ namespace StickyNotes.Tests
 {
     /// <summary>
     /// Runs a test in a fresh working folder (the program keeps mindbook.db, config.xml and
-    /// layout.xml in its working directory) and reaches a form's private members the way its own
-    /// event wiring does.
+    /// layout.xml in its working directory), in the Japanese culture the program was made for.
     /// </summary>
     public class WorkingFolder : IDisposable
     {
         readonly string previous = Environment.CurrentDirectory;
+        readonly CultureInfo previousCulture = Thread.CurrentThread.CurrentCulture;
         public readonly string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "nippo_" + Guid.NewGuid().ToString("N"));
 
         public WorkingFolder()
         {
             Directory.CreateDirectory(Path);
             Environment.CurrentDirectory = Path;
+            Thread.CurrentThread.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("ja-JP");
         }
 
         public void Dispose()
         {
             Environment.CurrentDirectory = previous;
+            Thread.CurrentThread.CurrentCulture = previousCulture;
+            CultureInfo.DefaultThreadCurrentCulture = null;
             GC.Collect();
             GC.WaitForPendingFinalizers();
             try { Directory.Delete(Path, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
         }
     }
 
+    /// <summary>
+    /// Reaches a form's private members the way its own event wiring does.
+    /// </summary>
     public static class FormDriver
     {
         /// <summary>
@@ -44,7 +52,7 @@ namespace StickyNotes.Tests
         public static IDisposable Answer(string typeName, Action<Form> answer)
         {
             var seen = new HashSet<Form>();
-            var timer = new Timer { Interval = 50 };
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())

@@ -446,6 +446,9 @@ namespace StickyNotes
             label_dateDisp.Text = nippoDate.Value.ToString("yyyy/MM/dd"); // 日付
             text_username.Text = dt.username;                     // 名前
             chk_holiday_work.Checked = dt.holiday_flag;              // 休日出勤
+            // The list's handle is made first: before it exists, Mono keeps every item selected
+            // below instead of only the last one.
+            IntPtr listHandle = listview_work.Handle;
             // データの読み込み
             for (int kk = 0; kk < dt.works.Count; kk++)
             {
@@ -598,8 +601,10 @@ namespace StickyNotes
             it.SubItems.Add(work.time_over.ToString("0.00"));
             it.Checked = work.check;
             it.IndentCount = work.indent_count;
-            it.Selected = true;
             listview_work.Items.Insert(list_index, it);
+            // Selected once in the list, so that the item left is deselected first and keeps its
+            // text (Mono selects an inserted item before it deselects the others).
+            it.Selected = true;
             // 付箋背景色
             Size size = listview_work.SmallImageList.ImageSize;
             Bitmap bitmap = new Bitmap(size.Width, size.Height);

@@ -115,6 +115,8 @@ namespace StickyNotes
 
         void WorkPickerDialog_Load(object sender, EventArgs e)
         {
+            // The items of a new report keep their names.
+            chkAppendDate.Visible = !NewReport;
             if (NewReport)
             {
                 // A new report is offered the items of the report before it, all checked.
