@@ -388,6 +388,14 @@ namespace StickyNotes {
                 }
                 this.disableFusen = false;
             }
+            if (!e.Cancel) {
+                // The notes belong to this tray session and go with it, as the end of its message
+                // loop takes them on Windows; disposing raises no FormClosing, so each item keeps
+                // its shown state for the next session.
+                foreach (FusenWindow note in new List<FusenWindow>(this.fusenMap.Values)) {
+                    note.Dispose();
+                }
+            }
         }
 
         /// <summary>
