@@ -88,6 +88,71 @@ namespace StickyNotes.Tests
             }
         }
 
+        static Type Program => typeof(DateSelectForm).Assembly.GetType("StickyNotes.Program");
+
+        // Goes through the wizard's pages, typing into those that take text.
+        static IDisposable Wizard(Func<string, string> answer)
+        {
+            return FormDriver.Answer("WizardDlg", page =>
+            {
+                var text = FormDriver.Get<TextBox>(page, "textForSingleText");
+                if (text.Visible)
+                {
+                    text.Text = answer(FormDriver.Get<Label>(page, "labelConfName").Text);
+                }
+                FormDriver.Call(page, "btnNext_Click", null, EventArgs.Empty);
+            });
+        }
+
+        [Fact]
+        public void TheFirstStartRunsTheSetupWizardAndACancelledOneLeavesNoSettings()
+        {
+            using (new WorkingFolder())
+            {
+                using (FormDriver.Answer("MessageBoxForm", box => box.DialogResult = DialogResult.Yes))
+                using (FormDriver.Answer("WizardDlg", page => FormDriver.Call(page, "btnCancel_Click", null, EventArgs.Empty)))
+                {
+                    Assert.NotNull(FormDriver.Call(Program, "ConfigLoadProcess"));
+                }
+                Assert.False(File.Exists("config.xml"));
+
+                Config config;
+                using (Wizard(page => "◆\r\n・"))
+                {
+                    config = (Config)FormDriver.Call(Program, "ConfigLoadProcess");
+                }
+                Assert.Equal("◆\r\n・", config.strHeadCharGyomuContent);
+                Assert.Equal("◆\r\n・", Config.Load("config.xml").strHeadCharTimeReport);
+                Assert.Equal("◆\r\n・", ((Config)FormDriver.Call(Program, "ConfigLoadProcess")).strHeadCharGyomuContent);
+
+                using (var dialog = Dialog(Day))
+                using (FormDriver.Answer("MessageBoxForm", box => box.DialogResult = DialogResult.Yes))
+                {
+                    FormDriver.Call(dialog, "ConfigWizardButtonClick", null, EventArgs.Empty);
+                    Assert.True(dialog.ConfigRequested);
+                }
+            }
+        }
+
+        [Fact]
+        public void ABlankReportTakesWhatTheNewDataWizardAsks()
+        {
+            using (new WorkingFolder())
+            {
+                var db = new NippoDBAccess(NippoData2.GetDefaultSaveFileName());
+                var blank = new NippoData2 { date = Day.ToShortDateString() };
+                blank.ID = db.MakeNippoData(blank);
+                using (Wizard(page => page))
+                using (var form = new MainForm(LaunchMode.Blank, blank, NippoData2.NippoLoadResult.SUCCESS, null, Day, new Config(), new List<string>()))
+                {
+                    var current = FormDriver.Get<NippoData2>(form, "Current");
+                    Assert.Equal(new[] { "宛先(To)", "宛先(CC)", "ヘッダー", "フッター", "署名" },
+                        new[] { current.to_addr, current.cc_addr, current.header, current.footer, current.signature });
+                    Assert.NotNull(FormDriver.Get<System.Threading.Thread>(form, "helpThread"));
+                }
+            }
+        }
+
         [Fact]
         public void TheWorkNameListIsReadAsShiftJis()
         {
