@@ -148,7 +148,13 @@ namespace StickyNotes.Tests
                     var current = FormDriver.Get<NippoData2>(form, "Current");
                     Assert.Equal(new[] { "宛先(To)", "宛先(CC)", "ヘッダー", "フッター", "署名" },
                         new[] { current.to_addr, current.cc_addr, current.header, current.footer, current.signature });
-                    Assert.NotNull(FormDriver.Get<System.Threading.Thread>(form, "helpThread"));
+                    var help = FormDriver.Get<System.Threading.Thread>(form, "helpThread");
+                    using (FormDriver.Answer("MessageBoxForm", box => box.DialogResult = DialogResult.No))
+                    {
+                        form.Show();
+                        form.Close();
+                    }
+                    Assert.True(help.Join(5000));
                 }
             }
         }

@@ -27,6 +27,10 @@ namespace StickyNotes.Tests
             Directory.CreateDirectory(Path);
             Environment.CurrentDirectory = Path;
             Thread.CurrentThread.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("ja-JP");
+            // The pointer waits in a corner that no window reaches: Mono's X11 driver shares one
+            // hover timer between UI threads, and windows opening under the pointer on the help
+            // thread and on the test's thread at once can break it.
+            Cursor.Position = new System.Drawing.Point(Screen.PrimaryScreen.Bounds.Right - 1, Screen.PrimaryScreen.Bounds.Bottom - 1);
         }
 
         public void Dispose()
@@ -94,7 +98,7 @@ namespace StickyNotes.Tests
                     if (method.Name == name && method.GetParameters().Length == args.Length)
                     {
                         try { return method.Invoke(instance, args); }
-                        catch (TargetInvocationException e) { throw e.InnerException; }
+                        catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
                     }
                 }
             }
