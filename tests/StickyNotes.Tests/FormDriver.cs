@@ -73,6 +73,39 @@ namespace StickyNotes.Tests
 
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
+        /// <summary>
+        /// Runs action, answering the message box it shows with answer; returns the message.
+        /// </summary>
+        public static string Answered(Action action, DialogResult answer = DialogResult.OK)
+        {
+            string message = null;
+            using (Answer("MessageBoxForm", box => { message = Get<string>(box, "msgbox_text"); box.DialogResult = answer; }))
+            {
+                action();
+            }
+            return message;
+        }
+
+        /// <summary>
+        /// Types name into each AddWorkDialog that appears and presses its OK.
+        /// </summary>
+        public static IDisposable Name(string name)
+        {
+            return Answer("AddWorkDialog", dialog =>
+            {
+                Get<ComboBox>(dialog, "work_title").Text = name;
+                Click(dialog, "ok_btn_Click");
+            });
+        }
+
+        /// <summary>
+        /// Runs an event handler of target as its control would.
+        /// </summary>
+        public static void Click(object target, string handler)
+        {
+            Call(target, handler, null, EventArgs.Empty);
+        }
+
         public static T Get<T>(object target, string name)
         {
             Type type = target as Type ?? target.GetType();

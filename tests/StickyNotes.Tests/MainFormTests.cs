@@ -37,27 +37,12 @@ namespace StickyNotes.Tests
 
         static void AddItem(MainForm form, string name)
         {
-            using (FormDriver.Answer("AddWorkDialog", dialog =>
-            {
-                FormDriver.Get<ComboBox>(dialog, "work_title").Text = name;
-                FormDriver.Call(dialog, "ok_btn_Click", null, EventArgs.Empty);
-            }))
+            using (FormDriver.Name(name))
             {
                 FormDriver.Call(form, "btn_work_add_Click", null, EventArgs.Empty);
             }
         }
 
-        static void Click(object form, string handler) => FormDriver.Call(form, handler, null, EventArgs.Empty);
-
-        static string Answered(Action action, DialogResult answer = DialogResult.OK)
-        {
-            string message = null;
-            using (FormDriver.Answer("MessageBoxForm", box => { message = FormDriver.Get<string>(box, "msgbox_text"); box.DialogResult = answer; }))
-            {
-                action();
-            }
-            return message;
-        }
 
         [Fact]
         public void ItemsAreAddedRenamedAndDeletedKeepingTheirText()
@@ -77,26 +62,22 @@ namespace StickyNotes.Tests
                     name.Text = "";
                     Assert.False(FormDriver.Get<Button>(dialog, "ok_btn").Enabled);
                     name.Text = "A";
-                    refused = Answered(() => Click(dialog, "ok_btn_Click"));
-                    Click(dialog, "cancel_btn_Click");
+                    refused = FormDriver.Answered(() => FormDriver.Click(dialog, "ok_btn_Click"));
+                    FormDriver.Click(dialog, "cancel_btn_Click");
                 }))
                 {
-                    Click(form, "btn_work_add_Click");
+                    FormDriver.Click(form, "btn_work_add_Click");
                 }
                 Assert.Equal("この項目はすでに登録されています", refused);
                 Assert.Equal(4, Current(form).works.Count);
 
                 Select(form, 0);
-                using (FormDriver.Answer("AddWorkDialog", dialog =>
+                using (FormDriver.Name("A2"))
                 {
-                    FormDriver.Get<ComboBox>(dialog, "work_title").Text = "A2";
-                    Click(dialog, "ok_btn_Click");
-                }))
-                {
-                    Click(form, "btn_work_edit_Click");
+                    FormDriver.Click(form, "btn_work_edit_Click");
                 }
                 Assert.Equal("A2", Current(form).works[0].work);
-                Click(form, "btn_work_del_Click");
+                FormDriver.Click(form, "btn_work_del_Click");
                 Assert.Equal("D0 B0 C0", Shape(form));
                 Assert.Equal("D0 B0 C0", string.Join(" ", Current(form).works.Select(w => w.work + w.indent_count)));
             }
@@ -113,14 +94,14 @@ namespace StickyNotes.Tests
                     using (FormDriver.Answer("WorkPickerDialog", dialog =>
                     {
                         dialog.Controls.OfType<TextBox>().Single().Text = "ログ";
-                        Click(dialog, "search_Click");
+                        FormDriver.Click(dialog, "search_Click");
                         ListView rows = dialog.Controls.OfType<ListView>().Single();
                         rows.Items.Cast<ListViewItem>().Single().Checked = true;
                         dialog.Controls.OfType<CheckBox>().Single().Checked = true;
-                        Click(dialog, "ok_Click");
+                        FormDriver.Click(dialog, "ok_Click");
                     }))
                     {
-                        Click(form, "btn_work_refer_Click");
+                        FormDriver.Click(form, "btn_work_refer_Click");
                     }
                     WorkData added = Current(form).works.Last();
                     Assert.Equal("調査(04/27)", added.work);
@@ -143,13 +124,13 @@ namespace StickyNotes.Tests
                 Assert.False(FormDriver.Get<Button>(form, "btn_indent_right").Enabled);
                 Select(form, 2);
                 Assert.True(FormDriver.Get<Button>(form, "btn_move_up").Enabled);
-                Click(form, "btn_move_up_Click");
+                FormDriver.Click(form, "btn_move_up_Click");
                 Assert.Equal("C0 A0 B1", Shape(form));
                 Select(form, 1);
-                Click(form, "btn_indent_right_Click");
+                FormDriver.Click(form, "btn_indent_right_Click");
                 Assert.Equal("C0 A1 B2", Shape(form));
                 Assert.True(Current(form).works[0].check);
-                Click(form, "btn_indent_left_Click");
+                FormDriver.Click(form, "btn_indent_left_Click");
                 Assert.Equal("C0 A0 B1", Shape(form));
 
                 // B (a child of A) may not be dropped above its parent; C may go after A's block.
@@ -180,13 +161,13 @@ namespace StickyNotes.Tests
                 var text = FormDriver.Get<NippoTextCtrl>(form, "text_work_detail");
                 Select(form, 2);
                 text.Text = "c";
-                Click(form, "text_work_detail_WorkChangeUp");
+                FormDriver.Click(form, "text_work_detail_WorkChangeUp");
                 Assert.Equal(1, List(form).SelectedIndices[0]);
                 Assert.Equal("", text.Text);
-                Click(form, "text_work_detail_WorkChangeUp");
+                FormDriver.Click(form, "text_work_detail_WorkChangeUp");
                 Assert.Equal("a", text.Text);
-                Click(form, "text_work_detail_WorkChangeDown");
-                Click(form, "text_work_detail_WorkChangeDown");
+                FormDriver.Click(form, "text_work_detail_WorkChangeDown");
+                FormDriver.Click(form, "text_work_detail_WorkChangeDown");
                 Assert.Equal("c", text.Text);
                 Assert.Equal(new[] { "a", "", "c" }, Current(form).works.Select(w => w.detail));
             }
@@ -206,17 +187,17 @@ namespace StickyNotes.Tests
                     {
                         FormDriver.Get<NippoTextCtrl>(dialog, "text_to_addr").Text = "boss@example.jp";
                         FormDriver.Get<NippoTextCtrl>(dialog, "text_cc_addr").Text = "team@example.jp";
-                        Click(dialog, "ok_Click");
+                        FormDriver.Click(dialog, "ok_Click");
                     }))
                     {
-                        Click(form, "addr_btn_Click");
+                        FormDriver.Click(form, "addr_btn_Click");
                     }
 
-                    Assert.Equal("保存しますか", Answered(form.Close, DialogResult.Cancel));
+                    Assert.Equal("保存しますか", FormDriver.Answered(form.Close, DialogResult.Cancel));
                     Assert.True(form.Visible);
                     Assert.Equal(AppCloseState.End, form.ExitTarget);
-                    Click(form, "btn_save_Click");
-                    Assert.Null(Answered(form.Close));
+                    FormDriver.Click(form, "btn_save_Click");
+                    Assert.Null(FormDriver.Answered(form.Close));
                 }
                 new NippoDBAccess(NippoData2.GetDefaultSaveFileName()).LoadNippoData(Day, out NippoData2 stored);
                 Assert.Equal(new[] { "ヘッダ", "フッタ", "署名", "boss@example.jp", "team@example.jp" },
@@ -225,7 +206,7 @@ namespace StickyNotes.Tests
                 using (var form = Open())
                 {
                     FormDriver.Get<NippoTextCtrl>(form, "text_header").Text = "捨てる";
-                    Answered(form.Close, DialogResult.No);
+                    FormDriver.Answered(form.Close, DialogResult.No);
                     Assert.False(form.Visible);
                 }
                 new NippoDBAccess(NippoData2.GetDefaultSaveFileName()).LoadNippoData(Day, out stored);
@@ -240,7 +221,7 @@ namespace StickyNotes.Tests
             using (var form = Open())
             {
                 Select(form, 0);
-                Assert.Equal("メーラーを開けませんでした", Answered(() => Click(form, "btn_mail_Click")));
+                Assert.Equal("メーラーを開けませんでした", FormDriver.Answered(() => FormDriver.Click(form, "btn_mail_Click")));
             }
         }
 
@@ -252,14 +233,14 @@ namespace StickyNotes.Tests
                 using (var form = Open())
                 {
                     FormDriver.Get<NippoTextCtrl>(form, "text_header").Text = "保存される";
-                    Answered(() => FormDriver.Call(form, "MainForm_KeyDown", form, new KeyEventArgs(Keys.F5)), DialogResult.Yes);
+                    FormDriver.Answered(() => FormDriver.Call(form, "MainForm_KeyDown", form, new KeyEventArgs(Keys.F5)), DialogResult.Yes);
                     Assert.Equal(AppCloseState.Fusen, form.ExitTarget);
                     Assert.False(form.Visible);
                     Assert.Equal("保存される", form.SavedReport.header);
                 }
                 using (var form = Open())
                 {
-                    Answered(() => Click(form, "btn_mindMap_Click"), DialogResult.Yes);
+                    FormDriver.Answered(() => FormDriver.Click(form, "btn_mindMap_Click"), DialogResult.Yes);
                     Assert.Equal(AppCloseState.MindMap, form.ExitTarget);
                 }
                 new NippoDBAccess(NippoData2.GetDefaultSaveFileName()).LoadNippoData(Day, out NippoData2 stored);
@@ -298,7 +279,7 @@ namespace StickyNotes.Tests
                 File.WriteAllText(Path.Combine("html", "index.html"), "<html><body>help</body></html>");
                 using (var form = Open())
                 {
-                    Click(form, "help_btn_Click");
+                    FormDriver.Click(form, "help_btn_Click");
                     var thread = FormDriver.Get<System.Threading.Thread>(form, "helpThread");
                     for (int i = 0; i < 100 && FormDriver.Get<HtmlViewerForm>(form, "helpForm") == null; i++)
                     {

@@ -29,31 +29,11 @@ namespace StickyNotes.Tests
         static MindMapItemForm Window(MindMapForm map, string name) => Windows(map).Single(w => w.CurrentWork.work == name);
         static string Shown(MindMapForm map) => string.Join(" ", Windows(map).Select(w => w.CurrentWork.work));
         static string Shape(NippoData2 data) => string.Join(" ", data.works.Select(w => w.work + w.indent_count));
-        static void Click(object target, string handler) => FormDriver.Call(target, handler, null, EventArgs.Empty);
 
         static NippoData2 Stored()
         {
             new NippoDBAccess(NippoData2.GetDefaultSaveFileName()).LoadNippoData(Day, out NippoData2 stored);
             return stored;
-        }
-
-        static IDisposable Name(string name)
-        {
-            return FormDriver.Answer("AddWorkDialog", dialog =>
-            {
-                FormDriver.Get<ComboBox>(dialog, "work_title").Text = name;
-                Click(dialog, "ok_btn_Click");
-            });
-        }
-
-        static string Answered(Action action, DialogResult answer)
-        {
-            string message = null;
-            using (FormDriver.Answer("MessageBoxForm", box => { message = FormDriver.Get<string>(box, "msgbox_text"); box.DialogResult = answer; }))
-            {
-                action();
-            }
-            return message;
         }
 
         [Fact]
@@ -66,9 +46,9 @@ namespace StickyNotes.Tests
                 var combo = FormDriver.Get<ComboBox>(map, "comboBoxWork");
                 combo.SelectedIndex = 1;
                 Assert.Equal("D", Shown(map));
-                using (Name("E"))
+                using (FormDriver.Name("E"))
                 {
-                    Click(map, "button_newMindMap_Click");
+                    FormDriver.Click(map, "button_newMindMap_Click");
                 }
                 Assert.Equal("E", ((WorkData)combo.SelectedItem).work);
                 Assert.Equal("E", Shown(map));
@@ -82,23 +62,23 @@ namespace StickyNotes.Tests
             using (new WorkingFolder())
             using (var map = Open())
             {
-                using (Name("B2"))
+                using (FormDriver.Name("B2"))
                 {
-                    Click(Window(map, "A"), "btn_addFusen_Click");
+                    FormDriver.Click(Window(map, "A"), "btn_addFusen_Click");
                 }
                 Assert.Equal("A0 B1 C2 B21 D0", Shape(map.Data));
                 Assert.Equal("A B C B2", Shown(map));
 
-                Click(Window(map, "A"), "buttonExpand_Click");
+                FormDriver.Click(Window(map, "A"), "buttonExpand_Click");
                 Assert.Equal("A", Shown(map));
-                Click(Window(map, "A"), "buttonExpand_Click");
+                FormDriver.Click(Window(map, "A"), "buttonExpand_Click");
                 Assert.Equal("A B C B2", Shown(map));
 
                 MindMapItemForm a = Window(map, "A");
-                Click(a, "buttonShowContent_Click");
+                FormDriver.Click(a, "buttonShowContent_Click");
                 Assert.False(FormDriver.Get<NippoTextCtrl>(a, "nippoTextCtrl").Visible);
                 Assert.False(a.CurrentWork.mindmap_show_content);
-                Click(a, "buttonShowContent_Click");
+                FormDriver.Click(a, "buttonShowContent_Click");
                 Assert.True(FormDriver.Get<NippoTextCtrl>(a, "nippoTextCtrl").Visible);
             }
         }
@@ -112,7 +92,7 @@ namespace StickyNotes.Tests
                 MindMapItemForm b = Window(map, "B");
                 FormDriver.Get<NippoTextCtrl>(b, "nippoTextCtrl").Text = "メモ";
                 b.Bounds = new Rectangle(320, 40, 240, 150);
-                Click(map, "timer_close_Tick");
+                FormDriver.Click(map, "timer_close_Tick");
                 WorkData stored = Stored().works[1];
                 Assert.Equal("メモ", stored.detail);
                 Assert.Equal(new Rectangle(320, 40, 240, 150), stored.mindmap_position);
@@ -130,25 +110,25 @@ namespace StickyNotes.Tests
             {
                 using (FormDriver.Answer("DialogForm", dialog => dialog.DialogResult = DialogResult.OK))
                 {
-                    Click(Window(map, "B"), "menuitem_ColorChange_Click");
+                    FormDriver.Click(Window(map, "B"), "menuitem_ColorChange_Click");
                 }
                 Assert.Equal(Color.Black.ToArgb(), map.Data.works[1].fusen_color.ToArgb());
 
-                using (Name("B9"))
+                using (FormDriver.Name("B9"))
                 {
-                    Click(Window(map, "B"), "menuitem_ChangeGyomuName_Click");
+                    FormDriver.Click(Window(map, "B"), "menuitem_ChangeGyomuName_Click");
                 }
                 Assert.Equal("B9", Stored().works[1].work);
 
-                Assert.Equal("メーラーを開けませんでした", Answered(() => Click(Window(map, "B9"), "menuitem_SendMail_Click"), DialogResult.OK));
+                Assert.Equal("メーラーを開けませんでした", FormDriver.Answered(() => FormDriver.Click(Window(map, "B9"), "menuitem_SendMail_Click"), DialogResult.OK));
                 bool shown = false;
                 using (FormDriver.Answer("FeedReaderDialog", dialog => { shown = true; dialog.CancelButton.PerformClick(); }))
                 {
-                    Click(Window(map, "B9"), "nippoTextCtrl_OnSelectFeed");
+                    FormDriver.Click(Window(map, "B9"), "nippoTextCtrl_OnSelectFeed");
                 }
                 Assert.True(shown);
 
-                Assert.Equal("項目を削除しますか", Answered(() => Click(Window(map, "B9"), "menuitem_GyomuDelete_Click"), DialogResult.Yes));
+                Assert.Equal("項目を削除しますか", FormDriver.Answered(() => FormDriver.Click(Window(map, "B9"), "menuitem_GyomuDelete_Click"), DialogResult.Yes));
                 Assert.Equal("A0 C1 D0", Shape(Stored()));
                 Assert.Equal("A C", Shown(map));
             }

@@ -35,28 +35,13 @@ namespace StickyNotes.Tests
 
         static Dictionary<string, FusenWindow> Notes(TrayForm tray) => FormDriver.Get<Dictionary<string, FusenWindow>>(tray, "fusenMap");
 
-        static void Click(object target, string handler) => FormDriver.Call(target, handler, null, EventArgs.Empty);
 
         static void ShowNote(TrayForm tray, string name)
         {
-            using (FormDriver.Answer("AddWorkDialog", dialog =>
+            using (FormDriver.Name(name))
             {
-                FormDriver.Get<ComboBox>(dialog, "work_title").Text = name;
-                Click(dialog, "ok_btn_Click");
-            }))
-            {
-                Click(tray, "menuitemShowFusen_Click");
+                FormDriver.Click(tray, "menuitemShowFusen_Click");
             }
-        }
-
-        static string Answered(Action action, DialogResult answer)
-        {
-            string message = null;
-            using (FormDriver.Answer("MessageBoxForm", box => { message = FormDriver.Get<string>(box, "msgbox_text"); box.DialogResult = answer; }))
-            {
-                action();
-            }
-            return message;
         }
 
         [Fact]
@@ -91,9 +76,9 @@ namespace StickyNotes.Tests
                 FormDriver.Get<Button>(note, "btn_color").BackColor = Color.Pink;
                 using (FormDriver.Answer("DialogForm", dialog => dialog.DialogResult = DialogResult.OK))
                 {
-                    Click(note, "colorBtnEvHandler");
+                    FormDriver.Click(note, "colorBtnEvHandler");
                 }
-                Click(tray, "timerSave_Tick");
+                FormDriver.Click(tray, "timerSave_Tick");
                 WorkData stored = Stored().works[0];
                 Assert.Equal("書いた", stored.detail);
                 Assert.Equal(new Rectangle(300, 200, 260, 220), stored.fusen_position);
@@ -108,26 +93,22 @@ namespace StickyNotes.Tests
             using (var tray = Open())
             {
                 ShowNote(tray, "B");
-                using (FormDriver.Answer("AddWorkDialog", dialog =>
+                using (FormDriver.Name("A2"))
                 {
-                    FormDriver.Get<ComboBox>(dialog, "work_title").Text = "A2";
-                    Click(dialog, "ok_btn_Click");
-                }))
-                {
-                    Click(Notes(tray)["A"], "ChangeGyomuName_Click");
+                    FormDriver.Click(Notes(tray)["A"], "ChangeGyomuName_Click");
                 }
                 Assert.Equal("A2", Notes(tray)["A2"].WorkName);
                 Assert.Equal("A2", Stored().works[0].work);
 
                 FusenWindow b = Notes(tray)["B"];
-                Click(b, "menuitemTopMost_Click");
+                FormDriver.Click(b, "menuitemTopMost_Click");
                 Assert.True(b.TopMost);
-                Click(b, "menuitemMinimize_Click");
+                FormDriver.Click(b, "menuitemMinimize_Click");
                 Assert.False(b.Visible);
-                Assert.Equal("項目を削除しますか", Answered(() => Click(b, "DeleteGyomuEvHandler"), DialogResult.Yes));
+                Assert.Equal("項目を削除しますか", FormDriver.Answered(() => FormDriver.Click(b, "DeleteGyomuEvHandler"), DialogResult.Yes));
                 Assert.Equal(new[] { "A2" }, Stored().works.Select(w => w.work));
 
-                Click(Notes(tray)["A2"], "closeBtnEvHandler");
+                FormDriver.Click(Notes(tray)["A2"], "closeBtnEvHandler");
                 Assert.Empty(Notes(tray));
                 Assert.False(Stored().works[0].disp_fusen);
             }
@@ -140,11 +121,11 @@ namespace StickyNotes.Tests
             using (var tray = Open())
             {
                 FusenWindow note = Notes(tray)["A"];
-                Assert.Equal("メーラーを開けませんでした", Answered(() => Click(note, "menuitem_SendMail_Click"), DialogResult.OK));
+                Assert.Equal("メーラーを開けませんでした", FormDriver.Answered(() => FormDriver.Click(note, "menuitem_SendMail_Click"), DialogResult.OK));
                 bool shown = false;
                 using (FormDriver.Answer("FeedReaderDialog", dialog => { shown = true; dialog.CancelButton.PerformClick(); }))
                 {
-                    Click(note, "FeedClick");
+                    FormDriver.Click(note, "FeedClick");
                 }
                 Assert.True(shown);
             }
@@ -157,7 +138,7 @@ namespace StickyNotes.Tests
             {
                 using (var tray = Open())
                 {
-                    Click(Notes(tray)["A"], "menuitem_StartNippoMode_Click");
+                    FormDriver.Click(Notes(tray)["A"], "menuitem_StartNippoMode_Click");
                     Assert.Equal(AppCloseState.Normal, tray.Mode);
                     Assert.False(Stored().fusen_mode_flag);
                     Assert.False(tray.Visible);
@@ -167,7 +148,7 @@ namespace StickyNotes.Tests
                 }
                 using (var tray = Open())
                 {
-                    Assert.Equal("mindbook を終了しますか", Answered(() => Click(tray, "menuitemExit_Click"), DialogResult.Yes));
+                    Assert.Equal("mindbook を終了しますか", FormDriver.Answered(() => FormDriver.Click(tray, "menuitemExit_Click"), DialogResult.Yes));
                     Assert.Equal(AppCloseState.End, tray.Mode);
                     Assert.True(Stored().fusen_mode_flag);
                 }
