@@ -165,7 +165,7 @@ namespace StickyNotes.Tests
             using (new WorkingFolder())
             {
                 File.WriteAllBytes("works.txt", Encoding.GetEncoding("Shift_JIS").GetBytes("設計\r\n会議\n"));
-                var names = (List<string>)FormDriver.Call(typeof(DateSelectForm).Assembly.GetType("StickyNotes.Program"), "GyomuListLoadProcess", "works.txt");
+                var names = (List<string>)FormDriver.Call(Program, "GyomuListLoadProcess", "works.txt");
                 Assert.Equal(new[] { "設計", "会議", "" }, names);
             }
         }
@@ -178,7 +178,7 @@ namespace StickyNotes.Tests
             last.other = "連絡";
             last.signature = "山田";
             last.afternoon_off = last.fusen_mode_flag = true;
-            var copy = (NippoData2)FormDriver.Call(typeof(DateSelectForm).Assembly.GetType("StickyNotes.Program"), "MakeNewDataProcess", last, new DateTime(2024, 5, 11), 1);
+            var copy = (NippoData2)FormDriver.Call(Program, "MakeNewDataProcess", last, new DateTime(2024, 5, 11), 1);
             Assert.Equal("2024/05/11", copy.date);
             Assert.True(copy.holiday_flag);
             Assert.Empty(copy.works);

@@ -199,7 +199,7 @@ namespace StickyNotes.Tests
                     FormDriver.Click(form, "btn_save_Click");
                     Assert.Null(FormDriver.Answered(form.Close));
                 }
-                new NippoDBAccess(NippoData2.GetDefaultSaveFileName()).LoadNippoData(Day, out NippoData2 stored);
+                NippoData2 stored = NippoDBAccessTests.Stored(Day);
                 Assert.Equal(new[] { "ヘッダ", "フッタ", "署名", "boss@example.jp", "team@example.jp" },
                     new[] { stored.header, stored.footer, stored.signature, stored.to_addr, stored.cc_addr });
 
@@ -209,7 +209,7 @@ namespace StickyNotes.Tests
                     FormDriver.Answered(form.Close, DialogResult.No);
                     Assert.False(form.Visible);
                 }
-                new NippoDBAccess(NippoData2.GetDefaultSaveFileName()).LoadNippoData(Day, out stored);
+                stored = NippoDBAccessTests.Stored(Day);
                 Assert.Equal("ヘッダ", stored.header);
             }
         }
@@ -243,7 +243,7 @@ namespace StickyNotes.Tests
                     FormDriver.Answered(() => FormDriver.Click(form, "btn_mindMap_Click"), DialogResult.Yes);
                     Assert.Equal(AppCloseState.MindMap, form.ExitTarget);
                 }
-                new NippoDBAccess(NippoData2.GetDefaultSaveFileName()).LoadNippoData(Day, out NippoData2 stored);
+                NippoData2 stored = NippoDBAccessTests.Stored(Day);
                 Assert.Equal("保存される", stored.header);
             }
         }

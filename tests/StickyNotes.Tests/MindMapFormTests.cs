@@ -30,11 +30,7 @@ namespace StickyNotes.Tests
         static string Shown(MindMapForm map) => string.Join(" ", Windows(map).Select(w => w.CurrentWork.work));
         static string Shape(NippoData2 data) => string.Join(" ", data.works.Select(w => w.work + w.indent_count));
 
-        static NippoData2 Stored()
-        {
-            new NippoDBAccess(NippoData2.GetDefaultSaveFileName()).LoadNippoData(Day, out NippoData2 stored);
-            return stored;
-        }
+        static NippoData2 Stored() => NippoDBAccessTests.Stored(Day);
 
         [Fact]
         public void AMapShowsItsRootAndDescendantsAndNewMapsAreAddedAndSelected()

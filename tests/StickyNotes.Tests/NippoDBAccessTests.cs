@@ -24,6 +24,15 @@ namespace StickyNotes.Tests
             return nippo;
         }
 
+        /// <summary>
+        /// The report stored for day in the working folder's database.
+        /// </summary>
+        internal static NippoData2 Stored(DateTime day)
+        {
+            new NippoDBAccess(NippoData2.GetDefaultSaveFileName()).LoadNippoData(day, out NippoData2 stored);
+            return stored;
+        }
+
         internal static WorkData Work(string name, bool check, decimal timeBase, decimal timeOver, string detail = "", int indent = 0)
         {
             return new WorkData(name) { check = check, time_base = timeBase, time_over = timeOver, detail = detail, indent_count = indent };

@@ -27,11 +27,7 @@ namespace StickyNotes.Tests
             return tray;
         }
 
-        static NippoData2 Stored()
-        {
-            new NippoDBAccess(NippoData2.GetDefaultSaveFileName()).LoadNippoData(Day, out NippoData2 stored);
-            return stored;
-        }
+        static NippoData2 Stored() => NippoDBAccessTests.Stored(Day);
 
         static Dictionary<string, FusenWindow> Notes(TrayForm tray) => FormDriver.Get<Dictionary<string, FusenWindow>>(tray, "fusenMap");
 
