@@ -96,12 +96,12 @@ namespace NippoEnvironment {
 			//メール送信
 			try {
 				sc.Send(msg);
-				// The message is disposed only after a successful send; on failure it is left to
-				// the garbage collector.
-				msg.Dispose();
 			} catch (Exception ex) {
 				MessageBox.Show("送信に失敗しました\n\n" + ex.Message);
 				return false;
+			} finally {
+				msg.Dispose();
+				sc.Dispose();
 			}
 
 
@@ -630,9 +630,18 @@ namespace NippoEnvironment {
 			List<MailLineInfo> work = new List<MailLineInfo>();
 
 			work.Add(MakeHeaderLine());
+			// The whole report (no work selected) carries the title, time report, schedule and other sections.
+			if (SelectedIndex == -1) {
+				work.Add(MakeTitleLine());
+				work.AddRange(MakeTimeReport());
+			}
 
 			work.AddRange(MakeGyomuContent());
 
+			if (SelectedIndex == -1) {
+				work.AddRange(MakeNextSchedule());
+				work.AddRange(MakeOther());
+			}
 			work.Add(MakeFooterLine());
 
 			work.Add(new MailLineInfo(OutStr(m_nippo.signature, 0), NippoData2.NippoDataItems.SIGNETURE, -1));

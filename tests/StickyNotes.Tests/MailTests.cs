@@ -68,8 +68,12 @@ namespace StickyNotes.Tests
             Assert.Equal("設計", item.GetTitle());
             Assert.Equal("お疲れ様です。\n■設計\n  仕様確認\n  □画面\n\n山田\n", item.GenerateMailText("", ""));
 
-            // An item with no time and no text is left out.
-            Assert.DoesNotContain("雑務", new WorkMailGenerator(nippo, MailConfig(), -1).GenerateMailText("", ""));
+            // With no item selected the mail is the whole report; an unchecked item, or one with no time and no text, is left out of the contents.
+            string all = new WorkMailGenerator(nippo, MailConfig(), -1).GenerateMailText("", "");
+            Assert.StartsWith("お疲れ様です。\n3月4日の報告\n【工数】\n○設計 8.0H(1.0H)\n", all);
+            Assert.Contains("■設計\n  仕様確認\n  □画面\n\n【予定】\nレビュー\n", all);
+            Assert.DoesNotContain("■雑務", all);
+            Assert.DoesNotContain("定例", all);
             Assert.Equal("お疲れ様です。\n山田\n", new WorkMailGenerator(nippo, MailConfig(), 3).GenerateMailText("", ""));
         }
 
