@@ -235,12 +235,13 @@ namespace NippoEnvironment
         {
             XmlSerializer serializer = new XmlSerializer(typeof(Config));
             Config data = null;
+            FileStream fs = null;
 
             // Any failure (missing file, malformed XML, wrong root element) returns null instead
             // of throwing, so callers must check for null.
             try
             {
-                FileStream fs = new FileStream(filepath, FileMode.Open);
+                fs = new FileStream(filepath, FileMode.Open);
                 XmlDocument xmldoc = new XmlDocument();
                 // External DTDs and entities are not resolved while the file is parsed.
                 xmldoc.XmlResolver = null;
@@ -256,6 +257,7 @@ namespace NippoEnvironment
             }
             catch (Exception)
             {
+                if (fs != null) fs.Close();
                 return null;
             }
 
@@ -388,6 +390,12 @@ namespace NippoEnvironment
             rt.rest_forenoon=rest_forenoon;
             rt.rest_afternoon=rest_afternoon;
             return rt;
+        }
+        public override bool Equals(Object obj)
+        {
+            RestTemplate rt = (RestTemplate)obj;
+            return title == rt.title && templateText == rt.templateText && rest_time == rt.rest_time
+                && rest_forenoon == rt.rest_forenoon && rest_afternoon == rt.rest_afternoon;
         }
     }
 }

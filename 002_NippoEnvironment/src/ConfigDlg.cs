@@ -51,7 +51,7 @@ namespace NippoEnvironment
 			this.ConfData.iOvertimeResetDay = (int)this.num_overtime_reset_day.Value;
 
 			this.ConfData.strRedmineAccessKey = this.text_redmineAccessKey.Text;
-			this.ConfData.strFeeds = this.textFeeds.Text;
+			this.ConfData.strFeeds = this.textFeeds.Text.Replace("\r\n", "\n");
 			this.ConfData.strIssuesUrl = this.textIssuesUrl.Text;
 
 			this.ConfData.strFromName = this.textFromName.Text;
@@ -111,8 +111,7 @@ namespace NippoEnvironment
 			this.num_overtime_reset_day.Value = this.ConfData.iOvertimeResetDay;
 
 			this.text_redmineAccessKey.Text = this.ConfData.strRedmineAccessKey;
-			// Stored feeds use \n and are widened to \r\n for display. ok_btn_Click stores
-			// textFeeds.Text as typed, so the saved value may keep \r\n.
+			// Stored feeds use \n and are widened to \r\n for display; ok_btn_Click narrows them back.
 			this.textFeeds.Text = this.ConfData.strFeeds.Replace("\n", "\r\n");
 			this.textIssuesUrl.Text = this.ConfData.strIssuesUrl;
 
@@ -165,6 +164,7 @@ namespace NippoEnvironment
 				templ.title = dlg.WorkTitle;
 				this.ConfData.restList.Add(templ);
 			}
+			dlg.Dispose();
 		}
 
 		/// <summary>
@@ -179,6 +179,7 @@ namespace NippoEnvironment
 				this.list_template.Items[this.list_template.SelectedIndex] = dlg.WorkTitle;
 				this.ConfData.restList[this.list_template.SelectedIndex].title = dlg.WorkTitle;
 			}
+			dlg.Dispose();
 		}
 
 		private void btn_template_del_Click(object sender, EventArgs e) {
@@ -250,6 +251,7 @@ namespace NippoEnvironment
 				this.ConfData.strOvertimeToAddr10h = dlg.to_addr;
 				this.ConfData.strOvertimeCCAddr10h = dlg.cc_addr;
 			}
+			dlg.Dispose();
 		}
 
 		private void btn_addr_overtime_20h_Click(object sender, EventArgs e) {
@@ -259,6 +261,7 @@ namespace NippoEnvironment
 				this.ConfData.strOvertimeToAddr20h = dlg.to_addr;
 				this.ConfData.strOvertimeCCAddr20h = dlg.cc_addr;
 			}
+			dlg.Dispose();
 		}
 
 		private void chk_forenoon_CheckedChanged(object sender, EventArgs e) {

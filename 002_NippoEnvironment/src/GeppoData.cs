@@ -55,6 +55,7 @@ namespace NippoEnvironment
             }
             catch (Exception)
             {
+                if (fs != null) fs.Close();
                 return null;
             }
             return loaddata;

@@ -91,10 +91,11 @@ namespace NippoEnvironment
         {
             XmlSerializer serializer = new XmlSerializer(typeof(LayoutConfig));
             LayoutConfig loaddata = null;
+            FileStream fs = null;
 
             try
             {
-                FileStream fs = new FileStream(filepath, FileMode.Open);
+                fs = new FileStream(filepath, FileMode.Open);
 
                 XmlDocument xd = new XmlDocument();
                 // With no resolver, DTDs and external entities named in the file are not fetched
@@ -112,6 +113,7 @@ namespace NippoEnvironment
             }
             catch (Exception)
             {
+                if (fs != null) fs.Close();
                 return null;
             }
             return loaddata;
@@ -128,6 +130,7 @@ namespace NippoEnvironment
             newInstance.windowSize = this.windowSize;
             newInstance.mainSpalitterDistance = this.mainSpalitterDistance;
             newInstance.gyomuSpalitterDistance = this.gyomuSpalitterDistance;
+            newInstance.IsMaximize = this.IsMaximize;
             newInstance.listColumnWidth = new List<int>();
             if (listColumnWidth != null)
             {

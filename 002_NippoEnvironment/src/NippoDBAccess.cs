@@ -59,7 +59,7 @@ namespace NippoEnvironment
             string connectionSource = "Data Source=" + strFilePath + ";";
             connection = new SQLiteConnection(connectionSource);
             // 初期化時有効にすべき設定をここで行う
-            using (SQLiteCommand sc = new SQLiteCommand(connection.OpenAndReturn()))
+            using (SQLiteCommand sc = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 sc.CommandText = "PRAGMA foreign_keys = ON;";
                 try
@@ -101,6 +101,19 @@ namespace NippoEnvironment
         }
 
         /// <summary>
+        /// With bOpen, the connection is closed when command is disposed, so a statement that
+        /// throws in the command's using block does not leave it open for the next call.
+        /// </summary>
+        private SQLiteCommand ClosingConnection(SQLiteCommand command, bool bOpen = true)
+        {
+            if (bOpen)
+            {
+                command.Disposed += (sender, e) => connection.Close();
+            }
+            return command;
+        }
+
+        /// <summary>
         /// デストラクタ。
         /// Garbage Collectorが処理する
         /// </summary>
@@ -118,7 +131,7 @@ namespace NippoEnvironment
         public bool MakeDB(string strFilePath, bool isopen=true)
         {
             var db = new DataContext(connection);
-            using (SQLiteCommand sc = new SQLiteCommand(connection.OpenAndReturn()))
+            using (SQLiteCommand sc = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 sc.CommandText = "PRAGMA foreign_keys = ON;";
                 sc.ExecuteNonQuery();
@@ -173,7 +186,7 @@ namespace NippoEnvironment
             }
 
             var db = new DataContext(connection);
-            using (SQLiteCommand sc = new SQLiteCommand(connection.OpenAndReturn()))
+            using (SQLiteCommand sc = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 sc.CommandText = "PRAGMA foreign_keys = ON;";
                 sc.ExecuteNonQuery();
@@ -221,7 +234,7 @@ namespace NippoEnvironment
         public DBVersionData GetVersionData()
         {
             DBVersionData DBVersion = null;
-            using (SQLiteCommand sc = new SQLiteCommand(connection.OpenAndReturn()))
+            using (SQLiteCommand sc = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var db = new DataContext(connection);
                 var dbTable = db.GetTable<DBVersionData>();
@@ -252,7 +265,7 @@ namespace NippoEnvironment
             var db = new DataContext(connection);
             long nNewNippoId = 0;
 
-            using (SQLiteCommand sc = new SQLiteCommand(connection.OpenAndReturn()))
+            using (SQLiteCommand sc = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var dbTable = db.GetTable<DBNippoData>();
                 var result1 = from row in dbTable select row.ID;
@@ -289,7 +302,7 @@ namespace NippoEnvironment
             {
                 conSQLite = connection.OpenAndReturn();
             }
-            using (SQLiteCommand sc = new SQLiteCommand(conSQLite))
+            using (SQLiteCommand sc = ClosingConnection(new SQLiteCommand(conSQLite), bOpen))
             {
                 var dbTable = db.GetTable<DBWorkData>();
                 var result1 = from row in dbTable select row.ID;
@@ -327,7 +340,7 @@ namespace NippoEnvironment
             {
                 conSQLite = connection.OpenAndReturn();
             }
-            using (SQLiteCommand sc = new SQLiteCommand(conSQLite))
+            using (SQLiteCommand sc = ClosingConnection(new SQLiteCommand(conSQLite), bOpen))
             {
                 var dbTable = db.GetTable<DBMemoData>();
                 var result1 = from row in dbTable select row.ID;
@@ -388,7 +401,7 @@ namespace NippoEnvironment
                 FusenModeFlag = (nippoData.fusen_mode_flag == true) ? 1 : 0
             };
 
-            using (var conSQLite = new SQLiteCommand(connection.OpenAndReturn()))
+            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 conSQLite.CommandText = "PRAGMA foreign_keys = ON;";
                 conSQLite.ExecuteNonQuery();
@@ -456,7 +469,7 @@ namespace NippoEnvironment
             {
                 conSQLite = connection.OpenAndReturn();
             }
-            using (SQLiteCommand sc = new SQLiteCommand(conSQLite))
+            using (SQLiteCommand sc = ClosingConnection(new SQLiteCommand(conSQLite), bOpen))
             {
                 // 健康日報データを書き込む
                 sc.CommandText = "PRAGMA foreign_keys = ON;";
@@ -496,7 +509,7 @@ namespace NippoEnvironment
             {
                 conSQLite = connection.OpenAndReturn();
             }
-            using (SQLiteCommand sc = new SQLiteCommand(conSQLite))
+            using (SQLiteCommand sc = ClosingConnection(new SQLiteCommand(conSQLite), bOpen))
             {
                 sc.CommandText = "PRAGMA foreign_keys = ON;";
                 sc.ExecuteNonQuery();
@@ -527,7 +540,7 @@ namespace NippoEnvironment
             DateTime date = DateTime.Parse(nippoData.date);
 
             // 健康日報の更新
-            using (var conSQLite = new SQLiteCommand(connection.OpenAndReturn()))
+            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 string updateNippoData = "update NIPPO_DATA set USERNAME=?, NIPPODATE=?, AM_REST=?, PM_REST=?, HEADER=?, FOOTER=?, NEXT_SCHEDULE=?, OTHER=?, TO_ADDR=?, CC_ADDR=?, SIGNATURE=?, HOLIDAY_FLAG=?, FUSEN_MODE_FLAG=? where ID=?";
                 conSQLite.CommandText = updateNippoData;
@@ -568,7 +581,7 @@ namespace NippoEnvironment
             }
 
             // 古い健康日報業務データを削除
-            using (var conSQLite = new SQLiteCommand(connection.OpenAndReturn()))
+            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var db = new DataContext(connection);
                 string deleteWorkData = "delete from WORK_DATA where NIPPO_ID=?";
@@ -591,7 +604,7 @@ namespace NippoEnvironment
 
 
             // 古い健康日報メール内容データを削除
-            using (var conSQLite = new SQLiteCommand(connection.OpenAndReturn()))
+            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var db = new DataContext(connection);
                 string deleteMemoData = "delete from MEMO_DATA where NIPPO_ID=?";
@@ -623,7 +636,7 @@ namespace NippoEnvironment
         public bool ExistNippoData(DateTime date)
         {
             bool bRes = false;
-            using (var conSQLite = new SQLiteCommand(connection.OpenAndReturn()))
+            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var db = new DataContext(connection);
                 var NippoTable = db.GetTable<DBNippoData>();
@@ -650,7 +663,7 @@ namespace NippoEnvironment
             nippoData = null;
 
             // 健康日報の取得
-            using (var conSQLite = new SQLiteCommand(connection.OpenAndReturn()))
+            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var db = new DataContext(connection);
                 var NippoTable = db.GetTable<DBNippoData>();
@@ -713,7 +726,7 @@ namespace NippoEnvironment
         public bool ExistNippoData(long nippoId)
         {
             bool bRes = false;
-            using (var conSQLite = new SQLiteCommand(connection.OpenAndReturn()))
+            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var db = new DataContext(connection);
                 var NippoTable = db.GetTable<DBNippoData>();
@@ -736,7 +749,7 @@ namespace NippoEnvironment
             nippoData = null;
             long id = -1;
             // 健康日報の取得
-            using (var conSQLite = new SQLiteCommand(connection.OpenAndReturn()))
+            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var db = new DataContext(connection);
                 var NippoTable = db.GetTable<DBNippoData>();
@@ -801,7 +814,7 @@ namespace NippoEnvironment
             {
                 conSQLite = connection.OpenAndReturn();
             }
-            using (SQLiteCommand sc = new SQLiteCommand(conSQLite))
+            using (SQLiteCommand sc = ClosingConnection(new SQLiteCommand(conSQLite), bOpen))
             {
                 var db = new DataContext(connection);
                 var WorkTable = db.GetTable<DBWorkData>();
@@ -854,7 +867,7 @@ namespace NippoEnvironment
             {
                 conSQLite = connection.OpenAndReturn();
             }
-            using (SQLiteCommand sc = new SQLiteCommand(conSQLite))
+            using (SQLiteCommand sc = ClosingConnection(new SQLiteCommand(conSQLite), bOpen))
             {
                 var db = new DataContext(connection);
                 var MemoTable = db.GetTable<DBMemoData>();
@@ -883,7 +896,7 @@ namespace NippoEnvironment
         {
             // テキスト検索しない場合は、まとめて全部返す
             List<NippoData2> listNippo = new List<NippoData2>();
-            using (var conSQLite = new SQLiteCommand(connection.OpenAndReturn()))
+            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var db = new DataContext(connection);
                 var nippoTable = db.GetTable<DBNippoData>();
@@ -1003,7 +1016,7 @@ namespace NippoEnvironment
             long tickTill = dateTill.Ticks;
 
             List<DBWorkView> listWork = new List<DBWorkView>();
-            using (var conSQLite = new SQLiteCommand(connection.OpenAndReturn()))
+            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var db = new DataContext(connection);
                 var nippoView = db.GetTable<DBWorkView>();
@@ -1079,7 +1092,7 @@ namespace NippoEnvironment
             long useId = -1;
 
             // 健康日報の取得
-            using (var conSQLite = new SQLiteCommand(connection.OpenAndReturn()))
+            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var db = new DataContext(connection);
                 var NippoTable = db.GetTable<DBNippoData>();
@@ -1113,7 +1126,7 @@ namespace NippoEnvironment
         public bool DeleteNippoData(DateTime date)
         {
             bool bRes = false;
-            using (var conSQLite = new SQLiteCommand(connection.OpenAndReturn()))
+            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 conSQLite.CommandText = "PRAGMA foreign_keys = ON;";
                 conSQLite.ExecuteNonQuery();
@@ -1125,12 +1138,10 @@ namespace NippoEnvironment
                 conSQLite.Parameters.Add("NIPPODATE", DbType.Int64);
                 conSQLite.Parameters[0].Value = date.Ticks;
                 conSQLite.Prepare();
-                conSQLite.ExecuteNonQuery();
+                bRes = conSQLite.ExecuteNonQuery() > 0;
 
                 connection.Close();
             }
-            // bRes is never set after it is declared, so this method returns false whether or not
-            // a row was deleted.
             return bRes;
         }
 
@@ -1147,7 +1158,7 @@ namespace NippoEnvironment
             decimal total = 0;
 
             // 業務データの集計
-            using (var conSQLite = new SQLiteCommand(connection.OpenAndReturn()))
+            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var db = new DataContext(connection);
                 var workView = db.GetTable<DBWorkView>();
@@ -1192,7 +1203,7 @@ namespace NippoEnvironment
             decimal total = 0;
 
             // 業務データの集計
-            using (var conSQLite = new SQLiteCommand(connection.OpenAndReturn()))
+            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var db = new DataContext(connection);
                 var workView = db.GetTable<DBWorkView>();

@@ -136,9 +136,10 @@ namespace NippoEnvironment
         public static void Save(NippoData2 savedata, string filepath)
         {
             DataContractSerializer serializer = new DataContractSerializer(typeof(NippoData2));
-            FileStream fs = new FileStream(filepath, FileMode.Create);
-            serializer.WriteObject(fs, savedata);
-            fs.Close();
+            using (FileStream fs = new FileStream(filepath, FileMode.Create))
+            {
+                serializer.WriteObject(fs, savedata);
+            }
         }
 
         public static void SaveDB(NippoData2 savedata, string filepath)
@@ -535,6 +536,11 @@ namespace NippoEnvironment
             }
 
             int idx2 = idx1 + cnt;
+            // A shallower row there means this is its parent's last child, with no sibling below.
+            if (works[idx2].indent_count < works[idx1].indent_count)
+            {
+                return -1;
+            }
             int idx3 = idx2 + 1 + GetChildWorks(idx2).Count;
             return WorkMoveItemCascade(idx1, idx3, handler);
         }
@@ -549,6 +555,8 @@ namespace NippoEnvironment
         public bool WorkIndentLeft(int index, OnIndentChangedHandler indentHandler, OnItemCheckedHandler checkHandler, OnItemMovedHandler moveHandler)
         {
             WorkData wdParent = GetParentWork(index);
+            // A root item has no parent to leave.
+            if (wdParent == null) return false;
             int parentIndex = works.FindIndex(x => wdParent.Equals(x));
 
             // Row just past the parent's subtree, which is the block's new position.

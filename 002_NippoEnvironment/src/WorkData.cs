@@ -30,7 +30,12 @@ namespace NippoEnvironment
         [DataMember]
         public Rectangle       fusen_position = new Rectangle(0,0,0,0);    // 付箋を表示する位置
         [DataMember]
+        [XmlIgnore]
         public Color           fusen_color = SystemColors.Control;  // 付箋の色
+        /// <summary>
+        /// XmlSerializer cannot write a Color, so it writes and reads fusen_color as this ARGB value.
+        /// </summary>
+        public int FusenColorArgb { get => fusen_color.ToArgb(); set => fusen_color = Color.FromArgb(value); }
         /// <summary>
         /// Not a data member, so data contract serialization skips it. XmlSerializer still writes
         /// it through the public ID property. Equals ignores it and Clone copies it.
@@ -193,10 +198,10 @@ namespace NippoEnvironment
             XmlSerializer serializer = new XmlSerializer(typeof(NippoData));
 
             // FileMode.Create overwrites an existing file.
-            FileStream fs = new FileStream(filepath, FileMode.Create);
-
-            serializer.Serialize(fs, savedata);
-            fs.Close();
+            using (FileStream fs = new FileStream(filepath, FileMode.Create))
+            {
+                serializer.Serialize(fs, savedata);
+            }
         }
 
         /// <summary>
@@ -210,13 +215,10 @@ namespace NippoEnvironment
             // returned as null.
             XmlSerializer serializer = new XmlSerializer(typeof(NippoData));
             
-            FileStream fs = new FileStream(filepath, FileMode.Open);
-
-            NippoData data = (NippoData)serializer.Deserialize(fs);
-            
-            fs.Close();
-
-            return data;
+            using (FileStream fs = new FileStream(filepath, FileMode.Open))
+            {
+                return (NippoData)serializer.Deserialize(fs);
+            }
         }
     }
 }

@@ -135,6 +135,30 @@ namespace StickyNotes.Tests
         }
 
         [Fact]
+        public void ClosingAWizardsFirstPageShowsItAgain()
+        {
+            using (new WorkingFolder())
+            {
+                foreach (Func<bool> start in new Func<bool>[] {
+                    () => new NippoEnvironment.Wizard.ConfigWizard { envConfig = new Config() }.Start(),
+                    () => new NippoEnvironment.Wizard.NewDataWizard { nippoData = new NippoData2() }.Start() })
+                {
+                    var shown = new List<string>();
+                    using (FormDriver.Answer("WizardDlg", page =>
+                    {
+                        shown.Add(FormDriver.Get<Label>(page, "labelConfName").Text);
+                        if (shown.Count == 1) page.DialogResult = DialogResult.Cancel;
+                        else FormDriver.Call(page, "btnNext_Click", null, EventArgs.Empty);
+                    }))
+                    {
+                        Assert.True(start());
+                    }
+                    Assert.Equal(shown[0], shown[1]);
+                }
+            }
+        }
+
+        [Fact]
         public void ABlankReportTakesWhatTheNewDataWizardAsks()
         {
             using (new WorkingFolder())

@@ -51,7 +51,7 @@ namespace StickyNotes.Tests
     {
         /// <summary>
         /// While the result is not disposed, answers each modal window whose type is named
-        /// typeName (a MessageBox is "MessageBoxForm" under Mono) as it appears, through answer.
+        /// typeName (a MessageBox is "MessageBoxForm" under Mono) each time it appears, through answer.
         /// </summary>
         public static IDisposable Answer(string typeName, Action<Form> answer)
         {
@@ -63,6 +63,7 @@ namespace StickyNotes.Tests
                 {
                     if (form.GetType().Name == typeName && form.Visible && seen.Add(form))
                     {
+                        form.VisibleChanged += (hidden, args) => seen.Remove(form);
                         answer(form);
                     }
                 }

@@ -88,5 +88,22 @@ namespace StickyNotes.Tests
             }
             db.connection.Close();
         }
+
+        [Fact]
+        public void AStatementThatThrowsLeavesTheConnectionClosedForTheNextCall()
+        {
+            var db = new NippoDBAccess(dbPath);
+            DateTime day = new DateTime(2024, 3, 4);
+            long id = db.MakeNippoData(Report(day, false, Work("設計", true, 8, 0)));
+            using (var other = new System.Data.SQLite.SQLiteConnection("Data Source=" + dbPath + ";").OpenAndReturn())
+            using (var cmd = new System.Data.SQLite.SQLiteCommand("alter table MEMO_DATA rename to MEMO_KEEP", other))
+            {
+                cmd.ExecuteNonQuery();
+                Assert.ThrowsAny<Exception>(() => db.LoadNippoData(id, out NippoData2 broken));
+                cmd.CommandText = "alter table MEMO_KEEP rename to MEMO_DATA";
+                cmd.ExecuteNonQuery();
+            }
+            Assert.Equal(id, db.LoadNippoData(day, out NippoData2 loaded));
+        }
     }
 }

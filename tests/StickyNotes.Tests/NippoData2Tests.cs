@@ -29,6 +29,10 @@ namespace StickyNotes.Tests
         public void MovesTakeTheSubtreeAndStayAmongSiblings()
         {
             var nippo = Outline();
+            // A last child (C under B, D under A) has no sibling below to pass.
+            Assert.Equal(-1, nippo.WorkMoveDown(2, (from, till) => { }));
+            Assert.Equal(-1, nippo.WorkMoveDown(3, (from, till) => { }));
+            Assert.Equal("A0 B1 C2 D1 E0", Shape(nippo));
             var moves = new List<string>();
             Assert.Equal(2, nippo.WorkMoveDown(1, (from, till) => moves.Add(from + ">" + till)));
             Assert.Equal("A0 D1 B1 C2 E0", Shape(nippo));
@@ -44,6 +48,8 @@ namespace StickyNotes.Tests
         public void IndentingMovesTheSubtreeAndKeepsTheTreeValid()
         {
             var nippo = Outline();
+            Assert.False(nippo.WorkIndentLeft(4, (i, indent) => { }, (i, check) => { }, (from, till) => { }));
+            Assert.Equal("A0 B1 C2 D1 E0", Shape(nippo));
             nippo.WorkIndentRight(3, (i, indent) => { }, (i, check) => { });
             Assert.Equal("A0 B1 C2 D2 E0", Shape(nippo));
             nippo.WorkIndentLeft(1, (i, indent) => { }, (i, check) => { }, (from, till) => { });
@@ -98,11 +104,12 @@ namespace StickyNotes.Tests
                 Assert.Equal(3.5m, leave.time_base);
                 Assert.All(loaded.works, w => Assert.Equal(0, w.indent_count));
 
-                var old = new NippoData { date = "2010/04/01", username = "旧", works = new[] { new WorkData("旧作業") { indent_count = 2 } } };
+                var old = new NippoData { date = "2010/04/01", username = "旧", works = new[] { new WorkData("旧作業") { indent_count = 2, fusen_color = Color.Red } } };
                 NippoData.Save(old, "old.xml");
                 loaded = NippoData2.Load("old.xml", out result);
                 Assert.Equal(NippoData2.NippoLoadResult.OLD, result);
                 Assert.Equal("旧作業0", Shape(loaded));
+                Assert.Equal(Color.Red.ToArgb(), loaded.works[0].fusen_color.ToArgb());
                 Assert.Equal("", loaded.footer);
 
                 nippo.version = "9.9";
@@ -130,10 +137,26 @@ namespace StickyNotes.Tests
                 Assert.Equal("p@ss", loaded.getCertPassword());
                 Assert.Equal(" ", loaded.strTimeSpaceChar);
                 Assert.Null(Config.Load("missing.xml"));
+                config.restList.Add(new RestTemplate { title = "午前休", rest_time = 3.5m, rest_forenoon = true });
+                Assert.Equal(config, config.Clone());
 
-                var layout = new LayoutConfig { layoutMode = Orientation.Vertical, windowSize = new Size(800, 600), mainSpalitterDistance = 120, listColumnWidth = new List<int> { 100, 50 } };
+                // The settings dialog keeps the feed list as it is over every OK.
+                config.strFeeds = "http://localhost/a.xml\nhttp://localhost/b.xml";
+                for (int i = 0; i < 2; i++)
+                {
+                    using (var dialog = new ConfigDlg(config))
+                    {
+                        FormDriver.Click(dialog, "Form1_Shown");
+                        FormDriver.Click(dialog, "ok_btn_Click");
+                        config = dialog.ConfData;
+                    }
+                }
+                Assert.Equal("http://localhost/a.xml\nhttp://localhost/b.xml", config.strFeeds);
+
+                var layout = new LayoutConfig { layoutMode = Orientation.Vertical, windowSize = new Size(800, 600), mainSpalitterDistance = 120, listColumnWidth = new List<int> { 100, 50 }, IsMaximize = true };
                 LayoutConfig.Save(layout, "layout.xml");
                 Assert.Equal(layout, LayoutConfig.Load("layout.xml"));
+                Assert.Equal(layout, layout.Clone());
 
                 var geppo = new GeppoData { memberName = "山田", gyomuDayCount = 20 };
                 geppo.geppoData["2024/03"] = new Dictionary<string, WorkData> { { "設計", new WorkData("設計") { time_base = 10 } } };

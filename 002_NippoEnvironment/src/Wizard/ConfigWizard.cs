@@ -45,7 +45,7 @@ namespace NippoEnvironment.Wizard {
                         i++;
                         break;
                     case System.Windows.Forms.DialogResult.Cancel:
-                        i--;
+                        if( i > 0 ) i--; // 最初のページには戻る先が無い
                         break;
                     default:
                         return false; // 初期化が完了していない

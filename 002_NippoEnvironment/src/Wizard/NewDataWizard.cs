@@ -96,13 +96,13 @@ namespace NippoEnvironment.Wizard
 
             int pos = 0;
             // OK moves forward one page and Cancel moves back one page, so Cancel acts as a Back
-            // button.
+            // button; on the first page there is no page to go back to.
             for(; pos < conflist.Count ; ){
                 DialogResult res =  conflist[pos].ShowDialog();
                 if(res == DialogResult.OK){
                     ++pos;
                 }else if(res == DialogResult.Cancel){
-                    --pos;
+                    if(pos > 0) --pos;
                 }else{
                     break;
                 }
@@ -111,6 +111,7 @@ namespace NippoEnvironment.Wizard
             // exit counts as abandoned.
             if (pos < conflist.Count)
             {
+                conflist.ForEach(page => page.Dispose());
                 return false;
             }
             // The first and last pages are NOINPUT, so only pages 1 to 5 carry results.
@@ -119,6 +120,7 @@ namespace NippoEnvironment.Wizard
             this.nippoData.header = conflist[3].StringResult;
             this.nippoData.footer = conflist[4].StringResult;
             this.nippoData.signature = conflist[5].StringResult;
+            conflist.ForEach(page => page.Dispose());
 
             return true;
         }
