@@ -215,13 +215,16 @@ namespace StickyNotes.Tests
         }
 
         [Fact]
-        public void MailForTheSelectedItemTellsWhenNoMailerOpens()
+        public void MailAsksToSaveFirstAndTellsWhenNoMailerOpens()
         {
             using (new WorkingFolder())
             using (var form = Open())
             {
                 Select(form, 0);
                 Assert.Equal("メーラーを開けませんでした", FormDriver.Answered(() => FormDriver.Click(form, "btn_mail_Click")));
+                // An unsaved change is offered for saving first; declining opens no mailer.
+                FormDriver.Get<NippoTextCtrl>(form, "text_header").Text = "変更";
+                Assert.Equal("メーラーを開く前に保存します。よろしいですか", FormDriver.Answered(() => FormDriver.Click(form, "btn_mail_Click"), DialogResult.No));
             }
         }
 

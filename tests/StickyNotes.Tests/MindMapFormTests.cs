@@ -67,6 +67,9 @@ namespace StickyNotes.Tests
 
                 FormDriver.Click(Window(map, "A"), "buttonExpand_Click");
                 Assert.Equal("A", Shown(map));
+                // Unchecking A unchecks its folded-away children too.
+                FormDriver.Click(Window(map, "A"), "menuitemOutNippo_Click");
+                Assert.All(map.Data.works.Take(4), w => Assert.False(w.check));
                 FormDriver.Click(Window(map, "A"), "buttonExpand_Click");
                 Assert.Equal("A B C B2", Shown(map));
 
@@ -80,7 +83,7 @@ namespace StickyNotes.Tests
         }
 
         [Fact]
-        public void TextAndPlaceAreSavedAndClosingReturnsToTheEditor()
+        public void TextAndPlaceAreSavedAndClosingAsksBeforeQuitting()
         {
             using (new WorkingFolder())
             using (var map = Open())
@@ -93,8 +96,11 @@ namespace StickyNotes.Tests
                 Assert.Equal("メモ", stored.detail);
                 Assert.Equal(new Rectangle(320, 40, 240, 150), stored.mindmap_position);
 
-                map.Close();
-                Assert.Equal(AppCloseState.Normal, map.CloseState);
+                Assert.Equal("日報作成ツールを終了しますか", FormDriver.Answered(map.Close, DialogResult.No));
+                Assert.True(map.Visible);
+                FormDriver.Answered(map.Close, DialogResult.Yes);
+                Assert.False(map.Visible);
+                Assert.Equal(AppCloseState.End, map.CloseState);
             }
         }
 

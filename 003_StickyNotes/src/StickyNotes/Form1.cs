@@ -953,6 +953,10 @@ namespace StickyNotes
         {
             this.Enabled = true;
             progressBar1.Visible = false;
+            if (e.Error != null)
+            {
+                MessageBox.Show("インポートに失敗しました\n\n" + e.Error.Message);
+            }
             // The list is rebuilt so that imported reports appear even within the current month.
             DateNippoDateChanged(true);
         }

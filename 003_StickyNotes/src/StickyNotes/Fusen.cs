@@ -247,6 +247,7 @@ namespace StickyNotes
                     NoteColorChanged(this, args);
                 }
             }
+            cDialog.Dispose();
 
             //コントロールを再描画
             this.Invalidate(true);

@@ -425,15 +425,15 @@ namespace StickyNotes
             // 30-day month and 28 or 29 in February.
             DateTime tmp = new DateTime(dt.Year, dt.Month, Math.Min(DateTime.DaysInMonth(dt.Year, dt.Month), day));
             // If the reset day in dt's own month has already arrived (on or before dt), the period
-            // began that month. Otherwise it began the month before. With day 15: dt on the 20th
-            // gives the 15th of the same month, and dt on the 10th gives the 15th of the previous
-            // month. Adding a month and then taking one away reaches both results in one path.
-            if (tmp <= dt)
+            // began that month. Otherwise it began the month before, on the reset day clamped to
+            // that month. With day 15: dt on the 20th gives the 15th of the same month, and dt on
+            // the 10th gives the 15th of the previous month.
+            if (tmp > dt)
             {
-                tmp = tmp.AddMonths(1);
+                DateTime prev = dt.AddMonths(-1);
+                tmp = new DateTime(prev.Year, prev.Month, Math.Min(DateTime.DaysInMonth(prev.Year, prev.Month), day));
             }
-            DateTime startDt = tmp.AddMonths(-1);
-            return startDt;
+            return tmp;
         }
         //------------------------------------------------
         /// <summary>
@@ -608,8 +608,11 @@ namespace StickyNotes
             // 付箋背景色
             Size size = listview_work.SmallImageList.ImageSize;
             Bitmap bitmap = new Bitmap(size.Width, size.Height);
-            Graphics g = Graphics.FromImage(bitmap);
-            g.FillRectangle(new SolidBrush(work_tmp.fusen_color), new Rectangle(new Point(0, 0), size));
+            using (Graphics g = Graphics.FromImage(bitmap))
+            using (SolidBrush brush = new SolidBrush(work_tmp.fusen_color))
+            {
+                g.FillRectangle(brush, new Rectangle(new Point(0, 0), size));
+            }
             listview_work.SmallImageList.Images.Add(bitmap);
             it.ImageIndex = listview_work.SmallImageList.Images.Count - 1;
         }
@@ -1035,6 +1038,10 @@ namespace StickyNotes
         /// </summary>
         private void btn_mail_Click(object o, EventArgs e)
         {
+            if (!CheckBeforeMail())
+            {
+                return;
+            }
             int list_index = -1;
             if (listview_work.SelectedItems.Count > 0)
             {
@@ -2129,6 +2136,8 @@ namespace StickyNotes
             System.Drawing.Drawing2D.LinearGradientBrush gb = new System.Drawing.Drawing2D.LinearGradientBrush(g.VisibleClipBounds, c1, c2, System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
 
             g.FillRectangle(gb, 0, 0, widt, heit);
+            gb.Dispose();
+            g.Dispose();
             this.BackgroundImage = dateBackground;
         }
         //------------------------------------------------

@@ -172,9 +172,11 @@ namespace StickyNotes
                         // depth 2. The line runs between the centres of the two windows' bounds.
                         Pen wp = new Pen(Color.FromArgb(190, 200, 210), 20 / (1 + Data.works[index2].indent_count) + 1);
                         g.DrawLine(wp, new Point((MindMapList[i].Bounds.Left + MindMapList[i].Bounds.Right) / 2, (MindMapList[i].Bounds.Top + MindMapList[i].Bounds.Bottom) / 2), new Point((MindMapList[j].Bounds.Left + MindMapList[j].Bounds.Right) / 2, (MindMapList[j].Bounds.Top + MindMapList[j].Bounds.Bottom) / 2));
+                        wp.Dispose();
                     }
                 }
             }
+            g.Dispose();
         }
 
         void OnWindowCloseRequested(object sender, EventArgs e)
@@ -206,13 +208,13 @@ namespace StickyNotes
             {
                 int work_index = Data.works.FindIndex(_work => (window.CurrentWork.Equals(_work)));
                 // The check state is applied through Data.WorkSetCheck, and the callback updates
-                // the body of every affected work's window. It assumes each such work has an open
-                // window, since index2 is used without testing for -1.
+                // the body of every affected work that has an open window.
                 Data.WorkSetCheck(work_index, _e.OutputChecked, (int i, bool check) =>
                 {
                     // bodyのCheck状態を変更
                     int index2 = MindMapList.FindIndex(w => w.CurrentWork.Equals(Data.works[i]));
-                    MindMapList[index2].SetOutputChecked(check);
+                    if (index2 != -1)
+                        MindMapList[index2].SetOutputChecked(check);
                 }, true);
 
                 MindMapClose();
@@ -533,15 +535,14 @@ namespace StickyNotes
             // A relative path is used, so the image goes to the current working directory and
             // replaces any earlier mindmap.bmp.
             bmp.Save("mindmap.bmp");
+            bmp.Dispose();
             MessageBox.Show("mindmap.bmpを保存しました");
         }
 
         void MindMapView_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // This handler sets 戻る and saves on every close, whatever the confirmation would
-            // decide.
-            CloseState = AppCloseState.Normal;
-            MindMapClose();
+            // Quitting (閉じる) asks first and saves on yes; 戻る was saved when it was asked for.
+            MindMapView_FormClosingConfirm(sender, e);
         }
 
         void timer_close_Tick(object sender, EventArgs e)

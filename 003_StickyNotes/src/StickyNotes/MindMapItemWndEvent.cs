@@ -135,6 +135,7 @@ namespace StickyNotes {
             // This repaints the child controls as well, and it runs even when the dialog is
             // cancelled.
             this.Invalidate( true );
+            dialog.Dispose();
         }
 
         /// <summary>
@@ -249,7 +250,9 @@ namespace StickyNotes {
 
             ChildrenToggledEventArgs args = new ChildrenToggledEventArgs();
             args.ChildrenVisible = CurrentWork.mindmap_show_children;
-            ChildrenToggled( sender, args );
+            if( ChildrenToggled != null ) {
+                ChildrenToggled( sender, args );
+            }
     	}
 
         void buttonShowContent_Click( object sender, EventArgs e ) {
@@ -257,7 +260,9 @@ namespace StickyNotes {
             ApplyWorkState();
             ContentToggledEventArgs args = new ContentToggledEventArgs();
             args.ContentVisible = CurrentWork.mindmap_show_content;
-            ContentToggled( sender, args );
+            if( ContentToggled != null ) {
+                ContentToggled( sender, args );
+            }
         }
 
         void InitializeOptions() {
