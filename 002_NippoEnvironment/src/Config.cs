@@ -220,10 +220,10 @@ namespace NippoEnvironment
             // Load, which returns null.
             XmlSerializer serializer = new XmlSerializer(typeof(Config));
 
-            FileStream fs = new FileStream(filepath, FileMode.Create);
-
-            serializer.Serialize(fs, savedata);
-            fs.Close();
+            using (FileStream fs = new FileStream(filepath, FileMode.Create))
+            {
+                serializer.Serialize(fs, savedata);
+            }
         }
 
         /// <summary>

@@ -33,9 +33,10 @@ namespace NippoEnvironment
         public static void Save(GeppoData savedata, String filepath)
         {
             DataContractSerializer serializer = new DataContractSerializer(typeof(GeppoData));
-            FileStream fs = new FileStream(filepath, FileMode.Create);
-            serializer.WriteObject(fs, savedata);
-            fs.Close();
+            using (FileStream fs = new FileStream(filepath, FileMode.Create))
+            {
+                serializer.WriteObject(fs, savedata);
+            }
         }
 
         /// <summary>

@@ -79,9 +79,10 @@ namespace NippoEnvironment
         public static void Save(LayoutConfig savedata, String filepath)
         {
             XmlSerializer serializer = new XmlSerializer(typeof(LayoutConfig));
-            FileStream fs = new FileStream(filepath, FileMode.Create);
-            serializer.Serialize(fs, savedata);
-            fs.Close();
+            using (FileStream fs = new FileStream(filepath, FileMode.Create))
+            {
+                serializer.Serialize(fs, savedata);
+            }
         }
 
         /// <summary>
