@@ -425,13 +425,12 @@ namespace StickyNotes
             // 30-day month and 28 or 29 in February.
             DateTime tmp = new DateTime(dt.Year, dt.Month, Math.Min(DateTime.DaysInMonth(dt.Year, dt.Month), day));
             // If the reset day in dt's own month has already arrived (on or before dt), the period
-            // began that month. Otherwise it began the month before, on the reset day clamped to
-            // that month. With day 15: dt on the 20th gives the 15th of the same month, and dt on
-            // the 10th gives the 15th of the previous month.
+            // began that month. Otherwise it began the month before, on the reset day found from
+            // that month's last day. With day 15: dt on the 20th gives the 15th of the same month,
+            // and dt on the 10th gives the 15th of the previous month.
             if (tmp > dt)
             {
-                DateTime prev = dt.AddMonths(-1);
-                tmp = new DateTime(prev.Year, prev.Month, Math.Min(DateTime.DaysInMonth(prev.Year, prev.Month), day));
+                return GetPeriodStart(new DateTime(dt.Year, dt.Month, 1).AddDays(-1), day);
             }
             return tmp;
         }
