@@ -138,9 +138,9 @@ namespace NippoEnvironment {
 		}
 
 		public string GetMailToText(string to_addr, string cc_addr, MailGenerateOption option = MailGenerateOption.Normal) {
-			StringBuilder versionSb = new StringBuilder();
+			StringBuilder mailtoSb = new StringBuilder();
 			//本文を指定
-			string av = ReplaceChar(GenerateMailText(to_addr, cc_addr));
+			string body = ReplaceChar(GenerateMailText(to_addr, cc_addr));
 
 			OperatingSystem osInfo = System.Environment.OSVersion;
 
@@ -167,32 +167,32 @@ namespace NippoEnvironment {
 				if (nCcCount > 0 && CCs[nCcCount - 1] == "")
 					nCcCount--;
 
-				versionSb.Append("mailto:");
+				mailtoSb.Append("mailto:");
 				// The first To address goes in the mailto path. The remaining To addresses become
 				// "to=" parameters, so the loop below starts at 1.
 				if (nToCount > 0)
-					versionSb.Append(TOs[0] + ";");
-				versionSb.Append("?");
+					mailtoSb.Append(TOs[0] + ";");
+				mailtoSb.Append("?");
 				// mailのパラメーター指定
 				// CC , TO, 件名, 本文　の順で入れること
 				for (int i = 0; i < nCcCount; i++) {
-					versionSb.Append("cc=" + CCs[i] + ";&");
+					mailtoSb.Append("cc=" + CCs[i] + ";&");
 				}
 				for (int i = 1; i < nToCount; i++) {
-					versionSb.Append("to=" + TOs[i] + ";&");
+					mailtoSb.Append("to=" + TOs[i] + ";&");
 				}
-				versionSb.Append("subject=" + GetTitle());
+				mailtoSb.Append("subject=" + GetTitle());
 				if (option == MailGenerateOption.Normal)
-					versionSb.Append("&body=" + av);
+					mailtoSb.Append("&body=" + body);
 			} else {
-				versionSb.Append("mailto:");
-				versionSb.Append(to_addr);
-				versionSb.Append("?cc=" + cc_addr);
-				versionSb.Append("&subject=" + GetTitle());
+				mailtoSb.Append("mailto:");
+				mailtoSb.Append(to_addr);
+				mailtoSb.Append("?cc=" + cc_addr);
+				mailtoSb.Append("&subject=" + GetTitle());
 				if (option == MailGenerateOption.Normal)
-					versionSb.Append("&body=" + av);
+					mailtoSb.Append("&body=" + body);
 			}
-			return versionSb.ToString();
+			return mailtoSb.ToString();
 		}
 
 		protected string ReplaceChar(string str) {
@@ -322,12 +322,9 @@ namespace NippoEnvironment {
 		}
 
 		private string FormatTime(decimal time, string format) {
-			decimal nTime = time;
-
 			// Only single-digit tags "{0}" through "{9}" are replaced. The digit is the number of
 			// decimal places, so 1.5 with "{2}h" gives "1.50h".
 			string formatted = Regex.Replace(format, @"\{[0-9]\}", (Match match) => {
-				string ret = "";
 				DateTime nippoDate = DateTime.Parse(m_nippo.date);
 
 				string matchstr = match.ToString().Substring(1);
@@ -335,8 +332,7 @@ namespace NippoEnvironment {
 
 				int nDigit = int.Parse(matchstr);
 
-				ret = nTime.ToString("F" + nDigit);
-				return ret;
+				return time.ToString("F" + nDigit);
 			});
 			return formatted;
 		}
@@ -531,15 +527,15 @@ namespace NippoEnvironment {
 				//「：」の左に表示する文字列生成
 				{
 					//業務欄の最長文字数との差分を空白で埋めていく
-					int cnt_minus1 = GetTimeColumn(bIndividual) - GetSjisCount(result) - m_envConfig.iBaseIndent - m_envConfig.iGyomuIndent * (workdata.indent_count - SelectedIndent);
-					int cnt_result = GetSjisCount(m_envConfig.strTimeSpaceChar);
-					if (cnt_result == 0)	// ゼロで割ることはできないので
-						cnt_result = 1;
+					int charCountSpaceStr = GetTimeColumn(bIndividual) - GetSjisCount(result) - m_envConfig.iBaseIndent - m_envConfig.iGyomuIndent * (workdata.indent_count - SelectedIndent);
+					int charCountOfTimeSpaceChar = GetSjisCount(m_envConfig.strTimeSpaceChar);
+					if (charCountOfTimeSpaceChar == 0)	// ゼロで割ることはできないので
+						charCountOfTimeSpaceChar = 1;
 
 					int i = 0;
-					while (i < cnt_minus1) {
+					while (i < charCountSpaceStr) {
 						result += m_envConfig.strTimeSpaceChar;
-						i += cnt_result;
+						i += charCountOfTimeSpaceChar;
 					}
 				}
 

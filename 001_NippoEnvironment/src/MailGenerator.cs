@@ -29,7 +29,7 @@ namespace NippoEnvironment
             // -------------- Step1 ---------------
             // 正規表現でパラメータ{}を取り出す。
             string strReplaced =
-                                Regex.Replace(inputStr, @"\{[^\{\}]*\}", new MatchEvaluator(MailGenerator_onChange));
+                                Regex.Replace(inputStr, @"\{[^\{\}]*\}", new MatchEvaluator(ReplaceTag));
 
 
             // --------------- Step2 ---------------
@@ -43,15 +43,13 @@ namespace NippoEnvironment
             return (EscapeString(m_envConfig.strSubject));
         }
 
-        private string ConvertTimeString2(decimal nTime, string str)
+        private string ConvertTimeString(decimal nTime, string str)
         {
-            decimal nTimeTmp = nTime;
             // Each "{n}" with a single digit n is replaced by the time printed with n decimals,
             // e.g. 7.5 with "{2}h" gives "7.50h". Braces holding anything else are left as they
             // are.
             string strFinal = Regex.Replace(str, @"\{[0-9]\}", delegate (Match match)
             {
-                string retstr = "";
                 // The date is parsed for every match but not used here; a date string that
                 // DateTime.Parse rejects still throws here.
                 DateTime tagdate = DateTime.Parse(nippo.date);
@@ -59,21 +57,19 @@ namespace NippoEnvironment
                 str2 = str2.Substring(0, str2.Length - 1);
                 int n = Int32.Parse(str2);
 
-                retstr = nTimeTmp.ToString("F" + n);
-
-                return retstr;
+                return nTime.ToString("F" + n);
             });
 
             return strFinal;
         }
 
-        // 時間テキスト生成２
-        private string ConvertTimeString2(decimal nTimeBase, string strFormatBase, decimal nTimeOver, string strFormatOver)
+        // 時間テキスト生成
+        private string ConvertTimeString(decimal nTimeBase, string strFormatBase, decimal nTimeOver, string strFormatOver)
         {
-            string strBase = ConvertTimeString2(nTimeBase, strFormatBase);
+            string strBase = ConvertTimeString(nTimeBase, strFormatBase);
             if (nTimeOver > 0 || this.m_envConfig.bOutputOvertimeZero == true)
             {
-                strBase += ConvertTimeString2(nTimeOver, strFormatOver);
+                strBase += ConvertTimeString(nTimeOver, strFormatOver);
             }
             return strBase;
         }
@@ -112,12 +108,12 @@ namespace NippoEnvironment
             return Math.Max(iMaxStrlen, m_envConfig.iSpaceHeadToTime);
         }
 
-        private MailLineInfo AddHeaderStrEationOfHead()
+        private MailLineInfo GenerateMailHeaderLine()
         {
             return (new MailLineInfo(OutStr(this.nippo.header), NippoData2.NippoDataItems.HEADER));
         }
 
-        private MailLineInfo AddFooterStrEationOfFoot()
+        private MailLineInfo GenerateMailFooterLine()
         {
             return (new MailLineInfo(OutStr(this.nippo.footer), NippoData2.NippoDataItems.FOOTER));
         }
@@ -260,7 +256,7 @@ namespace NippoEnvironment
                 {
                     outstr += m_envConfig.strTimeSpaceChar;
                 }
-                outstr += ConvertTimeString2(nippo.GetBaseTimeTotal(),
+                outstr += ConvertTimeString(nippo.GetBaseTimeTotal(),
                     m_envConfig.strNormalTimeFormat, nippo.GetOverTimeTotal(), m_envConfig.strOverTimeFormat);
             }
             return (new MailLineInfo(OutStr(outstr), NippoData2.NippoDataItems.NOTHING));
@@ -321,7 +317,7 @@ namespace NippoEnvironment
 
 
                         // 時間を挿入
-                        writestr += ConvertTimeString2(nTimeBase,
+                        writestr += ConvertTimeString(nTimeBase,
                                     m_envConfig.strNormalTimeFormat,
                                     nTimeOver,
                                     m_envConfig.strOverTimeFormat);
@@ -443,7 +439,7 @@ namespace NippoEnvironment
         public List<MailLineInfo> GenerateMailTextArray()
         {
             List<MailLineInfo> mailTextArray = new List<MailLineInfo>();
-            mailTextArray.Add(AddHeaderStrEationOfHead());
+            mailTextArray.Add(GenerateMailHeaderLine());
             mailTextArray.Add(this.GenerateMailTitleLine());
 
             mailTextArray.AddRange(GenerateMailTimeReportEntryArray());
@@ -453,7 +449,7 @@ namespace NippoEnvironment
             mailTextArray.AddRange(GenerateMailNextScheduleArray());
 
             mailTextArray.AddRange(GenerateMailOtherArray());
-            mailTextArray.Add(AddFooterStrEationOfFoot());
+            mailTextArray.Add(GenerateMailFooterLine());
 
             mailTextArray.Add(new MailLineInfo(OutStr(nippo.signature), NippoData2.NippoDataItems.SIGNETURE));
 
@@ -486,7 +482,7 @@ namespace NippoEnvironment
         }
 
         // エスケープ文字の文字置き換え処理
-        string MailGenerator_onChange(Match match)
+        string ReplaceTag(Match match)
         {
             // パラメータの中身を置き換えられる文字列に変換する（ex. {name} → 氏名）する。
             string retstr = "";
@@ -535,79 +531,12 @@ namespace NippoEnvironment
     // 残業メールの生成処理
     public class OvertimeMailGenerator : MailGenerateBase
     {
-        public string strHead
-        {
-            get
-            {
-                return (_strHead);
-            }
-            set
-            {
-                _strHead = value;
-            }
-        }
-        public string strOutline
-        {
-            get
-            {
-                return (_strOutline);
-            }
-            set
-            {
-                _strOutline = value;
-            }
-        }
-        public string strWorkInfo
-        {
-            get
-            {
-                return (_strWorkInfo);
-            }
-            set
-            {
-                _strWorkInfo = value;
-            }
-        }
-        public string strTimeInfo
-        {
-            get
-            {
-                return (_strTimeInfo);
-            }
-            set
-            {
-                _strTimeInfo = value;
-            }
-        }
-        public string strFooter
-        {
-            get
-            {
-                return (_strFooter);
-            }
-            set
-            {
-                _strFooter = value;
-            }
-        }
-        public string strSignature
-        {
-            get
-            {
-                return (_strSignature);
-            }
-            set
-            {
-                _strSignature = value;
-            }
-        }
-
-        private string _strHead;
-        private string _strOutline;
-        private string _strWorkInfo;
-        private string _strTimeInfo;
-        private string _strFooter;
-        private string _strSignature;
+        public string strHead { get; set; }
+        public string strOutline { get; set; }
+        public string strWorkInfo { get; set; }
+        public string strTimeInfo { get; set; }
+        public string strFooter { get; set; }
+        public string strSignature { get; set; }
 
         private string dateOfNippo = "";
         private string nameOfSender = "";
@@ -659,65 +588,31 @@ namespace NippoEnvironment
     // シンプルメールの生成処理
     public class SimpleMailGenerator : MailGenerateBase
     {
-        public string m_title
-        {
-            get
-            {
-                return (_m_title);
-            }
-            set
-            {
-                _m_title = value;
-            }
-        }
-        public string m_content
-        {
-            get
-            {
-                return (_m_content);
-            }
-            set
-            {
-                _m_content = value;
-            }
-        }
-        public string m_signature
-        {
-            get
-            {
-                return (_m_signature);
-            }
-            set
-            {
-                _m_signature = value;
-            }
-        }
-
-        private string _m_title;
-        private string _m_content;
-        private string _m_signature;
+        public string Title { get; set; }
+        public string Content { get; set; }
+        public string Signature { get; set; }
 
         public SimpleMailGenerator(NippoEnvironment.Config envConfig,
             string title,
             string content,
             string signature) : base(envConfig)
         {
-            this.m_title = title;
-            this.m_content = content;
-            this.m_signature = signature;
+            this.Title = title;
+            this.Content = content;
+            this.Signature = signature;
         }
 
         // メール件名取得
         public override string GetTitle()
         {
-            return (this.m_title);
+            return (this.Title);
         }
 
         // メールテキストを生成する
         public override string GenerateMailText(string to_addr, string cc_addr)
         {
             // メールテキストの生成
-            return (OutStr(m_content) + OutStr(m_signature));
+            return (OutStr(Content) + OutStr(Signature));
         }
     }
 
