@@ -136,78 +136,78 @@ namespace NippoEnvironment
         /// </summary>
         public override bool Equals(Object obj)
         {
-            Config a = (Config)obj;
-            bool b = true;
-            if (headCharList.Count != a.headCharList.Count)
+            Config other = (Config)obj;
+            bool bSameHeadChars = true;
+            if (headCharList.Count != other.headCharList.Count)
             {
-                b = false;
+                bSameHeadChars = false;
             }
             else
             {
-                for (int i = 0; i < a.headCharList.Count; i++)
+                for (int i = 0; i < other.headCharList.Count; i++)
                 {
-                    if (headCharList[i].Equals(a.headCharList[i]) == false)
+                    if (headCharList[i].Equals(other.headCharList[i]) == false)
                     {
-                        b = false;
+                        bSameHeadChars = false;
                         break;
                     }
                 }
             }
-            bool d = true;
-            if (restList.Count != a.restList.Count)
+            bool bSameRestList = true;
+            if (restList.Count != other.restList.Count)
             {
-                d = false;
+                bSameRestList = false;
             }
             else
             {
-                for (int i = 0; i < a.restList.Count; i++)
+                for (int i = 0; i < other.restList.Count; i++)
                 {
-                    if (restList[i].Equals(a.restList[i]) == false)
+                    if (restList[i].Equals(other.restList[i]) == false)
                     {
-                        d = false;
+                        bSameRestList = false;
                         break;
                     }
                 }
             }
             return
-                b && d
-                && iBaseIndent == a.iBaseIndent
-                && iGyomuIndent == a.iGyomuIndent
-                && iTabChars == a.iTabChars
-                && strGyomuPath == a.strGyomuPath
-                && iOvertimeResetDay == a.iOvertimeResetDay
-                && strOvertimeToAddr10h == a.strOvertimeToAddr10h
-                && strOvertimeCCAddr10h == a.strOvertimeCCAddr10h
-                && strOvertimeToAddr20h == a.strOvertimeToAddr20h
-                && strOvertimeCCAddr20h == a.strOvertimeCCAddr20h
-                && strRedmineAccessKey == a.strRedmineAccessKey
-                && strFeeds == a.strFeeds
-                && strIssuesUrl == a.strIssuesUrl
-                && strFromName == a.strFromName
-                && strFromAddr == a.strFromAddr
-                && strSmtpServer == a.strSmtpServer
-                && iPortNo == a.iPortNo
-                && strCertUserName == a.strCertUserName
-                && byteCertPassword == a.byteCertPassword
-                && strBodyTitle == a.strBodyTitle
-                && strSubject == a.strSubject
-                && strHeaderTimeReport == a.strHeaderTimeReport
-                && bTotalTimeOutput == a.bTotalTimeOutput
-                && strHeaderGyomuContent == a.strHeaderGyomuContent
-                && strHeaderNextSchedule == a.strHeaderNextSchedule
-                && strHeaderOther == a.strHeaderOther
-                && strTailTimeReport == a.strTailTimeReport
-                && strTailGyomuContent == a.strTailGyomuContent
-                && strTailNextSchedule == a.strTailNextSchedule
-                && strTailOther == a.strTailOther
-                && strHeadCharTimeReport == a.strHeadCharTimeReport
-                && iSpaceNameToTime == a.iSpaceNameToTime
-                && iSpaceHeadToTime == a.iSpaceHeadToTime
-                && strTimeSpaceChar == a.strTimeSpaceChar
-                && strNormalTimeFormat == a.strNormalTimeFormat
-                && strOverTimeFormat == a.strOverTimeFormat
-                && bOutputOvertimeZero == a.bOutputOvertimeZero
-                && strHeadCharGyomuContent == a.strHeadCharGyomuContent;
+                bSameHeadChars && bSameRestList
+                && iBaseIndent == other.iBaseIndent
+                && iGyomuIndent == other.iGyomuIndent
+                && iTabChars == other.iTabChars
+                && strGyomuPath == other.strGyomuPath
+                && iOvertimeResetDay == other.iOvertimeResetDay
+                && strOvertimeToAddr10h == other.strOvertimeToAddr10h
+                && strOvertimeCCAddr10h == other.strOvertimeCCAddr10h
+                && strOvertimeToAddr20h == other.strOvertimeToAddr20h
+                && strOvertimeCCAddr20h == other.strOvertimeCCAddr20h
+                && strRedmineAccessKey == other.strRedmineAccessKey
+                && strFeeds == other.strFeeds
+                && strIssuesUrl == other.strIssuesUrl
+                && strFromName == other.strFromName
+                && strFromAddr == other.strFromAddr
+                && strSmtpServer == other.strSmtpServer
+                && iPortNo == other.iPortNo
+                && strCertUserName == other.strCertUserName
+                && byteCertPassword == other.byteCertPassword
+                && strBodyTitle == other.strBodyTitle
+                && strSubject == other.strSubject
+                && strHeaderTimeReport == other.strHeaderTimeReport
+                && bTotalTimeOutput == other.bTotalTimeOutput
+                && strHeaderGyomuContent == other.strHeaderGyomuContent
+                && strHeaderNextSchedule == other.strHeaderNextSchedule
+                && strHeaderOther == other.strHeaderOther
+                && strTailTimeReport == other.strTailTimeReport
+                && strTailGyomuContent == other.strTailGyomuContent
+                && strTailNextSchedule == other.strTailNextSchedule
+                && strTailOther == other.strTailOther
+                && strHeadCharTimeReport == other.strHeadCharTimeReport
+                && iSpaceNameToTime == other.iSpaceNameToTime
+                && iSpaceHeadToTime == other.iSpaceHeadToTime
+                && strTimeSpaceChar == other.strTimeSpaceChar
+                && strNormalTimeFormat == other.strNormalTimeFormat
+                && strOverTimeFormat == other.strOverTimeFormat
+                && bOutputOvertimeZero == other.bOutputOvertimeZero
+                && strHeadCharGyomuContent == other.strHeadCharGyomuContent;
         }
 
         /// <summary>

@@ -26,12 +26,12 @@ namespace NippoEnvironment
         /// </summary>
         public static String GetCreateQuery(Type type, String strForeignKey, String strReference)
         {
-            var t = (Attribute.GetCustomAttribute(type, typeof(TableAttribute)) as TableAttribute).Name;
+            var tableName = (Attribute.GetCustomAttribute(type, typeof(TableAttribute)) as TableAttribute).Name;
 
             // IF NOT EXISTS lets this run on every start without touching an existing table.
             // Columns added later are therefore applied through the ALTER queries, not here.
             var query = new StringBuilder("CREATE TABLE IF NOT EXISTS ");
-            query.Append(t).Append("(");
+            query.Append(tableName).Append("(");
             // Column order in the table follows the order GetProperties returns.
             var pis = type.GetProperties();
             var cas = pis.Select(e => Attribute.GetCustomAttribute(e, typeof(ColumnAttribute)) as ColumnAttribute);  // AttributeがなければnullがReturn

@@ -41,19 +41,19 @@ namespace NippoEnvironment
         /// </summary>
         public override bool Equals(object obj)
         {
-            LayoutConfig tt = (LayoutConfig)obj;
+            LayoutConfig other = (LayoutConfig)obj;
 
             // Widths start as equal when both lists are the same reference (including both null)
             // or have the same count. The loop below then requires every element to match, e.g.
             // [80,120] vs [80,121] is not equal.
-            bool isEqualColumnWidth = (listColumnWidth == tt.listColumnWidth) || ((listColumnWidth != null) && (tt.listColumnWidth != null) && (listColumnWidth.Count == tt.listColumnWidth.Count));
+            bool isEqualColumnWidth = (listColumnWidth == other.listColumnWidth) || ((listColumnWidth != null) && (other.listColumnWidth != null) && (listColumnWidth.Count == other.listColumnWidth.Count));
             if (listColumnWidth != null)
             {
                 if (isEqualColumnWidth)
                 {
                     for (int i = 0; i < listColumnWidth.Count; i++)
                     {
-                        if (listColumnWidth[i] != tt.listColumnWidth[i])
+                        if (listColumnWidth[i] != other.listColumnWidth[i])
                         {
                             isEqualColumnWidth = false;
                             break;
@@ -63,12 +63,12 @@ namespace NippoEnvironment
             }
 
             return (
-                this.layoutMode == tt.layoutMode &&
-                this.windowSize == tt.windowSize &&
-                this.mainSpalitterDistance == tt.mainSpalitterDistance &&
-                this.gyomuSpalitterDistance == tt.gyomuSpalitterDistance &&
+                this.layoutMode == other.layoutMode &&
+                this.windowSize == other.windowSize &&
+                this.mainSpalitterDistance == other.mainSpalitterDistance &&
+                this.gyomuSpalitterDistance == other.gyomuSpalitterDistance &&
                 isEqualColumnWidth != false &&
-                this.IsMaximize == tt.IsMaximize
+                this.IsMaximize == other.IsMaximize
                 );
         }
 

@@ -268,10 +268,10 @@ namespace NippoEnvironment
             using (SQLiteCommand sc = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var dbTable = db.GetTable<DBNippoData>();
-                var result1 = from row in dbTable select row.ID;
+                var ids = from row in dbTable select row.ID;
 
                 // レコードが無い場合は1を返す
-                if (result1.Count() == 0)
+                if (ids.Count() == 0)
                 {
                     nNewNippoId = 1;
                 }
@@ -279,7 +279,7 @@ namespace NippoEnvironment
                 {
                     // A new ID is the largest existing ID plus one, so IDs are never reused while
                     // higher ones remain. With no rows the first ID is 1.
-                    nNewNippoId = result1.Max() + 1;
+                    nNewNippoId = ids.Max() + 1;
                 }
 
                 connection.Close();
@@ -305,16 +305,16 @@ namespace NippoEnvironment
             using (SQLiteCommand sc = ClosingConnection(new SQLiteCommand(conSQLite), bOpen))
             {
                 var dbTable = db.GetTable<DBWorkData>();
-                var result1 = from row in dbTable select row.ID;
+                var ids = from row in dbTable select row.ID;
 
                 // レコードが無い場合は1を返す
-                if (result1.Count() == 0)
+                if (ids.Count() == 0)
                 {
                     nNewWorkId = 1;
                 }
                 else
                 {
-                    nNewWorkId = result1.Max() + 1;
+                    nNewWorkId = ids.Max() + 1;
                 }
 
                 if (bOpen)
@@ -343,16 +343,16 @@ namespace NippoEnvironment
             using (SQLiteCommand sc = ClosingConnection(new SQLiteCommand(conSQLite), bOpen))
             {
                 var dbTable = db.GetTable<DBMemoData>();
-                var result1 = from row in dbTable select row.ID;
+                var ids = from row in dbTable select row.ID;
 
                 // レコードが無い場合は1を返す
-                if (result1.Count() == 0)
+                if (ids.Count() == 0)
                 {
                     nNewMemoId = 1;
                 }
                 else
                 {
-                    nNewMemoId = result1.Max() + 1;
+                    nNewMemoId = ids.Max() + 1;
                 }
 
                 if (bOpen)
@@ -401,10 +401,10 @@ namespace NippoEnvironment
                 FusenModeFlag = (nippoData.fusen_mode_flag == true) ? 1 : 0
             };
 
-            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
+            using (var sc = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
-                conSQLite.CommandText = "PRAGMA foreign_keys = ON;";
-                conSQLite.ExecuteNonQuery();
+                sc.CommandText = "PRAGMA foreign_keys = ON;";
+                sc.ExecuteNonQuery();
 
                 // 健康日報データを書き込む
                 var NippoTable = db.GetTable<DBNippoData>();
@@ -540,56 +540,55 @@ namespace NippoEnvironment
             DateTime date = DateTime.Parse(nippoData.date);
 
             // 健康日報の更新
-            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
+            using (var sc = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 string updateNippoData = "update NIPPO_DATA set USERNAME=?, NIPPODATE=?, AM_REST=?, PM_REST=?, HEADER=?, FOOTER=?, NEXT_SCHEDULE=?, OTHER=?, TO_ADDR=?, CC_ADDR=?, SIGNATURE=?, HOLIDAY_FLAG=?, FUSEN_MODE_FLAG=? where ID=?";
-                conSQLite.CommandText = updateNippoData;
-                conSQLite.Parameters.Add("USERNAME", DbType.String);
-                conSQLite.Parameters.Add("NIPPODATE", DbType.Int64);
-                conSQLite.Parameters.Add("AM_REST", DbType.Int32);
-                conSQLite.Parameters.Add("PM_REST", DbType.Int32);
-                conSQLite.Parameters.Add("HEADER", DbType.String);
-                conSQLite.Parameters.Add("FOOTER", DbType.String);
-                conSQLite.Parameters.Add("NEXT_SCHEDULE", DbType.String);
-                conSQLite.Parameters.Add("OTHER", DbType.String);
-                conSQLite.Parameters.Add("TO_ADDR", DbType.String);
-                conSQLite.Parameters.Add("CC_ADDR", DbType.String);
-                conSQLite.Parameters.Add("SIGNATURE", DbType.String);
-                conSQLite.Parameters.Add("HOLIDAY_FLAG", DbType.Int32);
-                conSQLite.Parameters.Add("FUSEN_MODE_FLAG", DbType.Int32);
-                conSQLite.Parameters.Add("ID", DbType.Int64);
-                conSQLite.Parameters[0].Value = nippoData.username;
-                conSQLite.Parameters[1].Value = date.Ticks;
+                sc.CommandText = updateNippoData;
+                sc.Parameters.Add("USERNAME", DbType.String);
+                sc.Parameters.Add("NIPPODATE", DbType.Int64);
+                sc.Parameters.Add("AM_REST", DbType.Int32);
+                sc.Parameters.Add("PM_REST", DbType.Int32);
+                sc.Parameters.Add("HEADER", DbType.String);
+                sc.Parameters.Add("FOOTER", DbType.String);
+                sc.Parameters.Add("NEXT_SCHEDULE", DbType.String);
+                sc.Parameters.Add("OTHER", DbType.String);
+                sc.Parameters.Add("TO_ADDR", DbType.String);
+                sc.Parameters.Add("CC_ADDR", DbType.String);
+                sc.Parameters.Add("SIGNATURE", DbType.String);
+                sc.Parameters.Add("HOLIDAY_FLAG", DbType.Int32);
+                sc.Parameters.Add("FUSEN_MODE_FLAG", DbType.Int32);
+                sc.Parameters.Add("ID", DbType.Int64);
+                sc.Parameters[0].Value = nippoData.username;
+                sc.Parameters[1].Value = date.Ticks;
                 // The boolean flags are bound directly to Int32 parameters, while MakeNippoData
                 // converts them to 1 or 0 itself.
-                conSQLite.Parameters[2].Value = nippoData.forenoon_off;
-                conSQLite.Parameters[3].Value = nippoData.afternoon_off;
-                conSQLite.Parameters[4].Value = nippoData.header;
-                conSQLite.Parameters[5].Value = nippoData.footer;
-                conSQLite.Parameters[6].Value = nippoData.next_schedule;
-                conSQLite.Parameters[7].Value = nippoData.other;
-                conSQLite.Parameters[8].Value = nippoData.to_addr;
-                conSQLite.Parameters[9].Value = nippoData.cc_addr;
-                conSQLite.Parameters[10].Value = nippoData.signature;
-                conSQLite.Parameters[11].Value = nippoData.holiday_flag;
-                conSQLite.Parameters[12].Value = nippoData.fusen_mode_flag;
-                conSQLite.Parameters[13].Value = nippoId;
-                conSQLite.Prepare();
-                conSQLite.ExecuteNonQuery();
+                sc.Parameters[2].Value = nippoData.forenoon_off;
+                sc.Parameters[3].Value = nippoData.afternoon_off;
+                sc.Parameters[4].Value = nippoData.header;
+                sc.Parameters[5].Value = nippoData.footer;
+                sc.Parameters[6].Value = nippoData.next_schedule;
+                sc.Parameters[7].Value = nippoData.other;
+                sc.Parameters[8].Value = nippoData.to_addr;
+                sc.Parameters[9].Value = nippoData.cc_addr;
+                sc.Parameters[10].Value = nippoData.signature;
+                sc.Parameters[11].Value = nippoData.holiday_flag;
+                sc.Parameters[12].Value = nippoData.fusen_mode_flag;
+                sc.Parameters[13].Value = nippoId;
+                sc.Prepare();
+                sc.ExecuteNonQuery();
 
                 connection.Close();
             }
 
             // 古い健康日報業務データを削除
-            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
+            using (var sc = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
-                var db = new DataContext(connection);
                 string deleteWorkData = "delete from WORK_DATA where NIPPO_ID=?";
-                conSQLite.CommandText = deleteWorkData;
-                conSQLite.Parameters.Add("NIPPO_ID", DbType.Int64);
-                conSQLite.Parameters[0].Value = nippoId;
-                conSQLite.Prepare();
-                conSQLite.ExecuteNonQuery();
+                sc.CommandText = deleteWorkData;
+                sc.Parameters.Add("NIPPO_ID", DbType.Int64);
+                sc.Parameters[0].Value = nippoId;
+                sc.Prepare();
+                sc.ExecuteNonQuery();
 
                 // 新しい健康日報データを書く
                 foreach (WorkData work in nippoData.works)
@@ -604,15 +603,14 @@ namespace NippoEnvironment
 
 
             // 古い健康日報メール内容データを削除
-            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
+            using (var sc = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
-                var db = new DataContext(connection);
                 string deleteMemoData = "delete from MEMO_DATA where NIPPO_ID=?";
-                conSQLite.CommandText = deleteMemoData;
-                conSQLite.Parameters.Add("NIPPO_ID", DbType.Int64);
-                conSQLite.Parameters[0].Value = nippoId;
-                conSQLite.Prepare();
-                conSQLite.ExecuteNonQuery();
+                sc.CommandText = deleteMemoData;
+                sc.Parameters.Add("NIPPO_ID", DbType.Int64);
+                sc.Parameters[0].Value = nippoId;
+                sc.Prepare();
+                sc.ExecuteNonQuery();
 
                 // 新しい健康日報メール内容データを書く
                 for (int ii = 0; ii < nippoData.memos.Count; ii++)
@@ -636,7 +634,7 @@ namespace NippoEnvironment
         public bool ExistNippoData(DateTime date)
         {
             bool bRes = false;
-            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
+            using (var sc = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var db = new DataContext(connection);
                 var NippoTable = db.GetTable<DBNippoData>();
@@ -663,11 +661,10 @@ namespace NippoEnvironment
             nippoData = null;
 
             // 健康日報の取得
-            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
+            using (var sc = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var db = new DataContext(connection);
                 var NippoTable = db.GetTable<DBNippoData>();
-                var id = from row in NippoTable where row.NippoDate == date.Ticks select row.ID;
                 var candidates = from row in NippoTable where row.NippoDate == date.Ticks select row;
                 if (candidates.Any())
                 {
@@ -726,7 +723,7 @@ namespace NippoEnvironment
         public bool ExistNippoData(long nippoId)
         {
             bool bRes = false;
-            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
+            using (var sc = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var db = new DataContext(connection);
                 var NippoTable = db.GetTable<DBNippoData>();
@@ -749,15 +746,14 @@ namespace NippoEnvironment
             nippoData = null;
             long id = -1;
             // 健康日報の取得
-            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
+            using (var sc = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var db = new DataContext(connection);
                 var NippoTable = db.GetTable<DBNippoData>();
-                var idCandidate = from row in NippoTable select row.ID;
-                var nippoCandidaates = from DBNippoData row in NippoTable where row.ID == nippoId select row;
-                if (nippoCandidaates.Any())
+                var nippoCandidates = from DBNippoData row in NippoTable where row.ID == nippoId select row;
+                if (nippoCandidates.Any())
                 {
-                    foreach (DBNippoData nippoCandidate in nippoCandidaates)
+                    foreach (DBNippoData nippoCandidate in nippoCandidates)
                     {
                         DateTime dateTime = new DateTime();
                         // Ticks are added to default(DateTime), which rebuilds the stored date.
@@ -818,7 +814,6 @@ namespace NippoEnvironment
             {
                 var db = new DataContext(connection);
                 var WorkTable = db.GetTable<DBWorkData>();
-                var resultId = from row in WorkTable select row.ID;
                 var candidates = from row in WorkTable where row.NippoID == nippoId select row;
                 foreach (DBWorkData candidate in candidates)
                 {
@@ -871,7 +866,6 @@ namespace NippoEnvironment
             {
                 var db = new DataContext(connection);
                 var MemoTable = db.GetTable<DBMemoData>();
-                var resultId = from row in MemoTable select row.ID;
                 var candidates = from DBMemoData row in MemoTable where row.NippoID == nippoId orderby row.Page select row;
                 foreach (DBMemoData candidate in candidates)
                 {
@@ -896,7 +890,7 @@ namespace NippoEnvironment
         {
             // テキスト検索しない場合は、まとめて全部返す
             List<NippoData2> listNippo = new List<NippoData2>();
-            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
+            using (var sc = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var db = new DataContext(connection);
                 var nippoTable = db.GetTable<DBNippoData>();
@@ -915,36 +909,33 @@ namespace NippoEnvironment
 
                     // 検索条件により日報データの業務データを検索して
                     // 結果を確保する
-                    var result2 = from row in workTable
+                    workDataRow = from row in workTable
                                   where (
                                           (row.GyomuName.ToUpper().Contains(searchUpper)) ||
                                           (row.GyomuDetail.ToUpper().Contains(searchUpper))
                                         )
                                   group row by row.NippoID into grouping
                                   select grouping.Key;
-                    workDataRow = result2;
 
                     // 日報のデータから見て、業務データがソートされてるかとか、日付で探せと
                     // 言われてるかでデータを明らかにする
-                    var result1 = from row in nippoTable
+                    nippoRows = from row in nippoTable
                                   where ((row.NippoDate >= tickFrom &&
                                             row.NippoDate <= tickTill) &&
                                          (workDataRow.Contains(row.ID)))
                                   orderby row.NippoDate
                                   select row;
-                    nippoRows = result1;
                 }
                 else
                 {
                     // 日付しか検索条件がない場合は日付で探す
-                    var result1 = from row in nippoTable
+                    nippoRows = from row in nippoTable
                                   where (
                                          (row.NippoDate >= tickFrom) &&
                                          (row.NippoDate <= tickTill)
                                         )
                                   orderby row.NippoDate
                                   select row;
-                    nippoRows = result1;
                 }
 
                 if (nippoRows.Any())
@@ -1016,7 +1007,7 @@ namespace NippoEnvironment
             long tickTill = dateTill.Ticks;
 
             List<DBWorkView> listWork = new List<DBWorkView>();
-            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
+            using (var sc = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var db = new DataContext(connection);
                 var nippoView = db.GetTable<DBWorkView>();
@@ -1092,7 +1083,7 @@ namespace NippoEnvironment
             long useId = -1;
 
             // 健康日報の取得
-            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
+            using (var sc = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var db = new DataContext(connection);
                 var NippoTable = db.GetTable<DBNippoData>();
@@ -1126,19 +1117,19 @@ namespace NippoEnvironment
         public bool DeleteNippoData(DateTime date)
         {
             bool bRes = false;
-            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
+            using (var sc = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
-                conSQLite.CommandText = "PRAGMA foreign_keys = ON;";
-                conSQLite.ExecuteNonQuery();
+                sc.CommandText = "PRAGMA foreign_keys = ON;";
+                sc.ExecuteNonQuery();
 
                 // The delete matches by exact date ticks. With foreign_keys on, what happens to
                 // the child task and memo rows depends on the constraint made in MakeDB.
                 string deleteNippoData = "delete from NIPPO_DATA where NIPPODATE=?";
-                conSQLite.CommandText = deleteNippoData;
-                conSQLite.Parameters.Add("NIPPODATE", DbType.Int64);
-                conSQLite.Parameters[0].Value = date.Ticks;
-                conSQLite.Prepare();
-                bRes = conSQLite.ExecuteNonQuery() > 0;
+                sc.CommandText = deleteNippoData;
+                sc.Parameters.Add("NIPPODATE", DbType.Int64);
+                sc.Parameters[0].Value = date.Ticks;
+                sc.Prepare();
+                bRes = sc.ExecuteNonQuery() > 0;
 
                 connection.Close();
             }
@@ -1158,7 +1149,7 @@ namespace NippoEnvironment
             decimal total = 0;
 
             // 業務データの集計
-            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
+            using (var sc = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var db = new DataContext(connection);
                 var workView = db.GetTable<DBWorkView>();
@@ -1203,13 +1194,13 @@ namespace NippoEnvironment
             decimal total = 0;
 
             // 業務データの集計
-            using (var conSQLite = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
+            using (var sc = ClosingConnection(new SQLiteCommand(connection.OpenAndReturn())))
             {
                 var db = new DataContext(connection);
                 var workView = db.GetTable<DBWorkView>();
 
                 // 休日業務時間探索
-                var resultOverTime = from row in workView
+                var result = from row in workView
                              where (row.NippoDate < tickToday &&
                                     row.NippoDate >= tickFrom &&
                                     row.OutputFlag > 0 && 
@@ -1217,11 +1208,11 @@ namespace NippoEnvironment
                                     )
                              select row;
 
-                if (resultOverTime.Any())
+                if (result.Any())
                 {
                     // 時間は100倍したint型で入っているので、decimalの時間に戻して足す
-                    int iOverTime = resultOverTime.Sum(item => item.TimeOver);
-                    int iBaseTime = resultOverTime.Sum(item => item.TimeBase);
+                    int iOverTime = result.Sum(item => item.TimeOver);
+                    int iBaseTime = result.Sum(item => item.TimeBase);
                     // Base and overtime are both hours times 100 and are added before the one
                     // division: base 800 plus over 150 gives 950, which gives 9.50 hours.
                     total = (decimal)(iOverTime + iBaseTime) / 100;

@@ -94,13 +94,13 @@ namespace NippoEnvironment
                 }
             }
 
-            bool isSame2 = true;
-            if (memos.Count != nd.memos.Count) isSame2 = false;
+            bool isSameMemos = true;
+            if (memos.Count != nd.memos.Count) isSameMemos = false;
             else
             {
                 for (int i = 0; i < nd.memos.Count; i++)
                 {
-                    if (memos[i] != nd.memos[i]) { isSame2 = false; break; }
+                    if (memos[i] != nd.memos[i]) { isSameMemos = false; break; }
                 }
             }
 
@@ -120,7 +120,7 @@ namespace NippoEnvironment
                 && fusen_mode_flag == nd.fusen_mode_flag
                 )
             {
-                return isSame2;
+                return isSameMemos;
             }
             return false;
         }
@@ -334,7 +334,7 @@ namespace NippoEnvironment
             decimal total = new decimal(0.0);
             for (int i = 0; i < works.Count; i++)
             {
-                WorkData wd = works[i] as WorkData;
+                WorkData wd = works[i];
                 if (wd.check)
                 {
                     total += wd.time_base;
@@ -348,7 +348,7 @@ namespace NippoEnvironment
             decimal total = new decimal(0.0);
             for (int i = 0; i < works.Count; i++)
             {
-                WorkData wd = works[i] as WorkData;
+                WorkData wd = works[i];
                 if (wd.check)
                 {
                     total += wd.time_over;
@@ -565,7 +565,6 @@ namespace NippoEnvironment
             int child_count = GetChildWorks(index).Count;
             int result_index = WorkMoveItemCascade(index, new_pos, moveHandler);
 
-            int current = works[result_index].indent_count;
             works[result_index].indent_count--;
             indentHandler(result_index, works[result_index].indent_count);
 
@@ -589,7 +588,6 @@ namespace NippoEnvironment
         {
             int child_count = GetChildWorks(index).Count;
 
-            int current = works[index].indent_count;
             works[index].indent_count++;
             indentHandler(index, works[index].indent_count);
 
@@ -653,14 +651,14 @@ namespace NippoEnvironment
         {
             // Children are collected before removal, because afterwards the subtree's rows are no
             // longer recognised as children of the deleted item.
-            List<WorkData> wd = GetChildWorks(deleteIndex);
+            List<WorkData> children = GetChildWorks(deleteIndex);
 
             works.RemoveAt(deleteIndex);
             deleteHandler(deleteIndex);
 
             // Each former child moves up one level so the tree stays valid after its parent is
             // removed.
-            foreach (WorkData w in wd)
+            foreach (WorkData w in children)
             {
                 int idx = works.FindIndex(v => v == w);
                 if (idx < 0) continue;

@@ -69,20 +69,20 @@ namespace NippoEnvironment
         /// </summary>
         public override bool Equals(Object obj)
         {
-            WorkData a = (WorkData)obj;
+            WorkData other = (WorkData)obj;
             return
-                       work == a.work
-                    && check == a.check
-                    && detail == a.detail
-                    && time_base == a.time_base
-                    && time_over == a.time_over
-                    && disp_fusen == a.disp_fusen
-                    && fusen_position == a.fusen_position
-                    && fusen_color.ToArgb() == a.fusen_color.ToArgb()
-                    && indent_count == a.indent_count
-                    && mindmap_show_children == a.mindmap_show_children
-                    && mindmap_show_content == a.mindmap_show_content
-                    && mindmap_position == a.mindmap_position;
+                       work == other.work
+                    && check == other.check
+                    && detail == other.detail
+                    && time_base == other.time_base
+                    && time_over == other.time_over
+                    && disp_fusen == other.disp_fusen
+                    && fusen_position == other.fusen_position
+                    && fusen_color.ToArgb() == other.fusen_color.ToArgb()
+                    && indent_count == other.indent_count
+                    && mindmap_show_children == other.mindmap_show_children
+                    && mindmap_show_content == other.mindmap_show_content
+                    && mindmap_position == other.mindmap_position;
         }
 
         /// <summary>
@@ -91,21 +91,21 @@ namespace NippoEnvironment
         /// </summary>
         public WorkData Clone()
         {
-            WorkData d = new WorkData();
-            d.work = work;
-            d.check = check;
-            d.detail = detail;
-            d.time_base = time_base;
-            d.time_over = time_over;
-            d.disp_fusen = disp_fusen;
-            d.fusen_position = fusen_position;
-            d.fusen_color = fusen_color;
-            d.ID = ID;
-            d.indent_count = indent_count;
-            d.mindmap_show_children = mindmap_show_children;
-            d.mindmap_show_content = mindmap_show_content;
-            d.mindmap_position = mindmap_position;
-            return d;
+            WorkData copy = new WorkData();
+            copy.work = work;
+            copy.check = check;
+            copy.detail = detail;
+            copy.time_base = time_base;
+            copy.time_over = time_over;
+            copy.disp_fusen = disp_fusen;
+            copy.fusen_position = fusen_position;
+            copy.fusen_color = fusen_color;
+            copy.ID = ID;
+            copy.indent_count = indent_count;
+            copy.mindmap_show_children = mindmap_show_children;
+            copy.mindmap_show_content = mindmap_show_content;
+            copy.mindmap_position = mindmap_position;
+            return copy;
         }
 
         /// <summary>
@@ -140,9 +140,9 @@ namespace NippoEnvironment
         /// </summary>
         public override bool Equals(Object obj)
         {
-            NippoData a = (NippoData)obj;
+            NippoData nd = (NippoData)obj;
             bool ret = true;
-            if (works.Length != a.works.Length)
+            if (works.Length != nd.works.Length)
             {
                 ret = false;
             }
@@ -150,7 +150,7 @@ namespace NippoEnvironment
             {
                 for (int i = 0; i < works.Length; i++)
                 {
-                    if (!works[i].Equals(a.works[i]))
+                    if (!works[i].Equals(nd.works[i]))
                     {
                         ret = false;
                         break;
@@ -159,16 +159,16 @@ namespace NippoEnvironment
             }
             return
                 ret
-                && date == a.date
-                && username == a.username
-                && forenoon_off == a.forenoon_off
-                && afternoon_off == a.afternoon_off
-                && header == a.header
-                && next_schedule == a.next_schedule
-                && other == a.other
-                && to_addr == a.to_addr
-                && cc_addr == a.cc_addr
-                && signature == a.signature;
+                && date == nd.date
+                && username == nd.username
+                && forenoon_off == nd.forenoon_off
+                && afternoon_off == nd.afternoon_off
+                && header == nd.header
+                && next_schedule == nd.next_schedule
+                && other == nd.other
+                && to_addr == nd.to_addr
+                && cc_addr == nd.cc_addr
+                && signature == nd.signature;
         }
         public string date = "";
         public string username = "";
