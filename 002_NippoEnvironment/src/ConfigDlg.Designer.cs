@@ -37,7 +37,7 @@ namespace NippoEnvironment
 			this.btn_template_edit = new System.Windows.Forms.Button();
 			this.label5 = new System.Windows.Forms.Label();
 			this.btn_template_del = new System.Windows.Forms.Button();
-			this.btm_template_add = new System.Windows.Forms.Button();
+			this.btn_template_add = new System.Windows.Forms.Button();
 			this.label7 = new System.Windows.Forms.Label();
 			this.text_template = new System.Windows.Forms.TextBox();
 			this.label6 = new System.Windows.Forms.Label();
@@ -329,7 +329,7 @@ namespace NippoEnvironment
 			this.groupBox1.Controls.Add(this.num_hour_template);
 			this.groupBox1.Controls.Add(this.label5);
 			this.groupBox1.Controls.Add(this.btn_template_del);
-			this.groupBox1.Controls.Add(this.btm_template_add);
+			this.groupBox1.Controls.Add(this.btn_template_add);
 			this.groupBox1.Controls.Add(this.label7);
 			this.groupBox1.Controls.Add(this.text_template);
 			this.groupBox1.Controls.Add(this.label6);
@@ -372,7 +372,7 @@ namespace NippoEnvironment
 			this.btn_template_edit.TabIndex = 3;
 			this.btn_template_edit.Text = "編集";
 			this.btn_template_edit.UseVisualStyleBackColor = true;
-			this.btn_template_edit.Click += new System.EventHandler(this.btnt_template_edit_Click);
+			this.btn_template_edit.Click += new System.EventHandler(this.btn_template_edit_Click);
 			// 
 			// label5
 			// 
@@ -394,15 +394,15 @@ namespace NippoEnvironment
 			this.btn_template_del.UseVisualStyleBackColor = true;
 			this.btn_template_del.Click += new System.EventHandler(this.btn_template_del_Click);
 			// 
-			// btm_template_add
+			// btn_template_add
 			// 
-			this.btm_template_add.Location = new System.Drawing.Point(163, 18);
-			this.btm_template_add.Name = "btm_template_add";
-			this.btm_template_add.Size = new System.Drawing.Size(48, 23);
-			this.btm_template_add.TabIndex = 2;
-			this.btm_template_add.Text = "追加";
-			this.btm_template_add.UseVisualStyleBackColor = true;
-			this.btm_template_add.Click += new System.EventHandler(this.btn_addrTemplateAdd_Click);
+			this.btn_template_add.Location = new System.Drawing.Point(163, 18);
+			this.btn_template_add.Name = "btn_template_add";
+			this.btn_template_add.Size = new System.Drawing.Size(48, 23);
+			this.btn_template_add.TabIndex = 2;
+			this.btn_template_add.Text = "追加";
+			this.btn_template_add.UseVisualStyleBackColor = true;
+			this.btn_template_add.Click += new System.EventHandler(this.btn_template_add_Click);
 			// 
 			// label7
 			// 
@@ -1225,7 +1225,7 @@ namespace NippoEnvironment
 			this.num_hour_template.Name = "num_hour_template";
 			this.num_hour_template.Size = new System.Drawing.Size(86, 19);
 			this.num_hour_template.TabIndex = 6;
-			this.num_hour_template.ValueChanged += new System.EventHandler(this.numb_hour_template_ValueChanged);
+			this.num_hour_template.ValueChanged += new System.EventHandler(this.num_hour_template_ValueChanged);
 			// 
 			// num_overtime_reset_day
 			// 
@@ -1297,7 +1297,7 @@ namespace NippoEnvironment
 			this.MinimizeBox = false;
 			this.Name = "ConfigDlg";
 			this.Text = "環境設定";
-			this.Shown += new System.EventHandler(this.Form1_Shown);
+			this.Shown += new System.EventHandler(this.ConfigDlg_Shown);
 			this.tabPage6.ResumeLayout(false);
 			this.EditConfig.ResumeLayout(false);
 			this.EditConfig.PerformLayout();
@@ -1359,7 +1359,7 @@ namespace NippoEnvironment
 		private NippoNumericUpDown num_hour_template;
 		private System.Windows.Forms.Label label5;
 		private System.Windows.Forms.Button btn_template_del;
-		private System.Windows.Forms.Button btm_template_add;
+		private System.Windows.Forms.Button btn_template_add;
 		private System.Windows.Forms.Label label7;
 		private System.Windows.Forms.TextBox text_template;
 		private System.Windows.Forms.Label label6;

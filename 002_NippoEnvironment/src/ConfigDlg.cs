@@ -24,7 +24,7 @@ namespace NippoEnvironment
 
 		/// <summary>
 		/// Copies every control back into the clone and only then sets OK. Any new setting must be
-		/// added both here and in Form1_Shown, or it is lost or shown stale.
+		/// added both here and in ConfigDlg_Shown, or it is lost or shown stale.
 		/// </summary>
 		private void ok_btn_Click(object sender, System.EventArgs e) {
             // Newlines become plain \n before the split, so a CRLF pair yields one break and no
@@ -93,7 +93,7 @@ namespace NippoEnvironment
 		/// Fills the controls from the clone when the dialog first appears. headCharList is joined
 		/// with CRLF because a multiline TextBox shows only \r\n as a line break.
 		/// </summary>
-		private void Form1_Shown(object sender, System.EventArgs e) {
+		private void ConfigDlg_Shown(object sender, System.EventArgs e) {
 			string headchars = "";
 			foreach (string str in this.ConfData.headCharList) {
 				if( headchars != "") {
@@ -153,7 +153,7 @@ namespace NippoEnvironment
 		/// A new template starts at 0 hours with empty text, and is added to the ListBox and
 		/// restList in the same order to keep their indices aligned.
 		/// </summary>
-		private void btn_addrTemplateAdd_Click(object sender, EventArgs e) {
+		private void btn_template_add_Click(object sender, EventArgs e) {
 			TextInputDlg dlg = new TextInputDlg("テンプレート追加");
 
 			if( dlg.ShowDialog() == DialogResult.OK) {
@@ -171,7 +171,7 @@ namespace NippoEnvironment
 		/// The edit button is enabled only while an item is selected, so SelectedIndex is valid
 		/// here.
 		/// </summary>
-		private void btnt_template_edit_Click(object sender, EventArgs e) {
+		private void btn_template_edit_Click(object sender, EventArgs e) {
 			TextInputDlg dlg = new TextInputDlg("テンプレート編集");
 			dlg.WorkTitle = this.list_template.Text;
 
@@ -218,7 +218,7 @@ namespace NippoEnvironment
 		/// The step is 0.25, so rest_time holds quarter hours, e.g. 1.75 for 1 h 45 min. It is
 		/// stored as a decimal, not truncated.
 		/// </summary>
-		private void numb_hour_template_ValueChanged(object sender, EventArgs e) {
+		private void num_hour_template_ValueChanged(object sender, EventArgs e) {
 			int selindex = this.list_template.SelectedIndex;
 			bool bEnable = (selindex >= 0 && selindex < this.list_template.Items.Count);
 			if (bEnable) {

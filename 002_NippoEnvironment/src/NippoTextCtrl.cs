@@ -11,7 +11,7 @@ namespace NippoEnvironment {
         private const int TAB_TYPE_DEFAULT = 0;
 
         private const int TAB_TYPE_HANKAKU = 1;
-        private bool bEditModeAdvanced = false;
+        private bool bEmulateTextOnly = false;
 
         public event EventHandler WorkChangeUp;
         public event EventHandler WorkChangeDown;
@@ -19,8 +19,8 @@ namespace NippoEnvironment {
         public event EventHandler OnSelectFeed;
 
         private bool emulateTextOnly {
-            get { return bEditModeAdvanced; }
-            set { bEditModeAdvanced = value; }
+            get { return bEmulateTextOnly; }
+            set { bEmulateTextOnly = value; }
         }
         public Config envConfig { get; set; }
         public bool CommentMode { get; set; }
@@ -68,8 +68,8 @@ namespace NippoEnvironment {
                 case Keys.Tab:
                     // 選択中
                     if( this.SelectedText.Contains( "\n" ) ) {
-                        int preSelectLineNo = GetLineFromCharInex( this.SelectionStart );
-                        int postSelectLineNo = GetLineFromCharInex( this.SelectionStart + this.SelectionLength );
+                        int preSelectLineNo = GetLineNoFromCharIndex( this.SelectionStart );
+                        int postSelectLineNo = GetLineNoFromCharIndex( this.SelectionStart + this.SelectionLength );
                         int newSelectionStart = GetCharFromLinesIndex( preSelectLineNo );
                         int newSelectionEnd = GetCharFromLinesIndex( postSelectLineNo ) + this.Lines[postSelectLineNo].Length;
 
@@ -110,7 +110,7 @@ namespace NippoEnvironment {
                         e.SuppressKeyPress = true;
                     }
                     else { // 未選択
-                        int curLineNo = GetLineFromCharInex( this.SelectionStart );
+                        int curLineNo = GetLineNoFromCharIndex( this.SelectionStart );
                         int newSelectionStart = GetCharFromLinesIndex( curLineNo );
                         int newSelectionEnd = this.SelectionStart;
                         int byteTabNLen = envConfig.iTabChars - ( GetSjisCount( this.Text.Substring( newSelectionStart, newSelectionEnd - newSelectionStart ) ) % envConfig.iTabChars );
@@ -127,7 +127,7 @@ namespace NippoEnvironment {
                 case Keys.Return: {
                         int curSelected = this.SelectionStart;
                         string sbReturn = "";
-                        int curLineNo = GetLineFromCharInex( this.SelectionStart );
+                        int curLineNo = GetLineNoFromCharIndex( this.SelectionStart );
                         int newSelectionStart = GetCharFromLinesIndex( curLineNo );
 
                         int indentpos = newSelectionStart;
@@ -200,7 +200,7 @@ namespace NippoEnvironment {
             }
         }
         // charindexが入っている行を取得
-        private int GetLineFromCharInex( int charindex ) {
+        private int GetLineNoFromCharIndex( int charindex ) {
             int len = 0;
             int i = 0;
             for( i = 0; i < this.Lines.Length; i++ ) {

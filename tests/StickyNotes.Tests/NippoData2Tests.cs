@@ -146,7 +146,7 @@ namespace StickyNotes.Tests
                 {
                     using (var dialog = new ConfigDlg(config))
                     {
-                        FormDriver.Click(dialog, "Form1_Shown");
+                        FormDriver.Click(dialog, "ConfigDlg_Shown");
                         FormDriver.Click(dialog, "ok_btn_Click");
                         config = dialog.ConfData;
                     }

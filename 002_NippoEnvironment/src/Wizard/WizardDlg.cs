@@ -238,7 +238,7 @@ namespace NippoEnvironment.Wizard {
             }
             return null;
         }
-        private void shutdownDoubts() {
+        private void confirmAbort() {
             string title = "mindbook";
             if( MessageBox.Show( "設定を中断しますか", title, System.Windows.Forms.MessageBoxButtons.YesNo ) == System.Windows.Forms.DialogResult.Yes ) {
                 DialogResult = System.Windows.Forms.DialogResult.Abort;
@@ -246,7 +246,7 @@ namespace NippoEnvironment.Wizard {
             }
         }
         private void btnCancel_Click( object sender, EventArgs e ) {
-            shutdownDoubts();
+            confirmAbort();
         }
         private void btnNext_Click( object sender, EventArgs e ) {
             DialogResult = System.Windows.Forms.DialogResult.OK;
