@@ -17,7 +17,7 @@ namespace StickyNotes
         private System.Windows.Forms.Label labelTitle2;
         private System.Windows.Forms.Button btn_mail;
         private System.Windows.Forms.Button btn_save;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btn_save_as;
         private System.Windows.Forms.Timer previewUpdateTimer;
         private System.Windows.Forms.TabPage tabPage2;
         private System.Windows.Forms.TabPage tabPage1;
@@ -307,9 +307,9 @@ namespace StickyNotes
                     {
                         // 初回起動時はヘルプを表示
                         ShowHelp("html\\初回作成.html");    
-                        NippoEnvironment.Wizard.NewDataWizard sa = new NippoEnvironment.Wizard.NewDataWizard();
-                        sa.nippoData = Current;
-                        sa.Start();
+                        NippoEnvironment.Wizard.NewDataWizard wizard = new NippoEnvironment.Wizard.NewDataWizard();
+                        wizard.nippoData = Current;
+                        wizard.Start();
                         // ウィザード終了後は編集のヘルプに切り替える
                         if (helpThread.IsAlive && !helpForm.IsDisposed)
                         {
@@ -334,50 +334,50 @@ namespace StickyNotes
         /// </summary>
         void LoadLayout()
         {
-            NippoEnvironment.LayoutConfig la = NippoEnvironment.LayoutConfig.Load("layout.xml");   // レイアウトファイル読み込み
-            if (la != null)
+            NippoEnvironment.LayoutConfig layout = NippoEnvironment.LayoutConfig.Load("layout.xml");   // レイアウトファイル読み込み
+            if (layout != null)
             {
                 // レイアウト復元
-                if (la.layoutMode == Orientation.Vertical)
+                if (layout.layoutMode == Orientation.Vertical)
                 {
                     // Only a vertical layout needs changing, because horizontal is the designer's
                     // initial orientation.
-                    ChangeLayout(la.layoutMode);
+                    ChangeLayout(layout.layoutMode);
                 }
-                if (la.IsMaximize)
+                if (layout.IsMaximize)
                 {
                     WindowState = FormWindowState.Maximized;
                 }
                 // 画面サイズがウィンドウのサイズより小さい場合は修正
-                Rectangle co = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
-                int aaa = co.Width;     // 画面横幅
-                int ccc = la.windowSize.Width;      // 保存されたウィンドウの横幅
+                Rectangle screenBounds = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
+                int screenWidth = screenBounds.Width;     // 画面横幅
+                int width = layout.windowSize.Width;      // 保存されたウィンドウの横幅
                 // A saved size larger than the primary screen is clamped to it. If the window
                 // would run off the right edge, it is moved left to fit. For example, with a
                 // 1920-wide screen, a 1000-wide window at Left 1200 moves to Left 920.
-                if (ccc > aaa)
+                if (width > screenWidth)
                 {
-                    ccc = aaa;
+                    width = screenWidth;
                 }
-                if (la.windowSize.Width + Left > aaa)
+                if (layout.windowSize.Width + Left > screenWidth)
                 {
-                    Left = aaa - ccc;
+                    Left = screenWidth - width;
                 }
-                Width = ccc;
-                int ddd = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
-                int fff = la.windowSize.Height;     // 保存されたウィンドウの高さ
-                if (fff > ddd)
+                Width = width;
+                int screenHeight = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
+                int height = layout.windowSize.Height;     // 保存されたウィンドウの高さ
+                if (height > screenHeight)
                 {
-                    fff = ddd;
+                    height = screenHeight;
                 }
-                if (la.windowSize.Height + Top > ddd)
+                if (layout.windowSize.Height + Top > screenHeight)
                 {
-                    Top = ddd - fff;
+                    Top = screenHeight - height;
                 }
-                Height = fff;
+                Height = height;
 
-                splitContainer_top_bottom.SplitterDistance = la.mainSpalitterDistance;         // 上下分割のスプリッター位置
-                splitContainer1.SplitterDistance = la.gyomuSpalitterDistance;        // 業務内容のスプリッター位置
+                splitContainer_top_bottom.SplitterDistance = layout.mainSpalitterDistance;         // 上下分割のスプリッター位置
+                splitContainer1.SplitterDistance = layout.gyomuSpalitterDistance;        // 業務内容のスプリッター位置
             }
         }
         //------------------------------------------------
@@ -449,24 +449,24 @@ namespace StickyNotes
             // below instead of only the last one.
             IntPtr listHandle = listview_work.Handle;
             // データの読み込み
-            for (int kk = 0; kk < dt.works.Count; kk++)
+            for (int i = 0; i < dt.works.Count; i++)
             {
                 // An item with an empty work name marks the rest item and checks its box.
-                NippoEnvironment.WorkData ax = dt.works[kk];
-                OnItemAdded(kk, ax);
-                if (ax.work == "")
+                NippoEnvironment.WorkData work = dt.works[i];
+                OnItemAdded(i, work);
+                if (work.work == "")
                 {
                     // 「半休・遅刻等」ワーク
                     chk_rest_item.Checked = true;
                 }
             }
 
-            NippoEnvironment.NippoDBAccess redmineDB = new NippoEnvironment.NippoDBAccess(NippoEnvironment.NippoData2.GetDefaultSaveFileName());
+            NippoEnvironment.NippoDBAccess dbAccess = new NippoEnvironment.NippoDBAccess(NippoEnvironment.NippoData2.GetDefaultSaveFileName());
             // Totals run from the latest reset day up to the report date. CalcTotalTime is called
             // after, because it reads these two boxes.
             DateTime startDt = GetPeriodStart(nippoDate.Value, EnvConfig.iOvertimeResetDay);
-            num_prev_total_over.Text = redmineDB.GetTotalOvertime(startDt, nippoDate.Value).ToString("0.00"); // 今月の残業累積時間
-            num_prev_total_holiday.Text = redmineDB.GetTotalHoliday(startDt, nippoDate.Value).ToString("0.00");  // 今月の休出累積時間
+            num_prev_total_over.Text = dbAccess.GetTotalOvertime(startDt, nippoDate.Value).ToString("0.00"); // 今月の残業累積時間
+            num_prev_total_holiday.Text = dbAccess.GetTotalHoliday(startDt, nippoDate.Value).ToString("0.00");  // 今月の休出累積時間
             CalcTotalTime(); // 残業累積時間計算
 
             text_next_schedule.Text = dt.next_schedule;//翌日以降の予定
@@ -483,23 +483,23 @@ namespace StickyNotes
         /// </summary>
         /// <param name="from"></param>
         /// <param name="to"></param>
-        private void OnItemMoved(int @from, int to)
+        private void OnItemMoved(int from, int to)
         {
             // Rejects a source outside the list, and a destination past the end. A destination
             // equal to Count is allowed and means "append after the last item".
-            if (@from < 0 || listview_work.Items.Count <= @from || to < 0 || listview_work.Items.Count < to)
+            if (from < 0 || listview_work.Items.Count <= from || to < 0 || listview_work.Items.Count < to)
             {
                 return;
             }
             // Removing the source first shifts every later item up by one, so a downward target
             // has to be reduced by one. For example, moving index 1 to slot 4 lands at index 3
             // once index 1 is gone.
-            if (@from < to)
+            if (from < to)
             {
                 to--;
             }
             // Itemを取り出す
-            ListViewItem lvi = listview_work.Items[@from];
+            ListViewItem lvi = listview_work.Items[from];
             // Itemを削除する
             listview_work.Items.Remove(lvi);
             // 指定した位置にItemを追加する
@@ -509,7 +509,7 @@ namespace StickyNotes
         /// <summary>
         /// ↑ボタンが押された時のイベントです
         /// </summary>
-        private void btn_move_up_Click(object @from, EventArgs e)
+        private void btn_move_up_Click(object sender, EventArgs e)
         {
             bool bSelected = listview_work.SelectedItems.Count >= 1;
             if (!bSelected)
@@ -528,7 +528,7 @@ namespace StickyNotes
         /// <summary>
         /// ↓ボタンが押された時のイベントです
         /// </summary>
-        private void btn_move_down_Click(object @from, EventArgs e)
+        private void btn_move_down_Click(object sender, EventArgs e)
         {
             bool bSelected = listview_work.SelectedItems.Count >= 1;
             if (!bSelected)
@@ -591,7 +591,6 @@ namespace StickyNotes
         /// <param name="work"></param>
         private void OnItemAdded(int list_index, NippoEnvironment.WorkData work)
         {
-            NippoEnvironment.WorkData work_tmp = work.Clone();
             ListViewItem it = new ListViewItem();
             it.Text = work.GetWorkName();
             // Every item always gets two sub-items, regular then overtime, formatted "0.00". The
@@ -608,7 +607,7 @@ namespace StickyNotes
             Size size = listview_work.SmallImageList.ImageSize;
             Bitmap bitmap = new Bitmap(size.Width, size.Height);
             using (Graphics g = Graphics.FromImage(bitmap))
-            using (SolidBrush brush = new SolidBrush(work_tmp.fusen_color))
+            using (SolidBrush brush = new SolidBrush(work.fusen_color))
             {
                 g.FillRectangle(brush, new Rectangle(new Point(0, 0), size));
             }
@@ -659,7 +658,7 @@ namespace StickyNotes
         /// <summary>
         /// 業務削除ボタンクリック時の動作
         /// </summary>
-        private void btn_work_del_Click(object @from, EventArgs e)
+        private void btn_work_del_Click(object sender, EventArgs e)
         {
             if (listview_work.SelectedItems.Count > 0)
             {
@@ -711,14 +710,14 @@ namespace StickyNotes
         {
             decimal time_base_total = 0m;
             decimal time_over_total = 0m;
-            foreach (NippoEnvironment.WorkData ba in Current.works)
+            foreach (NippoEnvironment.WorkData work in Current.works)
             {
                 // Only checked items count toward the totals. Unchecked items, such as those added
                 // through the reference button, contribute nothing.
-                if (ba.check)
+                if (work.check)
                 {
-                    time_base_total += ba.time_base;
-                    time_over_total += ba.time_over;
+                    time_base_total += work.time_base;
+                    time_over_total += work.time_over;
                 }
             }
             // 合計欄
@@ -759,16 +758,16 @@ namespace StickyNotes
         private void UpdateIndentButtons()
         {
             bool bSelected = listview_work.SelectedItems.Count >= 1;
-            int __idx = (bSelected ? listview_work.SelectedIndices[0] : -1);
+            int idx = (bSelected ? listview_work.SelectedIndices[0] : -1);
             // 「半休・遅刻等」はインデント不可
-            if (bSelected && Current.works[__idx].work == "")
+            if (bSelected && Current.works[idx].work == "")
             {
                 btn_indent_left.Enabled = false;
                 btn_indent_right.Enabled = false;
                 return;
             }
             // 直前が「半休・遅刻等」の場合もインデント不可
-            if (bSelected && __idx > 0 && Current.works[__idx - 1].work == "")
+            if (bSelected && idx > 0 && Current.works[idx - 1].work == "")
             {
                 btn_indent_left.Enabled = false;
                 btn_indent_right.Enabled = false;
@@ -777,7 +776,7 @@ namespace StickyNotes
             // Left is allowed only when indented. Right is allowed only when the previous item is
             // at least as deep, so an item can be at most one level deeper than the item above it.
             btn_indent_left.Enabled = bSelected && listview_work.SelectedItems[0].IndentCount > 0;
-            btn_indent_right.Enabled = bSelected && __idx > 0 && !(listview_work.Items[__idx - 1].IndentCount < listview_work.SelectedItems[0].IndentCount);
+            btn_indent_right.Enabled = bSelected && idx > 0 && !(listview_work.Items[idx - 1].IndentCount < listview_work.SelectedItems[0].IndentCount);
         }
         //------------------------------------------------
         /// <summary>
@@ -924,8 +923,7 @@ namespace StickyNotes
         /// </summary>
         private void text_work_detail_KeyDown(object o, KeyEventArgs e)
         {
-            Keys __key = e.KeyCode;
-            if (__key != Keys.F7)
+            if (e.KeyCode != Keys.F7)
             {
                 return;
             }
@@ -948,8 +946,7 @@ namespace StickyNotes
         /// </summary>
         private void listview_work_KeyDown(object o, KeyEventArgs e)
         {
-            Keys __key = e.KeyCode;
-            if (__key != Keys.F7 || listview_work.SelectedItems.Count == 0)
+            if (e.KeyCode != Keys.F7 || listview_work.SelectedItems.Count == 0)
             {
                 return;
             }
@@ -1114,7 +1111,7 @@ namespace StickyNotes
             if (DateTime.Today <= DateTime.Parse(Current.date))
             {
                 // 当日以降
-                DateTime fiveClockday = new DateTime(DateTime.Today.Year,
+                DateTime noonToday = new DateTime(DateTime.Today.Year,
                                                     DateTime.Today.Month,
                                                     DateTime.Today.Day,
                                                     12, 0, 0);
@@ -1127,7 +1124,7 @@ namespace StickyNotes
                 // 当日で17時30分以降
                 bool finished = isToday && fiveClock < DateTime.Now;
 
-                if (!finished && Current.afternoon_off && isToday && fiveClockday < DateTime.Now)
+                if (!finished && Current.afternoon_off && isToday && noonToday < DateTime.Now)
                 {
                     // 当日で午後休みのときは12時以降
                     finished = true;
@@ -1155,7 +1152,7 @@ namespace StickyNotes
         /// <summary>
         /// 名前を付けて保存
         /// </summary>
-        private void button1_Click(object o, EventArgs e)
+        private void btn_save_as_Click(object o, EventArgs e)
         {
             Save(false);
         }
@@ -1185,8 +1182,8 @@ namespace StickyNotes
         /// <summary>
         /// 保存処理
         /// </summary>
-        /// <param name="hozonactionfile"></param>
-        private bool Save(bool hozonactionfile)
+        /// <param name="bOverwrite"></param>
+        private bool Save(bool bOverwrite)
         {
 
             NippoEnvironment.NippoData2 to_save = Current.Clone();
@@ -1247,11 +1244,11 @@ namespace StickyNotes
         /// <summary>
         /// フォーカスのある項目を返す
         /// </summary>
-        /// <param name="atviIndex"></param>
+        /// <param name="activeIndex"></param>
         /// <returns></returns>
-        private NippoEnvironment.NippoData2.NippoDataItems GetActiveItem(out int atviIndex)
+        private NippoEnvironment.NippoData2.NippoDataItems GetActiveItem(out int activeIndex)
         {
-            atviIndex = -1;
+            activeIndex = -1;
             NippoEnvironment.NippoData2.NippoDataItems result = NippoEnvironment.NippoData2.NippoDataItems.NOTHING;
             if (this.ActiveControl == nippoDate)
             {
@@ -1301,7 +1298,7 @@ namespace StickyNotes
             {
                 if (listview_work.SelectedItems.Count > 0)
                 {
-                    atviIndex = listview_work.SelectedIndices[0];
+                    activeIndex = listview_work.SelectedIndices[0];
                 }
             }
             return result;
@@ -1338,10 +1335,10 @@ namespace StickyNotes
                     }
                     previewForm.Activate();
                 }
-                int lx = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
-                if (Right + previewForm.Width > lx)
+                int screenWidth = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
+                if (Right + previewForm.Width > screenWidth)
                 {
-                    previewForm.Left = lx - previewForm.Width;
+                    previewForm.Left = screenWidth - previewForm.Width;
                 }
                 else
                 {
@@ -1374,12 +1371,12 @@ namespace StickyNotes
         /// </summary>
         private void addr_btn_Click(object o, EventArgs e)
         {
-            NippoEnvironment.AddrDialog sa = new NippoEnvironment.AddrDialog(Current.to_addr, Current.cc_addr);
-            sa.ShowDialog();
-            if (sa.DialogResult == DialogResult.OK)
+            NippoEnvironment.AddrDialog dialog = new NippoEnvironment.AddrDialog(Current.to_addr, Current.cc_addr);
+            dialog.ShowDialog();
+            if (dialog.DialogResult == DialogResult.OK)
             {
-                Current.to_addr = sa.to_addr;
-                Current.cc_addr = sa.cc_addr;
+                Current.to_addr = dialog.to_addr;
+                Current.cc_addr = dialog.cc_addr;
                 RequestPreviewUpdate();
             }
         }
@@ -1575,7 +1572,7 @@ namespace StickyNotes
                 {
                     // The user's clipboard is kept and put back after the captured image has been
                     // pasted through it.
-                    IDataObject ssss = Clipboard.GetDataObject();
+                    IDataObject savedClipboard = Clipboard.GetDataObject();
                     Clipboard.SetDataObject(bm);
                     if (text_memo.Enabled)
                     {
@@ -1584,7 +1581,7 @@ namespace StickyNotes
                     }
                     bm.Dispose();
                     System.IO.File.Delete("cap.bmp");
-                    Clipboard.SetDataObject(ssss);
+                    Clipboard.SetDataObject(savedClipboard);
                 }
             }
             catch (Exception)
@@ -1627,10 +1624,10 @@ namespace StickyNotes
             }
             if (work == null)
             {
-                RestConfigDialog aaa = new RestConfigDialog(EnvConfig);
+                RestConfigDialog dialog = new RestConfigDialog(EnvConfig);
                 // Cancelling the dialog unchecks the box again. That re-entry finds no rest item
                 // and returns.
-                if (aaa.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
+                if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
                 {
                     chk_rest_item.Checked = false;
                     return;
@@ -1639,12 +1636,12 @@ namespace StickyNotes
                 work = new NippoEnvironment.WorkData();
                 work.work = "";
                 work.check = true;
-                work.time_base = aaa.RestTime;
-                work.detail = aaa.RestText;
+                work.time_base = dialog.RestTime;
+                work.detail = dialog.RestText;
                 // The rest item is always appended at the end of the list.
                 Current.WorkAddItem(Current.works.Count, work, true, new NippoEnvironment.NippoData2.OnItemAddedHandler(OnItemAdded));
-                Current.forenoon_off = aaa.Forenoon;
-                Current.afternoon_off = aaa.Afternoon;
+                Current.forenoon_off = dialog.Forenoon;
+                Current.afternoon_off = dialog.Afternoon;
                 RequestPreviewUpdate();
             }
         }
@@ -1654,8 +1651,8 @@ namespace StickyNotes
         /// </summary>
         private void btn_overtime_mail_Click(object o, EventArgs e)
         {
-            OvertimeMailForm sa = new OvertimeMailForm(EnvConfig, Current, decimal.Parse(num_prev_total_over.Text), decimal.Parse(num_prev_total_holiday.Text));
-            sa.ShowDialog();
+            OvertimeMailForm dialog = new OvertimeMailForm(EnvConfig, Current, decimal.Parse(num_prev_total_over.Text), decimal.Parse(num_prev_total_holiday.Text));
+            dialog.ShowDialog();
         }
         //------------------------------------------------
         /// <summary>
@@ -1684,17 +1681,17 @@ namespace StickyNotes
         /// </summary>
         private void config_btn_Click(object o, EventArgs e)
         {
-            NippoEnvironment.ConfigDlg sa = new NippoEnvironment.ConfigDlg(EnvConfig);
-            if (sa.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            NippoEnvironment.ConfigDlg dialog = new NippoEnvironment.ConfigDlg(EnvConfig);
+            if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                if (EnvConfig.strGyomuPath != sa.ConfData.strGyomuPath)
+                if (EnvConfig.strGyomuPath != dialog.ConfData.strGyomuPath)
                 {
                     MessageBox.Show("業務リストのパスの変更はプログラムの再起動後に反映されます");
                 }
                 // A clone is stored so that later edits in the dialog's data do not change the
                 // live settings. The text controls and the preview then get the new settings.
-                EnvConfig = sa.ConfData.Clone();
-                NippoEnvironment.Config.Save(sa.ConfData, "config.xml");
+                EnvConfig = dialog.ConfData.Clone();
+                NippoEnvironment.Config.Save(dialog.ConfData, "config.xml");
                 ApplyConfigToTextControls();
                 if (previewForm != null && !previewForm.IsDisposed)
                 {
@@ -1785,8 +1782,7 @@ namespace StickyNotes
         /// </summary>
         private void MainForm_KeyDown(object o, KeyEventArgs e)
         {
-            Keys __key = e.KeyCode;
-            switch (__key)
+            switch (e.KeyCode)
             {
                 case Keys.F5:
                     btn_fusenMode_Click(null, null);
@@ -1857,13 +1853,13 @@ namespace StickyNotes
             if (launchMode == LaunchMode.CopyLast)
             {
                 // 以前の日報から入力対象の項目を選択
-                WorkPickerDialog sa = new WorkPickerDialog(nippoDate.Value);
-                sa.NewReport = true;
-                if (sa.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                WorkPickerDialog dialog = new WorkPickerDialog(nippoDate.Value);
+                dialog.NewReport = true;
+                if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    foreach (NippoEnvironment.DBWorkView dxx in sa.SelectedRows)
+                    foreach (NippoEnvironment.DBWorkView row in dialog.SelectedRows)
                     {
-                        NippoEnvironment.WorkData w = dxx.GetWorkData();
+                        NippoEnvironment.WorkData w = row.GetWorkData();
                         Current.WorkAddItem(-1, w, true, new NippoEnvironment.NippoData2.OnItemAddedHandler(OnItemAdded));
                     }
                 }
@@ -1875,24 +1871,24 @@ namespace StickyNotes
         /// </summary>
         private void btn_work_refer_Click(object o, EventArgs e)
         {
-            WorkPickerDialog sa = new WorkPickerDialog(nippoDate.Value);
+            WorkPickerDialog dialog = new WorkPickerDialog(nippoDate.Value);
             List<string> works_list = new List<string>();
             foreach (ListViewItem lvi in listview_work.Items)
             {
                 works_list.Add(lvi.Text);
             }
-            sa.ExistingNames = works_list;
-            NippoEnvironment.WorkData ba;
-            if (sa.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            dialog.ExistingNames = works_list;
+            NippoEnvironment.WorkData work;
+            if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                foreach (NippoEnvironment.DBWorkView dxx in sa.SelectedRows)
+                foreach (NippoEnvironment.DBWorkView row in dialog.SelectedRows)
                 {
-                    ba = dxx.GetWorkData();
-                    ba.work = WorkPickerDialog.BuildWorkName(dxx, sa.AppendDate);
+                    work = row.GetWorkData();
+                    work.work = WorkPickerDialog.BuildWorkName(row, dialog.AppendDate);
                     // Items pulled in by reference start unchecked, so they do not count toward
                     // the totals until ticked.
-                    ba.check = false;
-                    Current.WorkAddItem(-1, ba, true, new NippoEnvironment.NippoData2.OnItemAddedHandler(OnItemAdded));
+                    work.check = false;
+                    Current.WorkAddItem(-1, work, true, new NippoEnvironment.NippoData2.OnItemAddedHandler(OnItemAdded));
                 }
             }
         }
@@ -1997,7 +1993,6 @@ namespace StickyNotes
         private void listview_work_DragOver(object o, DragEventArgs e)
         {
             ListViewItem dragItem = (ListViewItem)e.Data.GetData(typeof(ListViewItem));
-            Current.GetChildWorks(dragItem.Index);
             int idx;
 
             // マウスポインタの位置からItemを取得する
@@ -2029,11 +2024,11 @@ namespace StickyNotes
             NippoEnvironment.WorkData parent = Current.GetParentWork(dragItem.Index);
             if (parent != null)
             {
-                int tparent = Current.works.FindIndex(delegate(NippoEnvironment.WorkData wd) { return wd == parent; });
+                int parentIndex = Current.works.FindIndex(delegate(NippoEnvironment.WorkData wd) { return wd == parent; });
                 // A child may only be dropped inside its parent's block. That block runs from just
                 // after the parent to one past its last child. For example, a parent at 2 with 3
                 // children accepts destinations 3 to 6 and rejects 2 or less and 7 or more.
-                if (tparent != -1 && (dest_index - tparent <= 0 || tparent + Current.GetChildWorks(tparent).Count + 1 < dest_index))
+                if (parentIndex != -1 && (dest_index - parentIndex <= 0 || parentIndex + Current.GetChildWorks(parentIndex).Count + 1 < dest_index))
                 {
                     listview_work.InsertionMark.Index = -1;
                     return;
@@ -2077,8 +2072,7 @@ namespace StickyNotes
         private void listview_work_ItemDrag(object o, ItemDragEventArgs e)
         {
             dragItem = (ListViewItem)e.Item;
-            DragDropEffects dde = DragDropEffects.Move;
-            listview_work.DoDragDrop(e.Item, dde);
+            listview_work.DoDragDrop(e.Item, DragDropEffects.Move);
         }
 
 
@@ -2086,18 +2080,18 @@ namespace StickyNotes
         /// <summary>
         /// 親子関係のチェック
         /// </summary>
-        /// <param name="e">移動対象の業務</param>
-        /// <param name="atv">移動先の添え字</param>
+        /// <param name="item">移動対象の業務</param>
+        /// <param name="destIndex">移動先の添え字</param>
         /// <returns>true: 自分の子供の中への移動（移動不可） false: それ以外</returns>
-        private bool IsIntoOwnChildren(ListViewItem e, int atv)
+        private bool IsIntoOwnChildren(ListViewItem item, int destIndex)
         {
-            List<NippoEnvironment.WorkData> parent = Current.GetChildWorks(e.Index);
+            List<NippoEnvironment.WorkData> children = Current.GetChildWorks(item.Index);
             
             // 子供を持つ
-            if (parent.Count > 0)
+            if (children.Count > 0)
             {
                 // 子供の間に入ろうとした
-                if (atv > e.Index && atv <= e.Index + parent.Count)
+                if (destIndex > item.Index && destIndex <= item.Index + children.Count)
                 {
                     return true;
                 }
@@ -2120,21 +2114,21 @@ namespace StickyNotes
         /// </summary>
         private void UpdateBackground()
         {
-            int heit = 100;
-            int widt = this.Width;
+            int height = 100;
+            int width = this.Width;
 
             // The previous background bitmap is disposed before being replaced on every resize.
             if (dateBackground != null)
             {
                 dateBackground.Dispose();
             }
-            dateBackground = new Bitmap(widt, heit);
+            dateBackground = new Bitmap(width, height);
             Graphics g = Graphics.FromImage(dateBackground);
             Color c1 = Color.FromArgb(30, 60, 90);
             Color c2 = Color.FromArgb(240, 240, 240);
             System.Drawing.Drawing2D.LinearGradientBrush gb = new System.Drawing.Drawing2D.LinearGradientBrush(g.VisibleClipBounds, c1, c2, System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
 
-            g.FillRectangle(gb, 0, 0, widt, heit);
+            g.FillRectangle(gb, 0, 0, width, height);
             gb.Dispose();
             g.Dispose();
             this.BackgroundImage = dateBackground;
@@ -2157,21 +2151,21 @@ namespace StickyNotes
         private void InitializeComponent() // コンポーネントの初期化
         {
             components = new System.ComponentModel.Container();
-            NippoEnvironment.Config 設定 = new NippoEnvironment.Config();
-            NippoEnvironment.Config 設定2 = new NippoEnvironment.Config();
+            NippoEnvironment.Config config1 = new NippoEnvironment.Config();
+            NippoEnvironment.Config config2 = new NippoEnvironment.Config();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
-            NippoEnvironment.Config 設定3 = new NippoEnvironment.Config();
-            NippoEnvironment.Config 設定4 = new NippoEnvironment.Config();
-            NippoEnvironment.Config 設定5 = new NippoEnvironment.Config();
-            NippoEnvironment.Config 設定6 = new NippoEnvironment.Config();
-            NippoEnvironment.Config 設定7 = new NippoEnvironment.Config();
+            NippoEnvironment.Config config3 = new NippoEnvironment.Config();
+            NippoEnvironment.Config config4 = new NippoEnvironment.Config();
+            NippoEnvironment.Config config5 = new NippoEnvironment.Config();
+            NippoEnvironment.Config config6 = new NippoEnvironment.Config();
+            NippoEnvironment.Config config7 = new NippoEnvironment.Config();
             this.nippoDate = new System.Windows.Forms.DateTimePicker();
             this.labelTitle = new System.Windows.Forms.Label();
             this.text_username = new System.Windows.Forms.TextBox();
             this.labelTitle2 = new System.Windows.Forms.Label();
             this.btn_mail = new System.Windows.Forms.Button();
             this.btn_save = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btn_save_as = new System.Windows.Forms.Button();
             this.previewUpdateTimer = new System.Windows.Forms.Timer(this.components);
             this.tabPage2 = new System.Windows.Forms.TabPage();
             this.btn_photo = new System.Windows.Forms.Button();
@@ -2367,17 +2361,17 @@ namespace StickyNotes
             this.btn_save.UseVisualStyleBackColor = true;
             this.btn_save.Click += new System.EventHandler(this.btn_save_Click);
             // 
-            // button1
+            // btn_save_as
             // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.button1.Location = new System.Drawing.Point(306, 6);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(143, 36);
-            this.button1.TabIndex = 10;
-            this.button1.Text = "名前を付けて保存";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Visible = false;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btn_save_as.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btn_save_as.Location = new System.Drawing.Point(306, 6);
+            this.btn_save_as.Name = "btn_save_as";
+            this.btn_save_as.Size = new System.Drawing.Size(143, 36);
+            this.btn_save_as.TabIndex = 10;
+            this.btn_save_as.Text = "名前を付けて保存";
+            this.btn_save_as.UseVisualStyleBackColor = true;
+            this.btn_save_as.Visible = false;
+            this.btn_save_as.Click += new System.EventHandler(this.btn_save_as_Click);
             // 
             // previewUpdateTimer
             // 
@@ -2466,7 +2460,7 @@ namespace StickyNotes
             this.text_memo.CommentMode = false;
             this.text_memo.EnableAutoDragDrop = true;
             this.text_memo.Enabled = false;
-            this.text_memo.envConfig = 設定;
+            this.text_memo.envConfig = config1;
             this.text_memo.Location = new System.Drawing.Point(89, 6);
             this.text_memo.Name = "text_memo";
             this.text_memo.Size = new System.Drawing.Size(781, 463);
@@ -2921,7 +2915,7 @@ namespace StickyNotes
             this.text_work_detail.CommentMode = true;
             this.text_work_detail.Cursor = System.Windows.Forms.Cursors.IBeam;
             this.text_work_detail.Enabled = false;
-            this.text_work_detail.envConfig = 設定2;
+            this.text_work_detail.envConfig = config2;
             this.text_work_detail.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.text_work_detail.Location = new System.Drawing.Point(0, 25);
             this.text_work_detail.Name = "text_work_detail";
@@ -2991,7 +2985,7 @@ namespace StickyNotes
             this.text_next_schedule.BackColor = System.Drawing.SystemColors.ControlLightLight;
             this.text_next_schedule.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.text_next_schedule.CommentMode = true;
-            this.text_next_schedule.envConfig = 設定3;
+            this.text_next_schedule.envConfig = config3;
             this.text_next_schedule.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.text_next_schedule.Location = new System.Drawing.Point(0, 25);
             this.text_next_schedule.Name = "text_next_schedule";
@@ -3087,7 +3081,7 @@ namespace StickyNotes
             this.text_header.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.text_header.CommentMode = false;
             this.text_header.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.text_header.envConfig = 設定4;
+            this.text_header.envConfig = config4;
             this.text_header.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.text_header.Location = new System.Drawing.Point(0, 25);
             this.text_header.Name = "text_header";
@@ -3136,7 +3130,7 @@ namespace StickyNotes
             this.text_other.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.text_other.CommentMode = true;
             this.text_other.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.text_other.envConfig = 設定5;
+            this.text_other.envConfig = config5;
             this.text_other.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.text_other.Location = new System.Drawing.Point(0, 25);
             this.text_other.Name = "text_other";
@@ -3185,7 +3179,7 @@ namespace StickyNotes
             this.text_footer.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.text_footer.CommentMode = false;
             this.text_footer.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.text_footer.envConfig = 設定6;
+            this.text_footer.envConfig = config6;
             this.text_footer.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.text_footer.Location = new System.Drawing.Point(0, 25);
             this.text_footer.Name = "text_footer";
@@ -3234,7 +3228,7 @@ namespace StickyNotes
             this.text_signature.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.text_signature.CommentMode = false;
             this.text_signature.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.text_signature.envConfig = 設定7;
+            this.text_signature.envConfig = config7;
             this.text_signature.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.text_signature.Location = new System.Drawing.Point(0, 25);
             this.text_signature.Name = "text_signature";
@@ -3456,7 +3450,7 @@ namespace StickyNotes
             this.panel5.Controls.Add(this.btn_mindMap);
             this.panel5.Controls.Add(this.btn_mail);
             this.panel5.Controls.Add(this.btn_save);
-            this.panel5.Controls.Add(this.button1);
+            this.panel5.Controls.Add(this.btn_save_as);
             this.panel5.Controls.Add(this.chk_Preview);
             this.panel5.Controls.Add(this.btn_fusenMode);
             this.panel5.Location = new System.Drawing.Point(0, 548);
