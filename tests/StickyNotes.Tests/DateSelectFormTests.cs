@@ -77,12 +77,12 @@ namespace StickyNotes.Tests
                 using (var dialog = Dialog(Day.AddDays(3)))
                 {
                     Assert.False(FormDriver.Get<Button>(dialog, "btn_openData").Enabled);
-                    FormDriver.Call(dialog, "NewButtonClick1", null, EventArgs.Empty);
+                    FormDriver.Call(dialog, "NewButtonClick", null, EventArgs.Empty);
                     Assert.Equal(LaunchMode.CopyLast, dialog.EntryMode);
                 }
                 using (var dialog = Dialog(Day.AddDays(-3)))
                 {
-                    FormDriver.Call(dialog, "NewButtonClick1", null, EventArgs.Empty);
+                    FormDriver.Call(dialog, "NewButtonClick", null, EventArgs.Empty);
                     Assert.Equal(LaunchMode.Blank, dialog.EntryMode);
                 }
             }
@@ -231,12 +231,12 @@ namespace StickyNotes.Tests
                             form.AcceptButton.PerformClick();
                         }))
                         {
-                            FormDriver.Call(dialog, "button1_Click", null, EventArgs.Empty);
+                            FormDriver.Call(dialog, "btn_search_Click", null, EventArgs.Empty);
                         }
                     };
                     search("画面");
                     Assert.Equal(new[] { Day.ToShortDateString() + " 設計, 会議" }, Rows(dialog));
-                    FormDriver.Call(dialog, "button1_Click", null, EventArgs.Empty);
+                    FormDriver.Call(dialog, "btn_search_Click", null, EventArgs.Empty);
                     Assert.Single(Rows(dialog));
                     search("");
                     Assert.Equal(2, Rows(dialog).Length);
@@ -261,7 +261,7 @@ namespace StickyNotes.Tests
                     string message = null;
                     using (FormDriver.Answer("MessageBoxForm", form => { message = FormDriver.Get<string>(form, "msgbox_text"); form.DialogResult = DialogResult.OK; }))
                     {
-                        FormDriver.Call(dialog, "btn_inputDataBackground", null, new DoWorkEventArgs(new[] { "exported.xml", "copy.xml", "old.xml" }));
+                        FormDriver.Call(dialog, "btn_importDataBackground", null, new DoWorkEventArgs(new[] { "exported.xml", "copy.xml", "old.xml" }));
                     }
                     Assert.StartsWith("exported.xml\n", message);
                     Assert.DoesNotContain("copy.xml", message);

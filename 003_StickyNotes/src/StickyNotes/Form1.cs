@@ -141,11 +141,10 @@ namespace StickyNotes
                     if (sr != null)
                     {
                         string temp = sr.ReadToEnd();
-                        string test = temp;
                         // Splitting on LF and then stripping CR accepts both CRLF and LF files. A
                         // trailing newline leaves one empty string as the last entry, for example
                         // "A\r\nB\r\n" gives "A", "B", "".
-                        gyomuList = new List<string>(test.Split('\n'));
+                        gyomuList = new List<string>(temp.Split('\n'));
                         for (int i = 0; i < gyomuList.Count; i++)
                         {
                             gyomuList[i] = gyomuList[i].Replace("\r", "");
@@ -251,12 +250,12 @@ namespace StickyNotes
             ArgumentState enCmdLine = ArgumentState.Normal;
             // GetCommandLineArgs includes the program path as its first element. That element,
             // like any unknown token, falls into the default branch and is ignored.
-            foreach (string ss in args)
+            foreach (string arg in args)
             {
                 switch (enCmdLine)
                 {
                     case ArgumentState.Normal:
-                        switch (ss)
+                        switch (arg)
                         {
                             case "/m":
                                 enCmdLine = ArgumentState.ModeOption;
@@ -275,7 +274,7 @@ namespace StickyNotes
                     case ArgumentState.ModeOption:
                         // Only the exact word "new" selects copy mode. Any other value after "/m"
                         // means Open.
-                        if (ss == "new")
+                        if (arg == "new")
                         {
                             dlgResult = LaunchMode.CopyLast;
                         }
@@ -289,7 +288,7 @@ namespace StickyNotes
                     case ArgumentState.FileOption:
                         // The next token is taken as the path as it stands, even if it looks like
                         // another switch.
-                        strImportExcelFilePath = ss;
+                        strImportExcelFilePath = arg;
                         enCmdLine = ArgumentState.Normal;
                         break;
 
@@ -340,9 +339,9 @@ namespace StickyNotes
                                 nippoData.holiday_flag = (dateSelDay.DayOfWeek == DayOfWeek.Sunday || dateSelDay.DayOfWeek == DayOfWeek.Saturday) ? true : false;
                                 // An ID of zero or above means the row was created, and a negative
                                 // ID means failure.
-                                long listID0 = mydbAccess.MakeNippoData(nippoData);
-                                nippoData.ID = listID0;
-                                loadResult = (listID0 >= 0) ? NippoData2.NippoLoadResult.SUCCESS : NippoData2.NippoLoadResult.FAIL;
+                                long newNippoId = mydbAccess.MakeNippoData(nippoData);
+                                nippoData.ID = newNippoId;
+                                loadResult = (newNippoId >= 0) ? NippoData2.NippoLoadResult.SUCCESS : NippoData2.NippoLoadResult.FAIL;
                                 break;
 
                             case LaunchMode.CopyLast:    // 前回の日報を使用
@@ -353,16 +352,16 @@ namespace StickyNotes
                                 // Copies the newest stored report onto the selected date and then
                                 // inserts it as a new row.
                                 nippoData = MakeNewDataProcess(nippoData, dateSelDay, loadConfig.iOvertimeResetDay);
-                                long listID1 = mydbAccess.MakeNippoData(nippoData);
-                                nippoData.ID = listID1;
-                                loadResult = (listID1 >= 0) ? NippoData2.NippoLoadResult.SUCCESS : NippoData2.NippoLoadResult.FAIL;
+                                long copiedNippoId = mydbAccess.MakeNippoData(nippoData);
+                                nippoData.ID = copiedNippoId;
+                                loadResult = (copiedNippoId >= 0) ? NippoData2.NippoLoadResult.SUCCESS : NippoData2.NippoLoadResult.FAIL;
                                 break;
 
                             case LaunchMode.Open:    // 保存されたデータを開く
                                 // Looks the report up by date. A negative result means no report
                                 // exists for that day.
-                                long listID2 = mydbAccess.LoadNippoData(dateSelDay, out nippoData);
-                                loadResult = (listID2 >= 0) ? NippoData2.NippoLoadResult.SUCCESS : NippoData2.NippoLoadResult.FAIL;
+                                long openedNippoId = mydbAccess.LoadNippoData(dateSelDay, out nippoData);
+                                loadResult = (openedNippoId >= 0) ? NippoData2.NippoLoadResult.SUCCESS : NippoData2.NippoLoadResult.FAIL;
                                 break;
 
                         }
@@ -376,41 +375,41 @@ namespace StickyNotes
                         }
 
                         // A report saved in sticky-note mode opens straight in the tray window.
-                        int halt = nippoData.fusen_mode_flag == true ? (int)AppCloseState.Fusen : (int)AppCloseState.Normal;
+                        AppCloseState nextState = nippoData.fusen_mode_flag == true ? AppCloseState.Fusen : AppCloseState.Normal;
                         // Each window reports which window comes next through its close state. The
                         // loop passes the current report and file path from one window to the next
                         // until End.
-                        while (halt != (int)AppCloseState.End)
+                        while (nextState != AppCloseState.End)
                         {
-                            switch (halt)
+                            switch (nextState)
                             {
-                                case (int)AppCloseState.Normal:
+                                case AppCloseState.Normal:
                                     MainForm dlgNew = new MainForm(dlgResult, nippoData, loadResult, strImportExcelFilePath, dateSelDay, loadConfig, gyomuList);
                                     Application.Run(dlgNew);
 
                                     nippoData = dlgNew.SavedReport;
                                     strImportExcelFilePath = dlgNew.SourcePath;
 
-                                    halt = (int)dlgNew.ExitTarget;
+                                    nextState = dlgNew.ExitTarget;
                                     break;
 
-                                case (int)AppCloseState.Fusen:
+                                case AppCloseState.Fusen:
                                     TrayForm trayFormNew = new TrayForm(nippoData, strImportExcelFilePath, loadConfig, gyomuList);
                                     Application.Run(trayFormNew);
                                     nippoData = trayFormNew.Data;
-                                    halt = (int)trayFormNew.Mode;
+                                    nextState = trayFormNew.Mode;
                                     break;
 
-                                case (int)AppCloseState.MindMap:
+                                case AppCloseState.MindMap:
                                     // The mind-map window gets no file path and an empty work
                                     // list, unlike the other two windows.
                                     MindMapForm mindMapFormNew = new MindMapForm(nippoData, null, loadConfig, new List<string>());
                                     Application.Run(mindMapFormNew);
                                     nippoData = mindMapFormNew.Data;
-                                    halt = (int)mindMapFormNew.CloseState;
+                                    nextState = mindMapFormNew.CloseState;
                                     break;
                             }
-                            if (halt != (int)AppCloseState.End)
+                            if (nextState != AppCloseState.End)
                             {
                                 // When switching windows, the report now exists in the database,
                                 // so it is treated as Open. Config is reread in case a window
@@ -484,7 +483,7 @@ namespace StickyNotes
         /// <summary>
         /// 検索ダイアログ
         /// </summary>
-        SearchDialog _p;
+        SearchDialog _searchDialog;
 
         /// <summary>
         /// The month shown last, used to skip rebuilding the list while the user moves within one
@@ -650,12 +649,8 @@ namespace StickyNotes
         private void DateNippoDateChanged(bool first = false)
         {
 
-            int yearTmp;
-            int monthTmp;
-            System.DateTime dateTmp = dateNippoDate.SelectionStart;
-            yearTmp = dateTmp.Year;
-            System.DateTime dateTmp1 = dateNippoDate.SelectionStart;
-            monthTmp = dateTmp1.Month;
+            int yearTmp = dateNippoDate.SelectionStart.Year;
+            int monthTmp = dateNippoDate.SelectionStart.Month;
             if ((_isSearchedData == false && (prevYear != yearTmp || prevMonth != monthTmp)) || (first == true))
             {
 
@@ -666,7 +661,7 @@ namespace StickyNotes
                 {
                     // While a search is active the list shows the search results instead of the
                     // month.
-                    NippoDataLists = _dbAccess.FindNippoData(_p.kindSearchTo, _p.targetDateSearchFrom, _p.targetDateSearchTo); 
+                    NippoDataLists = _dbAccess.FindNippoData(_searchDialog.searchKeyword, _searchDialog.targetDateSearchFrom, _searchDialog.targetDateSearchTo); 
                 }
                 else
                 {
@@ -674,13 +669,13 @@ namespace StickyNotes
                 }
                 listNippoData.Items.Clear();
 
-                foreach (var rrr in NippoDataLists)
+                foreach (var nippo in NippoDataLists)
                 {
-                    var listitem = listNippoData.Items.Add(rrr.date);
+                    var listitem = listNippoData.Items.Add(nippo.date);
                     decimal base_sum = (decimal)0;
                     decimal over_sum = (decimal)0;
                     string data = "";
-                    foreach (var work in rrr.works)
+                    foreach (var work in nippo.works)
                     {
                         base_sum += work.time_base;
                         over_sum += work.time_over;
@@ -708,7 +703,7 @@ namespace StickyNotes
             }
 
             NippoData2 data1 = new NippoData2();
-            bool find1 = _dbAccess.LoadNippoData(dateNippoDate.SelectionStart, out data1) >= 0;
+            bool findOK = _dbAccess.LoadNippoData(dateNippoDate.SelectionStart, out data1) >= 0;
             bool oldDate;
             if (temp != null)
             {
@@ -723,7 +718,6 @@ namespace StickyNotes
                 oldDate = false;
             }
 
-            bool findOK = find1;
             // Open, export, delete and preview need a report on that date. New is enabled only
             // when there is none, so exactly one of New and Open is active.
             btn_openData.Enabled = findOK;
@@ -761,9 +755,9 @@ namespace StickyNotes
             {
                 // With no report for the date, any highlighted row is cleared so that it does not
                 // point at another day.
-                foreach (ListViewItem lvvv in listNippoData.SelectedItems)
+                foreach (ListViewItem item in listNippoData.SelectedItems)
                 {
-                    lvvv.Selected = false;
+                    item.Selected = false;
                 }
             }
 
@@ -821,7 +815,7 @@ namespace StickyNotes
         /// </summary>
         /// <param name="sender">送信元オブジェクト</param>
         /// <param name="e">イベントデータ</param>
-        private void NewButtonClick1(object sender, EventArgs e)
+        private void NewButtonClick(object sender, EventArgs e)
         {
             if (this.isNewData == true)
             {
@@ -856,7 +850,7 @@ namespace StickyNotes
         /// </summary>
         /// <param name="sender">送信元オブジェクト</param>
         /// <param name="e">イベントデータ</param>
-        private void restartButtonClick(object sender, EventArgs e)
+        private void DateSelectForm_Shown(object sender, EventArgs e)
         {
             long lastDataID = _dbAccess.GetLastData(DateTime.MaxValue);
             // Runs when the form is first shown. It records that the database is empty and
@@ -874,7 +868,7 @@ namespace StickyNotes
         /// </summary>
         /// <param name="sender">送信元オブジェクト</param>
         /// <param name="e">イベントデータ</param>
-        private void btn_inputDataClick(object sender, EventArgs e)
+        private void btn_importDataClick(object sender, EventArgs e)
         {
             OpenFileDialog dlg = new OpenFileDialog();
             // ダイアログボックスをカレントディレクトリを復元するようにします。
@@ -905,28 +899,28 @@ namespace StickyNotes
         /// </summary>
         /// <param name="sender">送信元オブジェクト</param>
         /// <param name="e">イベントデータ</param>
-        private void btn_inputDataBackground(object sender, DoWorkEventArgs e)
+        private void btn_importDataBackground(object sender, DoWorkEventArgs e)
         {
             string data = "";
-            string[] ffff = e.Argument as string[];
+            string[] fileNames = e.Argument as string[];
             int cnt = 0;
             NippoData2.NippoLoadResult result = new NippoData2.NippoLoadResult();
-            foreach (string fileNameSelected in ffff)
+            foreach (string fileNameSelected in fileNames)
             {
                 NippoData2 tempNippoData =
                     NippoData2.Load(fileNameSelected, out result);
 
-                long temp = _dbAccess.MakeNippoData(tempNippoData);
+                long nippoId = _dbAccess.MakeNippoData(tempNippoData);
                 // -2 from MakeNippoData is the result counted here as an existing report. Those
                 // files are listed for the user, and other results are not reported.
-                if (temp == -2)
+                if (nippoId == -2)
                 {
                     data += fileNameSelected + "\n";
                 }
 
                 // Progress is reported before the increment. For 4 files the values are 0, 25, 50
                 // and 75; the bar is hidden on completion rather than shown at 100.
-                this.backgroundWorker1.ReportProgress(100 * cnt++ / ffff.Length);
+                this.backgroundWorker1.ReportProgress(100 * cnt++ / fileNames.Length);
             }
             if (data != "")
             {
@@ -1029,7 +1023,7 @@ namespace StickyNotes
         /// </summary>
         /// <param name="sender">送信元オブジェクト</param>
         /// <param name="e">イベントデータ</param>
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void checkPreview_CheckedChanged(object sender, EventArgs e)
         {
             // Shows or hides the preview for the current date without rebuilding the list.
             DateNippoDateChanged();
@@ -1041,7 +1035,7 @@ namespace StickyNotes
         /// </summary>
         /// <param name="sender">送信元オブジェクト</param>
         /// <param name="e">イベントデータ</param>
-        private void SelectReferenceDlg_Closing(object sender, FormClosingEventArgs e)
+        private void DateSelectForm_Closing(object sender, FormClosingEventArgs e)
         {
             // Closes the preview along with this dialog so that it does not stay open by itself.
             if (_previewDlg != null && _previewDlg.IsDisposed == false)
@@ -1055,16 +1049,16 @@ namespace StickyNotes
         /// </summary>
         /// <param name="sender">送信元オブジェクト</param>
         /// <param name="e">イベントデータ</param>
-        private void button1_Click(object sender, EventArgs e)
+        private void btn_search_Click(object sender, EventArgs e)
         {
             // The button toggles between starting a search and clearing it.
             _isSearchedData = (!_isSearchedData);
 
             if (_isSearchedData == true)
             {
-                _p = new SearchDialog();
-                _p.ShowDialog();
-                if (_p.DialogResult == System.Windows.Forms.DialogResult.OK)
+                _searchDialog = new SearchDialog();
+                _searchDialog.ShowDialog();
+                if (_searchDialog.DialogResult == System.Windows.Forms.DialogResult.OK)
                 {
                     btn_search.Text = "検索解除";
 
@@ -1178,7 +1172,7 @@ namespace StickyNotes
             this.btn_newData.TabIndex = 9;
             this.btn_newData.Text = "新規作成";
             this.btn_newData.UseVisualStyleBackColor = true;
-            this.btn_newData.Click += new System.EventHandler(this.NewButtonClick1);
+            this.btn_newData.Click += new System.EventHandler(this.NewButtonClick);
             // 
             // btn_openData
             // 
@@ -1219,7 +1213,7 @@ namespace StickyNotes
             this.btn_import.TabIndex = 15;
             this.btn_import.Text = "インポート";
             this.btn_import.UseVisualStyleBackColor = true;
-            this.btn_import.Click += new System.EventHandler(this.btn_inputDataClick);
+            this.btn_import.Click += new System.EventHandler(this.btn_importDataClick);
             // 
             // btn_export
             // 
@@ -1257,7 +1251,7 @@ namespace StickyNotes
             // backgroundWorker1
             // 
             this.backgroundWorker1.WorkerReportsProgress = true;
-            this.backgroundWorker1.DoWork += new System.ComponentModel.DoWorkEventHandler(this.btn_inputDataBackground);
+            this.backgroundWorker1.DoWork += new System.ComponentModel.DoWorkEventHandler(this.btn_importDataBackground);
             this.backgroundWorker1.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.btn_importDataBackgroundProgress);
             this.backgroundWorker1.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.btn_importDataBackgroundWorkRunWorkerCompleted);
             // 
@@ -1315,7 +1309,7 @@ namespace StickyNotes
             this.checkPreview.TabIndex = 21;
             this.checkPreview.Text = "プレビュー";
             this.checkPreview.UseVisualStyleBackColor = true;
-            this.checkPreview.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.checkPreview.CheckedChanged += new System.EventHandler(this.checkPreview_CheckedChanged);
             // 
             // btn_search
             // 
@@ -1327,7 +1321,7 @@ namespace StickyNotes
             this.btn_search.TabIndex = 22;
             this.btn_search.Text = "検索";
             this.btn_search.UseVisualStyleBackColor = true;
-            this.btn_search.Click += new System.EventHandler(this.button1_Click);
+            this.btn_search.Click += new System.EventHandler(this.btn_search_Click);
             // 
             // DateSelectForm
             // 
@@ -1359,9 +1353,9 @@ namespace StickyNotes
             this.Name = "SelectReferenceDlg";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "データ選択";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SelectReferenceDlg_Closing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.DateSelectForm_Closing);
             this.Load += new System.EventHandler(this.DateSelectForm_Load);
-            this.Shown += new System.EventHandler(this.restartButtonClick);
+            this.Shown += new System.EventHandler(this.DateSelectForm_Shown);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
