@@ -91,7 +91,7 @@ namespace StickyNotes.Tests
                 MindMapItemForm b = Window(map, "B");
                 FormDriver.Get<NippoTextCtrl>(b, "nippoTextCtrl").Text = "メモ";
                 b.Bounds = new Rectangle(320, 40, 240, 150);
-                FormDriver.Click(map, "timer_close_Tick");
+                FormDriver.Click(map, "timer_save_Tick");
                 WorkData stored = Stored().works[1];
                 Assert.Equal("メモ", stored.detail);
                 Assert.Equal(new Rectangle(320, 40, 240, 150), stored.mindmap_position);

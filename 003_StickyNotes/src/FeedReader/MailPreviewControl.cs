@@ -126,18 +126,18 @@ namespace FeedReader {
             textPreview.ZoomFactor = zoom;
 
             //・表示中なら移動の必要無し
-            int invisibleCharIdx0 = textPreview.GetCharIndexFromPosition(new Point(0, 0));
-            int invisibleCharIdx1 = textPreview.GetCharIndexFromPosition(new Point(textPreview.Width, textPreview.Height));
+            int firstVisibleCharIdx = textPreview.GetCharIndexFromPosition(new Point(0, 0));
+            int lastVisibleCharIdx = textPreview.GetCharIndexFromPosition(new Point(textPreview.Width, textPreview.Height));
 
             //・少しスクロールすればまるごと見れる時は移動先表示
-            if (invisibleCharIdx0 <= markPos && markPos <= invisibleCharIdx1 ||
-                invisibleCharIdx0 <= (markPos + markLen) && (markPos + markLen) <= invisibleCharIdx1
+            if (firstVisibleCharIdx <= markPos && markPos <= lastVisibleCharIdx ||
+                firstVisibleCharIdx <= (markPos + markLen) && (markPos + markLen) <= lastVisibleCharIdx
                 ) {
                 return;
             }
 
-            if (markPos <= invisibleCharIdx0 && invisibleCharIdx0 <= (markPos + markLen) ||
-                markPos <= invisibleCharIdx1 && invisibleCharIdx1 <= (markPos + markLen)
+            if (markPos <= firstVisibleCharIdx && firstVisibleCharIdx <= (markPos + markLen) ||
+                markPos <= lastVisibleCharIdx && lastVisibleCharIdx <= (markPos + markLen)
                 ) {
                 return;
             }

@@ -35,24 +35,24 @@ namespace StickyNotes
         public event ColorChangedHandler NoteColorChanged;
         public event OutputToggledHandler OutputNippoToggled;
 
-        bool MainGyomuMode = false;
+        bool bWorking = false;
         public bool IsWorking 
         {   
-            get { return MainGyomuMode; }
+            get { return bWorking; }
             set 
             {
                 // The early return keeps repeated sets from restarting the timer or resetting the
                 // UI.
-                if (value == MainGyomuMode)
+                if (value == bWorking)
                     return;
 
-                MainGyomuMode = value;
+                bWorking = value;
             
                 //Formのハンドルが作られない限りはボタンのチェックをしない
                 if (btn_addFusen.IsHandleCreated == false)
                     return;
 
-                if (MainGyomuMode == true)
+                if (bWorking == true)
                 {
                     nctimer.Start();
 
@@ -62,7 +62,7 @@ namespace StickyNotes
                     menuitemStartGyomu.Image = FeedResources.PauseIcon;
                     // The tooltip shows the totals at the moment work starts; later ticks refresh
                     // it in nctimer_Tick.
-                    toolTip.SetToolTip(btn_gyomuStart, "通常：" + this.resourtunableHour + " / 残業：" + this.overtime);
+                    toolTip.SetToolTip(btn_gyomuStart, "通常：" + this.normalHours + " / 残業：" + this.overtime);
                 }
                 else
                 {
@@ -84,8 +84,8 @@ namespace StickyNotes
         }
 
         //取得できる時間
-        decimal resourtunableHour = 0;
-        public decimal NormalHours { get { return this.resourtunableHour; } set { this.resourtunableHour = value; } }
+        decimal normalHours = 0;
+        public decimal NormalHours { get { return this.normalHours; } set { this.normalHours = value; } }
         
         //残業時間
         decimal overtime = 0;
@@ -161,7 +161,7 @@ namespace StickyNotes
             //   いろいろとイベント発行条件に影響するため。
             nctrl.Text = fusenText;
 
-            // MainGyomuMode is already false, so the setter returns early here and the timer stays
+            // bWorking is already false, so the setter returns early here and the timer stays
             // stopped.
             IsWorking = false;
 
@@ -267,7 +267,7 @@ namespace StickyNotes
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        void TextChanged(object sender, EventArgs e)
+        void nctrl_TextChanged(object sender, EventArgs e)
         {
             if (NoteTextChanged != null)
             {
@@ -346,22 +346,22 @@ namespace StickyNotes
         {
             DateTime todayStart = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 08, 30, 00, DateTimeKind.Local);
             DateTime todayEnd = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 17, 30, 00, DateTimeKind.Local);
-            // todayCurse marks 18:00, where overtime starts.
-            DateTime todayCurse = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 18, 00, 00, DateTimeKind.Local);
+            // todayOvertimeStart marks 18:00, where overtime starts.
+            DateTime todayOvertimeStart = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 18, 00, 00, DateTimeKind.Local);
 
             // Nothing is counted before 08:30, in the 17:30 to 18:00 gap, or at any time during
             // the 12 o'clock hour.
             if (DateTime.Now < todayStart)                      return;
-            if (todayEnd <= DateTime.Now && DateTime.Now < todayCurse) return;
+            if (todayEnd <= DateTime.Now && DateTime.Now < todayOvertimeStart) return;
             // Hour == 12 skips 12:00 to 12:59 whatever the start and end times are.
             if (DateTime.Now.Hour == 12)                        return; //スルー
 
-            if (DateTime.Now < todayCurse)
+            if (DateTime.Now < todayOvertimeStart)
             {
                 // Each tick adds 0.01 h; with the 36000 ms interval, 100 ticks cover one hour, so
                 // the total tracks hours with two decimals. Before 18:00 the time counts as normal
                 // hours.
-                resourtunableHour += Convert.ToDecimal(0.01);
+                normalHours += Convert.ToDecimal(0.01);
             }
             else
             {
@@ -370,13 +370,13 @@ namespace StickyNotes
                 overtime += Convert.ToDecimal(0.01);
             }
 
-            toolTip.SetToolTip(btn_gyomuStart, "通常：" + resourtunableHour + " / 残業：" + overtime);
+            toolTip.SetToolTip(btn_gyomuStart, "通常：" + normalHours + " / 残業：" + overtime);
 
             //デリゲートを発生させて、確認中の実施中の工数を送信
             if (WorkHoursChanged != null)
             {
                 WorkHoursEventArgs args = new WorkHoursEventArgs();                
-                args.normalHours = resourtunableHour;
+                args.normalHours = normalHours;
                 args.overtimeHours =  overtime;
                 WorkHoursChanged(this, args);
             }

@@ -46,7 +46,7 @@ namespace StickyNotes
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FusenWindow));
-            Config ncomConf = new Config();
+            Config config1 = new Config();
 
             this.btn_close = new System.Windows.Forms.Button();
             this.btn_color = new System.Windows.Forms.Button();
@@ -243,7 +243,7 @@ namespace StickyNotes
             | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
             this.nctrl.CommentMode = false;
-            this.nctrl.envConfig = (NippoEnvironment.Config)ncomConf;
+            this.nctrl.envConfig = config1;
             this.nctrl.Font = new System.Drawing.Font("ＭＳ ゴシック", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.nctrl.Location = new System.Drawing.Point(0, 31);
             this.nctrl.Name = "nippoTextCtrl";
@@ -252,7 +252,7 @@ namespace StickyNotes
             this.nctrl.Text = "";
             this.nctrl.OnSelectRedmine += new System.EventHandler(this.RedmineClick);
             this.nctrl.OnSelectFeed += new System.EventHandler(this.FeedClick);
-            this.nctrl.TextChanged += new System.EventHandler(this.TextChanged);
+            this.nctrl.TextChanged += new System.EventHandler(this.nctrl_TextChanged);
             // 
             // FusenItemWnd
             // 

@@ -20,7 +20,7 @@ namespace StickyNotes
             this.button_print = new System.Windows.Forms.Button();
             this.comboBoxWork = new System.Windows.Forms.ComboBox();
             this.workDataBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.timer_close = new System.Windows.Forms.Timer(this.components);
+            this.timer_save = new System.Windows.Forms.Timer(this.components);
             this.button_newMindMap = new System.Windows.Forms.Button();
             this.flowLayoutPanel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.workDataBindingSource)).BeginInit();
@@ -68,10 +68,10 @@ namespace StickyNotes
             // 
             this.workDataBindingSource.DataSource = typeof(NippoEnvironment.WorkData);
             // 
-            // timer_close
+            // timer_save
             // 
-            this.timer_close.Interval = 5000;
-            this.timer_close.Tick += new System.EventHandler(this.timer_close_Tick);
+            this.timer_save.Interval = 5000;
+            this.timer_save.Tick += new System.EventHandler(this.timer_save_Tick);
             // 
             // button_newMindMap
             // 
@@ -93,10 +93,10 @@ namespace StickyNotes
             this.Controls.Add(this.flowLayoutPanel1);
             this.DoubleBuffered = true;
             this.IsMdiContainer = true;
-            this.Name = "MindMapView";
+            this.Name = "MindMapForm";
             this.Text = "マインドマップ";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MindMapView_FormClosing);
-            this.Load += new System.EventHandler(this.MindMapView_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MindMapForm_FormClosing);
+            this.Load += new System.EventHandler(this.MindMapForm_Load);
             this.flowLayoutPanel1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.workDataBindingSource)).EndInit();
             this.ResumeLayout(false);
@@ -104,7 +104,7 @@ namespace StickyNotes
 
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
         private System.Windows.Forms.Button button_print;
-        private System.Windows.Forms.Timer timer_close;
+        private System.Windows.Forms.Timer timer_save;
         private System.Windows.Forms.ComboBox comboBoxWork;
         private System.Windows.Forms.BindingSource workDataBindingSource;
         private System.Windows.Forms.Button button_newMindMap;

@@ -114,7 +114,7 @@ namespace StickyNotes
         }
 
         #region event body
-        void MindMapView_Load(object sender, EventArgs e)
+        void MindMapForm_Load(object sender, EventArgs e)
         {
             SetupMdiClient();
 
@@ -126,14 +126,14 @@ namespace StickyNotes
 
         void SetupMdiClient()
         {
-            MdiClient tlMDIClient = FindMdiClient(this);
-            if (tlMDIClient != null)
+            MdiClient mdiClient = FindMdiClient(this);
+            if (mdiClient != null)
             {
-                tlMDIClient.BackColor = BackColor;
-                tlMDIClient.Invalidate();
+                mdiClient.BackColor = BackColor;
+                mdiClient.Invalidate();
                 // Connector lines are drawn in the MDI client's Paint event, which is why
                 // Invalidate(true) is called after any window moves, resizes or closes.
-                tlMDIClient.Paint += new PaintEventHandler(DrawConnectors);
+                mdiClient.Paint += new PaintEventHandler(DrawConnectors);
             }
         }
 
@@ -151,8 +151,8 @@ namespace StickyNotes
         // アンカーウィンドウから直線を引く
         public void DrawConnectors(object sender, PaintEventArgs e)
         {
-            MdiClient tlMDIClient = FindMdiClient(this);
-            Graphics g = tlMDIClient.CreateGraphics();
+            MdiClient mdiClient = FindMdiClient(this);
+            Graphics g = mdiClient.CreateGraphics();
 
             for (int i = 0; i != MindMapList.Count; i++) // 現在開いているウィンドウ全て
             {
@@ -170,9 +170,9 @@ namespace StickyNotes
                         // Pen width shrinks with the parent's depth: integer division gives
                         // 20/(1+0)+1 = 21 for a root parent, 20/2+1 = 11 at depth 1, 20/3+1 = 7 at
                         // depth 2. The line runs between the centres of the two windows' bounds.
-                        Pen wp = new Pen(Color.FromArgb(190, 200, 210), 20 / (1 + Data.works[index2].indent_count) + 1);
-                        g.DrawLine(wp, new Point((MindMapList[i].Bounds.Left + MindMapList[i].Bounds.Right) / 2, (MindMapList[i].Bounds.Top + MindMapList[i].Bounds.Bottom) / 2), new Point((MindMapList[j].Bounds.Left + MindMapList[j].Bounds.Right) / 2, (MindMapList[j].Bounds.Top + MindMapList[j].Bounds.Bottom) / 2));
-                        wp.Dispose();
+                        Pen pen = new Pen(Color.FromArgb(190, 200, 210), 20 / (1 + Data.works[index2].indent_count) + 1);
+                        g.DrawLine(pen, new Point((MindMapList[i].Bounds.Left + MindMapList[i].Bounds.Right) / 2, (MindMapList[i].Bounds.Top + MindMapList[i].Bounds.Bottom) / 2), new Point((MindMapList[j].Bounds.Left + MindMapList[j].Bounds.Right) / 2, (MindMapList[j].Bounds.Top + MindMapList[j].Bounds.Bottom) / 2));
+                        pen.Dispose();
                     }
                 }
             }
@@ -181,9 +181,9 @@ namespace StickyNotes
 
         void OnWindowCloseRequested(object sender, EventArgs e)
         {
-            MindMapClose();
+            MindMapSave();
 
-            // The form is closed with 戻る set, so the caller can tell this close apart from
+            // The form is closed with Normal set, so the caller can tell this close apart from
             // quitting the tool.
             CloseState = AppCloseState.Normal;
             Close();
@@ -217,7 +217,7 @@ namespace StickyNotes
                         MindMapList[index2].SetOutputChecked(check);
                 }, true);
 
-                MindMapClose();
+                MindMapSave();
             };
 
             window.DeleteRequested += (object _sender, EventArgs _e) =>
@@ -232,7 +232,7 @@ namespace StickyNotes
                         Data.WorkDelete(anchor_index, _index => MindMapList.Remove(window), (int _from, int _to) => { });
 
                     window.Close();
-                    MindMapClose();
+                    MindMapSave();
 
                     // When the last window goes, the combo box is rebound to the root list,
                     // because the deleted item was a root.
@@ -255,7 +255,7 @@ namespace StickyNotes
                 // 付箋の色を変更
                 work.fusen_color = _e.SelectedColor;
 
-                MindMapClose();
+                MindMapSave();
             };
 
             window.SizeChanged += (object _sender, EventArgs _e) =>
@@ -289,17 +289,17 @@ namespace StickyNotes
 
             window.RenameRequested += (object _sender, EventArgs _e) =>
             {
-                AddWorkDialog now = new AddWorkDialog(work.work, "名前の変更", WordCompleteList);
-                now.Owner = window;
+                AddWorkDialog dialog = new AddWorkDialog(work.work, "名前の変更", WordCompleteList);
+                dialog.Owner = window;
 
                 List<string> list = new List<string>();
                 foreach (WorkData _work in Data.works)
                     list.Add(_work.work);
-                now.ExcludedTitles = list;
+                dialog.ExcludedTitles = list;
 
-                if (now.ShowDialog() == DialogResult.OK)
+                if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    work.work = now.ResultTitle;
+                    work.work = dialog.ResultTitle;
                     window.ApplyWorkState();
 
                     if (work.indent_count == 0)
@@ -308,7 +308,7 @@ namespace StickyNotes
                     }
                 }
 
-                MindMapClose();
+                MindMapSave();
             };
 
             window.TitleChanged += (object _sender, TextChangedEventArgs _e) =>
@@ -337,8 +337,8 @@ namespace StickyNotes
             window.MailRequested += (object _sender, EventArgs _e) => //毎日レポートの作成
             {
                 int anchor_index = Data.works.FindIndex((_work) => (window.CurrentWork.Equals(_work)));
-                MailGenerateBase mg = new WorkMailGenerator(Data, AppConfig, anchor_index);
-                mg.OpenMailer(Data.to_addr, Data.cc_addr);
+                MailGenerateBase mailgen = new WorkMailGenerator(Data, AppConfig, anchor_index);
+                mailgen.OpenMailer(Data.to_addr, Data.cc_addr);
             };
         }
 
@@ -356,7 +356,7 @@ namespace StickyNotes
                 List<WorkData> children = Data.GetChildWorks(current_index);
 
                 int dataLength = children.Count;
-                int mwindow_length = MindMapList.Count;
+                int windowCount = MindMapList.Count;
                 // Windows for hidden children stay closed, and their WorkData remains in
                 // Data.works.
                 for (int i = 0; i != dataLength; i++)
@@ -365,7 +365,7 @@ namespace StickyNotes
 
                     // 隠したときに WorkData は消えないため必要
                     if (Data.IsMindMapShown(index))
-                        OpenWorkWindow(mwindow_length++, children[i]);
+                        OpenWorkWindow(windowCount++, children[i]);
                 }
 
                 return;
@@ -375,12 +375,12 @@ namespace StickyNotes
             else
             {
                 // 子孫を含む処理
-                List<WorkData> children_yx = Data.GetChildWorks(current_index);
+                List<WorkData> children = Data.GetChildWorks(current_index);
                 // Only windows that are open are closed; children with no window give an index of
                 // -1 and are skipped.
-                foreach (WorkData child in children_yx)
+                foreach (WorkData child in children)
                 {
-                    int index = MindMapList.FindIndex(m_window => (m_window.CurrentWork == child));
+                    int index = MindMapList.FindIndex(w => (w.CurrentWork == child));
 
                     if (index >= 0)
                     {
@@ -407,22 +407,22 @@ namespace StickyNotes
                 if (data.work != "") // 空行は除くように
                     listbox_list.Add(data.GetWorkName());
 
-            AddWorkDialog next = new AddWorkDialog("", "アイテム追加", return_list);
-            next.ExcludedTitles = listbox_list;
+            AddWorkDialog dialog = new AddWorkDialog("", "アイテム追加", return_list);
+            dialog.ExcludedTitles = listbox_list;
 
-            next.StartPosition = startposition;
-            next.Owner = owner;
+            dialog.StartPosition = startposition;
+            dialog.Owner = owner;
 
-            if (next.ShowDialog() == DialogResult.OK)
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
                 // Only a name not already used by some work is created; a duplicate name returns
                 // null as if cancelled.
-                int create_index = Data.works.FindIndex((_work) => _work.work == next.ResultTitle);
+                int create_index = Data.works.FindIndex((_work) => _work.work == dialog.ResultTitle);
                 if (create_index == -1)
-                    work = MindMapWork_CreateData(owner, next.ResultTitle);
+                    work = MindMapWork_CreateData(owner, dialog.ResultTitle);
             }
 
-            MindMapClose();
+            MindMapSave();
             return work;
         }
 
@@ -477,7 +477,7 @@ namespace StickyNotes
             return data;
         }
 
-        void MindMapClose()
+        void MindMapSave()
         {
             // The version string is set before every save, so the file always records the current
             // version in "0.0" format, for example 1.2.
@@ -489,25 +489,25 @@ namespace StickyNotes
         {
             // Restarting the timer puts off saving until 5000 ms after the last change, so a run
             // of moves or edits leads to one save.
-            timer_close.Stop();
-            timer_close.Start();
+            timer_save.Stop();
+            timer_save.Start();
         }
         #endregion
 
-        #region controll
+        #region control
         void Exit_Click(object sender, EventArgs e)
         {
             // アプリを閉じる
             Close();
         }
 
-        void MindMapView_FormClosingConfirm(object sender, FormClosingEventArgs e)
+        void MindMapForm_FormClosingConfirm(object sender, FormClosingEventArgs e)
         {
-            // The confirmation appears only while CloseState is 閉じる. Answering no cancels the
+            // The confirmation appears only while CloseState is End. Answering no cancels the
             // close and nothing is saved.
             if (CloseState == AppCloseState.End)
                 if (MessageBox.Show(this, "日報作成ツールを終了しますか", "", MessageBoxButtons.YesNo) == DialogResult.Yes)
-                    MindMapClose();
+                    MindMapSave();
                 else
                     e.Cancel = true;
         }
@@ -539,16 +539,16 @@ namespace StickyNotes
             MessageBox.Show("mindmap.bmpを保存しました");
         }
 
-        void MindMapView_FormClosing(object sender, FormClosingEventArgs e)
+        void MindMapForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Quitting (閉じる) asks first and saves on yes; 戻る was saved when it was asked for.
-            MindMapView_FormClosingConfirm(sender, e);
+            // Quitting (End) asks first and saves on yes; going back (Normal) was saved when it was asked for.
+            MindMapForm_FormClosingConfirm(sender, e);
         }
 
-        void timer_close_Tick(object sender, EventArgs e)
+        void timer_save_Tick(object sender, EventArgs e)
         {
-            MindMapClose();
-            timer_close.Stop();
+            MindMapSave();
+            timer_save.Stop();
         }
 
         void comboBoxWork_SelectedIndexChanged(object sender, EventArgs e)
@@ -567,10 +567,10 @@ namespace StickyNotes
         {
             // ルートウィンドウのルートリスト状態を変更する
             _isListUpdating = true;
-            int windexed = comboBoxWork.SelectedIndex;
+            int selectedIndex = comboBoxWork.SelectedIndex;
             comboBoxWork.DataSource = Data.GetRootList();
             _isListUpdating = false;
-            comboBoxWork.SelectedIndex = windexed;
+            comboBoxWork.SelectedIndex = selectedIndex;
         }
 
         void button_newMindMap_Click(object sender, EventArgs e)

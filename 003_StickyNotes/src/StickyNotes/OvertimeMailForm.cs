@@ -10,7 +10,7 @@ namespace StickyNotes
     /// </summary>
     public partial class OvertimeMailForm : Form
     {
-        private Config _coResource;
+        private Config _coConfig;
         private NippoData2 CurrentData;
         private decimal _dTotalOverTime;
         private decimal _dHolidayOverTime;
@@ -19,7 +19,7 @@ namespace StickyNotes
 
         public OvertimeMailForm(Config coConfig, NippoData2 coCurrentData, decimal dTotalOverTime, decimal dHolidayOverTime)
         {
-            this._coResource = coConfig;
+            this._coConfig = coConfig;
             this.CurrentData = coCurrentData;
             this._dTotalOverTime = dTotalOverTime;
             this._dHolidayOverTime = dHolidayOverTime;
@@ -33,18 +33,18 @@ namespace StickyNotes
             text_subject.Text = "残業申請（" + strDate + "） - " + CurrentData.username;
 
             // 工数の合計値の設定
-            decimal strWorkTime = new decimal();
+            decimal dWorkOverTime = new decimal();
             foreach (WorkData workData in CurrentData.works)
             {
                 if (workData.check)
                 {
-                    strWorkTime += workData.time_over;
+                    dWorkOverTime += workData.time_over;
                 }
             }
 
             // Setting Value raises ValueChanged, which already runs SetTimeInfo; the explicit call
             // below still covers a sum of zero, where no event fires.
-            num_hour.Value = strWorkTime;
+            num_hour.Value = dWorkOverTime;
 
             // 入力欄の設定
             SetTimeInfo();
@@ -60,7 +60,7 @@ namespace StickyNotes
         private void SetTimeInfo()
         {
             // 残業カットの基準日を取得
-            int intResetDay = _coResource.iOvertimeResetDay;
+            int intResetDay = _coConfig.iOvertimeResetDay;
 
             // 対象日を取得
             DateTime coBeginDate = DateTime.Parse(CurrentData.date);
@@ -71,7 +71,7 @@ namespace StickyNotes
             // must exist in this month, so no clamping is needed.
             if (intResetDay <= coBeginDate.Day)
             {
-                coStart = new DateTime(DateTime.Parse(CurrentData.date).Year, DateTime.Parse(CurrentData.date).Month, this._coResource.iOvertimeResetDay);
+                coStart = new DateTime(DateTime.Parse(CurrentData.date).Year, DateTime.Parse(CurrentData.date).Month, this._coConfig.iOvertimeResetDay);
             }
             else
             {
@@ -84,7 +84,7 @@ namespace StickyNotes
                 coStart = new DateTime(
                         intLastYear,
                         intLastMonth,
-                        Math.Min(DateTime.DaysInMonth(intLastYear, intLastMonth), this._coResource.iOvertimeResetDay));
+                        Math.Min(DateTime.DaysInMonth(intLastYear, intLastMonth), this._coConfig.iOvertimeResetDay));
             }
 
             // 終了日
@@ -126,7 +126,7 @@ namespace StickyNotes
             }
 
             // 今月残業時間をリセットする日の場合、累計残業枠を出力しない
-            if (this._coResource.iOvertimeResetDay != DateTime.Parse(CurrentData.date).Day)
+            if (this._coConfig.iOvertimeResetDay != DateTime.Parse(CurrentData.date).Day)
             {
                 // The cumulative range runs from the period start to the day before the report
                 // date, since today's hours have their own line.
@@ -149,8 +149,8 @@ namespace StickyNotes
             this.text_timeinfo.Text = strResult;
             // The 20-hour threshold uses the total without holiday hours, whatever the checkbox:
             // 18.00 + 2.50 = 20.50 selects the 20h addresses, exactly 20 does not.
-            this.text_to_addr.Text = _dTotalOverTime + num_hour.Value > 20 ? _coResource.strOvertimeToAddr20h : _coResource.strOvertimeToAddr10h;
-            this.text_cc_addr.Text = _dTotalOverTime + num_hour.Value > 20 ? _coResource.strOvertimeCCAddr20h : _coResource.strOvertimeCCAddr10h;
+            this.text_to_addr.Text = _dTotalOverTime + num_hour.Value > 20 ? _coConfig.strOvertimeToAddr20h : _coConfig.strOvertimeToAddr10h;
+            this.text_cc_addr.Text = _dTotalOverTime + num_hour.Value > 20 ? _coConfig.strOvertimeCCAddr20h : _coConfig.strOvertimeCCAddr10h;
         }
         #endregion
 
@@ -162,7 +162,7 @@ namespace StickyNotes
         private void OvertimeMailForm_Load(object sender, EventArgs e)
         {
             // Replaces the placeholder Config set by the designer with the one passed in.
-            this.text_workDetail.envConfig = _coResource;
+            this.text_workDetail.envConfig = _coConfig;
         }
 
 
@@ -183,7 +183,7 @@ namespace StickyNotes
             // 残業申請メールを生成
             OvertimeMailGenerator coOverTimeMailGenerator = new OvertimeMailGenerator(
                     CurrentData,
-                    _coResource);
+                    _coConfig);
             coOverTimeMailGenerator.strHead = CurrentData.header;
             coOverTimeMailGenerator.strOutline = this.text_reason.Text + "のため、" + this.num_hour.Value.ToString("0.00") + "H 残業します。\n承認をお願いします。";
             coOverTimeMailGenerator.strWorkInfo = this.text_workDetail.Text;

@@ -106,7 +106,7 @@ namespace StickyNotes
             rest_time.Name = "rest_time";
             rest_time.Size = new System.Drawing.Size(71, 25);
             rest_time.TabIndex = 3;
-            rest_time.ValueChanged += numericUpDown1_ValueChanged;
+            rest_time.ValueChanged += rest_time_ValueChanged;
             // 
             // chk_afternoon
             // 

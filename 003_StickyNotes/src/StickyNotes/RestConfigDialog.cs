@@ -79,7 +79,7 @@ namespace StickyNotes
         }
 
 
-        private void numericUpDown1_ValueChanged(object sender, EventArgs e)
+        private void rest_time_ValueChanged(object sender, EventArgs e)
         {
             bool selected = this.combo_templates.SelectedIndex >= 0;
             if (selected)

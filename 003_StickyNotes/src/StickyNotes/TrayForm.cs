@@ -97,7 +97,7 @@ namespace StickyNotes {
             this.projects = projs;
             this.IsMainWindowOpen = false;
             // Defaults to Exit so any close not routed through the main-window menu asks for
-            // confirmation in FusenMain_FormClosing.
+            // confirmation in TrayForm_FormClosing.
             this.Mode = AppCloseState.End;
 
             InitializeComponent();
@@ -275,8 +275,8 @@ namespace StickyNotes {
             // 名前ダブルクリック
             f.RenameWorkRequested +=
                 new EventHandler(delegate(Object o, EventArgs e) {
-                    AddWorkDialog spf = new AddWorkDialog(wd.work, "名前の変更", this.workList);
-                    spf.Owner = f;
+                    AddWorkDialog dialog = new AddWorkDialog(wd.work, "名前の変更", this.workList);
+                    dialog.Owner = f;
 
                     // The rename dialog gets the current work names, which it can use to reject a
                     // name already in use.
@@ -284,16 +284,16 @@ namespace StickyNotes {
                     foreach (WorkData w in Data.works) {
                         projects.Add(w.work);
                     }
-                    spf.ExcludedTitles = projects;
+                    dialog.ExcludedTitles = projects;
 
                     this.disableFusen = true;
-                    if (spf.ShowDialog() == DialogResult.OK) {
-                        wd.work = spf.ResultTitle;
+                    if (dialog.ShowDialog() == DialogResult.OK) {
+                        wd.work = dialog.ResultTitle;
                         // Remove and re-add under the new name before updating WorkName, so the
                         // old key is still found.
                         fusenMap.Remove(f.WorkName);
-                        fusenMap.Add(spf.ResultTitle, f);
-                        f.WorkName = spf.ResultTitle;
+                        fusenMap.Add(dialog.ResultTitle, f);
+                        f.WorkName = dialog.ResultTitle;
                     }
                     this.disableFusen = false;
 
@@ -376,7 +376,7 @@ namespace StickyNotes {
         /// <summary>
         /// Prompts only for a real exit; switching to the main window closes silently.
         /// </summary>
-        void FusenMain_FormClosing(object sender, FormClosingEventArgs e) {
+        void TrayForm_FormClosing(object sender, FormClosingEventArgs e) {
             if (this.Mode == AppCloseState.End) {
                 this.disableFusen = true;
                 if (MessageBox.Show(this, "mindbook を終了しますか", "", MessageBoxButtons.YesNo) ==
@@ -402,7 +402,7 @@ namespace StickyNotes {
         /// Minimising the host form through its taskbar button hides every note, and restoring
         /// shows them again.
         /// </summary>
-        void FusenMain_ClientSizeChanged(object sender, EventArgs e) {
+        void TrayForm_ClientSizeChanged(object sender, EventArgs e) {
             if (WindowState == FormWindowState.Minimized) {
                 foreach (KeyValuePair<string, FusenWindow> pair in this.fusenMap) {
                     pair.Value.Visible = false;
@@ -417,7 +417,7 @@ namespace StickyNotes {
         /// <summary>
         /// Raises all notes together, then takes activation back so the host stays the active form.
         /// </summary>
-        void FusenMain_Activated(object sender, EventArgs e) {
+        void TrayForm_Activated(object sender, EventArgs e) {
             if (WindowState != FormWindowState.Minimized) {
                 foreach (KeyValuePair<string, FusenWindow> pair in this.fusenMap) {
                     pair.Value.Visible = true;
@@ -429,7 +429,7 @@ namespace StickyNotes {
 
         #region 未選択案件をダイアログから選択してフォーム表示
         // 選択した案件付箋を表示する
-        private void selectFusen(Form owner, FormStartPosition fsp) {
+        private void selectFusen(Form owner, FormStartPosition startPosition) {
             List<string> workList = new List<string>();
             foreach (WorkData wd in this.Data.works) {
                 workList.Add(wd.work);
@@ -442,7 +442,7 @@ namespace StickyNotes {
             }
 
             AddWorkDialog selProjForm = new AddWorkDialog("", "付箋表示", workList);
-            selProjForm.StartPosition = fsp;
+            selProjForm.StartPosition = startPosition;
             selProjForm.Owner = owner;
             this.disableFusen = true;
             if (selProjForm.ShowDialog() == DialogResult.OK) {
@@ -565,7 +565,7 @@ namespace StickyNotes {
             this.timerSave.Interval = 5000;
             this.timerSave.Tick += new System.EventHandler(this.timerSave_Tick);
             // 
-            // FusenMain
+            // TrayForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -573,11 +573,11 @@ namespace StickyNotes {
             this.ClientSize = new System.Drawing.Size(201, 173);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
-            this.Name = "FusenMain";
+            this.Name = "TrayForm";
             this.Text = "日報作成ツール";
-            this.Activated += new System.EventHandler(this.FusenMain_Activated);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FusenMain_FormClosing);
-            this.ClientSizeChanged += new System.EventHandler(this.FusenMain_ClientSizeChanged);
+            this.Activated += new System.EventHandler(this.TrayForm_Activated);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.TrayForm_FormClosing);
+            this.ClientSizeChanged += new System.EventHandler(this.TrayForm_ClientSizeChanged);
             this.notifyMenu.ResumeLayout(false);
             this.ResumeLayout(false);
         }
