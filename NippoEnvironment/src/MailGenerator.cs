@@ -53,9 +53,9 @@ namespace NippoEnvironment
                 // The date is parsed for every match but not used here; a date string that
                 // DateTime.Parse rejects still throws here.
                 DateTime tagdate = DateTime.Parse(nippo.date);
-                string str2 = match.ToString().Substring(1);
-                str2 = str2.Substring(0, str2.Length - 1);
-                int n = Int32.Parse(str2);
+                string digits = match.ToString().Substring(1);
+                digits = digits.Substring(0, digits.Length - 1);
+                int n = Int32.Parse(digits);
 
                 return nTime.ToString("F" + n);
             });
