@@ -184,31 +184,31 @@ namespace NippoEnvironment
                 }
 
                 //データをコピー
-                NippoData2 new2 = new NippoData2();
+                NippoData2 converted = new NippoData2();
                 // Data converted from the old format is stamped 2.5, so only the upgrade steps for
                 // versions below 2.6 apply to it.
-                new2.version = "2.5";
-                new2.date = old.date;
-                new2.username = old.username;
+                converted.version = "2.5";
+                converted.date = old.date;
+                converted.username = old.username;
                 for(int i=0; i<old.works.Length; i++)
                 {
-                    new2.works.Add(old.works[i]);
+                    converted.works.Add(old.works[i]);
                 }
-                new2.forenoon_off = old.forenoon_off;
-                new2.afternoon_off = old.afternoon_off;
-                new2.header = old.header;
-                new2.footer = "";
-                new2.next_schedule = old.next_schedule;
-                new2.other = old.other;
-                new2.to_addr = old.to_addr;
-                new2.cc_addr = old.cc_addr;
-                new2.signature = old.signature;
-                new2.holiday_flag = false;
-                new2.fusen_mode_flag = false;
+                converted.forenoon_off = old.forenoon_off;
+                converted.afternoon_off = old.afternoon_off;
+                converted.header = old.header;
+                converted.footer = "";
+                converted.next_schedule = old.next_schedule;
+                converted.other = old.other;
+                converted.to_addr = old.to_addr;
+                converted.cc_addr = old.cc_addr;
+                converted.signature = old.signature;
+                converted.holiday_flag = false;
+                converted.fusen_mode_flag = false;
 
                 result = NippoLoadResult.OLD;
 
-                nd = new2;
+                nd = converted;
             }
 
             // version is a decimal string. decimal.Parse uses the current culture.
