@@ -702,8 +702,8 @@ namespace StickyNotes
                 _dbAccess.LoadNippoData(lastDataID, out temp);
             }
 
-            NippoData2 data1 = new NippoData2();
-            bool findOK = _dbAccess.LoadNippoData(dateNippoDate.SelectionStart, out data1) >= 0;
+            NippoData2 selectedData = new NippoData2();
+            bool findOK = _dbAccess.LoadNippoData(dateNippoDate.SelectionStart, out selectedData) >= 0;
             bool oldDate;
             if (temp != null)
             {
@@ -791,7 +791,7 @@ namespace StickyNotes
                     
                 }
 
-                _previewDlg.SetMailSource(new NippoEnvironment.MailGenerator(data1, this.CurrentConfig));
+                _previewDlg.SetMailSource(new NippoEnvironment.MailGenerator(selectedData, this.CurrentConfig));
                 _previewDlg.Visible = true;
                 _previewDlg.Reload((NippoEnvironment.NippoData2.NippoDataItems)0, 0);
                 // Focus is given back to this dialog after the preview updates. The early return
