@@ -95,7 +95,7 @@ namespace StickyNotes
             this.IsMdiContainer = true;
             this.Name = "MindMapForm";
             this.Text = "マインドマップ";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MindMapForm_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MindMapForm_FormClosingConfirm);
             this.Load += new System.EventHandler(this.MindMapForm_Load);
             this.flowLayoutPanel1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.workDataBindingSource)).EndInit();

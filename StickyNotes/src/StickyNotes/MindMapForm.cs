@@ -539,12 +539,6 @@ namespace StickyNotes
             MessageBox.Show("mindmap.bmpを保存しました");
         }
 
-        void MindMapForm_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            // Quitting (End) asks first and saves on yes; going back (Normal) was saved when it was asked for.
-            MindMapForm_FormClosingConfirm(sender, e);
-        }
-
         void timer_save_Tick(object sender, EventArgs e)
         {
             MindMapSave();
